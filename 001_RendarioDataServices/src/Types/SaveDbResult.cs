@@ -1,0 +1,41 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace Rendario.DataServices.Types
+{
+    /// <summary>
+    /// The exception types are listed so that faults carried with this result keep their own types
+    /// when deserialized.
+    /// </summary>
+    [DataContract]
+    [KnownType(typeof(DSException))]
+    [KnownType(typeof(DSIOException))]
+    [KnownType(typeof(DSDataReadException))]
+    [KnownType(typeof(DSUnexpectedNumberOfRecordsException))]
+    [KnownType(typeof(DSDataNotFoundException))]
+    [KnownType(typeof(DSDataWriteException))]
+    [KnownType(typeof(DSUniquenessViolationException))]
+    [KnownType(typeof(DSConstraintViolationException))]
+    [KnownType(typeof(DSReadOnlyViolationException))]
+    [KnownType(typeof(DSDataDeleteException))]
+    [KnownType(typeof(DSDependentRecordsExistException))]
+    [KnownType(typeof(DSDeleteDisallowedException))]
+    [KnownType(typeof(DSDeleteDisallowedForStateException))]
+    [KnownType(typeof(DSArgumentException))]
+    [KnownType(typeof(DSConversionException))]
+    [KnownType(typeof(DSInfrastructureException))]
+    [KnownType(typeof(DSCommunicationException))]
+    [KnownType(typeof(DSInvalidStateException))]
+    [KnownType(typeof(DSNotImplementedException))]
+    [KnownType(typeof(DSSecurityException))]
+    [KnownType(typeof(DSUnAuthorizedAccess))]
+    [KnownType(typeof(DSTimeoutException))]
+    public class SaveDbResult
+    {
+        [DataMember]
+        public int Dbid { get; set; }
+
+        [DataMember]
+        public Guid DbGuid { get; set; }
+    }
+}
