@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Xml;
+using Rendario.DataServices.Client.Services;
 using Rendario.DataServices.Types;
 
 namespace Rendario.DataServices

@@ -120,7 +120,7 @@ namespace Rendario.DataServices
             }
             // The service needs a type or an extension to classify the file; an Unknown type with
             // no extension is refused.
-            if (dsFile.FileType == FileCreationType.Unknown && String.IsNullOrEmpty(dsFile.FileExtension))
+            if (dsFile.FileType == FileType.Unknown && String.IsNullOrEmpty(dsFile.FileExtension))
             {
                 throw new DSArgumentException("dsFile must have either a Type or Extension.");
             }

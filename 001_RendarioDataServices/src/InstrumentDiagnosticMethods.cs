@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Rendario.DataServices.Types;
+using QueryTypes = Rendario.DataServices.Types.QueryTypes;
 
 namespace Rendario.DataServices
 {
@@ -94,7 +95,7 @@ namespace Rendario.DataServices
 			// A null DSID adds no recipe filter.
 			if (recipeActivityExecID != null)
 			{
-				q.AddArgument(QueryTypes.SearchActivityVersionsQueryParameters.RecipeActivityExecID, QueryTypes.Operator.Equal, recipeActivityExecID.Value);
+				q.AddArgument(QueryTypes.SearchActivityVersionsQueryParameters.RecipeActivityExecID, QueryTypes.Operator.Equal, recipeActivityExecID);
 			}
 			if (visibilityProfileTypeFilter.HasValue)
 			{

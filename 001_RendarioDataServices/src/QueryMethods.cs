@@ -1,4 +1,5 @@
 using Rendario.DataServices.Types;
+using QueryTypes = Rendario.DataServices.Types.QueryTypes;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

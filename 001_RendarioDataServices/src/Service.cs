@@ -1,3 +1,4 @@
+using Rendario.DataServices.Client.Services;
 using Rendario.DataServices.Types;
 using System;
 using System.Collections.Concurrent;

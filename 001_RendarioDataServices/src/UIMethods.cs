@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.ServiceModel;
 using Rendario.DataServices.Types;
-using Rendario.DataServices.UI;
 
 namespace Rendario.DataServices
 {

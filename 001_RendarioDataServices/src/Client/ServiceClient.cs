@@ -1,5 +1,7 @@
 #pragma warning disable 1591
 
+using Rendario.DataServices.Client.Services;
+
 namespace Rendario.DataServices.Client {
     
     
@@ -9,6 +11,7 @@ namespace Rendario.DataServices.Client {
         public ServiceClient() {
         }
         
+#if NETFRAMEWORK
         public ServiceClient(string endpointConfigurationName) : 
                 base(endpointConfigurationName) {
         }
@@ -21,6 +24,7 @@ namespace Rendario.DataServices.Client {
                 base(endpointConfigurationName, remoteAddress) {
         }
         
+#endif
         public ServiceClient(System.ServiceModel.Channels.Binding binding, System.ServiceModel.EndpointAddress remoteAddress) : 
                 base(binding, remoteAddress) {
         }

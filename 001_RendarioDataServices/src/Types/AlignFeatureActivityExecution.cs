@@ -8,7 +8,7 @@ namespace Rendario.DataServices.Types
     /// visibility.
     /// </summary>
     [DataContract]
-    public class AlignFeatureActivityExecution : ActivityExecution, Interfaces.IActivityExecutionExtended, Interfaces.IHasVisibility
+    public class AlignFeatureActivityExecution : ActivityExecution, IActivityExecutionExtended, IHasVisibility
 	{
 		internal override ActivityExecutionType ActivityExecutionType
 		{

@@ -8,7 +8,7 @@ namespace Rendario.DataServices.Types
     /// line geometry is kept as null rather than 0.
     /// </summary>
     [DataContract]
-    public class AngleActivityExecution : ActivityExecution, Interfaces.IActivityExecutionExtended, Interfaces.IHasVisibility
+    public class AngleActivityExecution : ActivityExecution, IActivityExecutionExtended, IHasVisibility
 	{
 		internal override ActivityExecutionType ActivityExecutionType
 		{

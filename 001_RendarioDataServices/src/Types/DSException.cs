@@ -167,7 +167,7 @@ namespace Rendario.DataServices.Types
 			// Error, while 16 with 50001 is Unhandled.
 			if ( dbError.Severity <= 11 )
 			{
-				dsException._severityEnumValue = ( int )DSExceptionSeverity.Info;
+				dsException._severityEnumValue = ( int )DSExceptionSeverity.Information;
 			}
 			else if ( dbError.Severity >= 12 && dbError.Severity <= 14 )
 			{

@@ -31,6 +31,9 @@ namespace Rendario.DataServices.Types
         Warning = 4,
 
         [System.ComponentModel.Description("Information")]
-        Information = 8
+        Information = 8,
+
+        [System.ComponentModel.Description("Unhandled")]
+        Unhandled = 16
     }
 }

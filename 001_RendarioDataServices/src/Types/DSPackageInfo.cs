@@ -8,7 +8,6 @@ using System.Xml;
 using System.Xml.Serialization;
 using System.Text.RegularExpressions;
 // ReSharper disable RedundantUsingDirective
-using Rendario.SystemDiagnostics.Types;
 // ReSharper restore RedundantUsingDirective
 
 namespace Rendario.DataServices.Types

@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;
 // ReSharper disable RedundantUsingDirective
-using Rendario.SystemDiagnostics.Types;
 // ReSharper restore RedundantUsingDirective
 
 namespace Rendario.DataServices.Types

@@ -4,10 +4,6 @@ using System.IO;
 using System.Runtime.Serialization;
 using System.Text.RegularExpressions;
 using Rendario.DataServices.Client;
-using Rendario.DataServices.Client.Common;
-using Rendario.DataServices.CommonLib;
-using Rendario.SharedLib.CommonLib;
-using Rendario.SharedLib.CommonLib.Extensions;
 
 namespace Rendario.DataServices.Types
 {

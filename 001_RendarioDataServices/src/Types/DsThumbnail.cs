@@ -145,7 +145,7 @@ namespace Rendario.DataServices.Types
 
         internal string SaveFileToDisk(string rootStoragePath)
         {
-            return SaveFileToDisk(rootStoragePath, null);
+            return SaveFileToDisk(rootStoragePath, (string)null);
         }
 
         internal string SaveFileToDisk(string rootStoragePath, string subfolder)

@@ -8,7 +8,7 @@ namespace Rendario.DataServices.Types
     /// an IsSet flag, so a coordinate of 0 can be told apart from one never given.
     /// </summary>
     [DataContract]
-    public class EdgeFinderActivityExecution : ActivityExecution, Interfaces.IActivityExecutionExtended, Interfaces.IHasVisibility
+    public class EdgeFinderActivityExecution : ActivityExecution, IActivityExecutionExtended, IHasVisibility
 	{
 		internal override ActivityExecutionType ActivityExecutionType
 		{

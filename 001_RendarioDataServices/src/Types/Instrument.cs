@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.Serialization;
-using Rendario.DataServices.DSAL;
 
 namespace Rendario.DataServices.Types
 {
@@ -61,7 +60,7 @@ namespace Rendario.DataServices.Types
         public void Save()
         {
             // Delegate to the system service
-            DSID = this.Service.SystemMethods.SaveInstrument(this);
+            DSID = this.Service.SystemMethods.SaveInstrument(this, this.Service.SessionHandle);
             // The ID returned by the service is stored before the object is marked clean, so a
             // failed save leaves it dirty.
             IsDirty = false;

@@ -8,7 +8,7 @@ namespace Rendario.DataServices.Types
     /// zero endpoint or score reads the same as an absent one.
     /// </summary>
     [DataContract]
-    public class LineFitActivityExecution : ActivityExecution, Interfaces.IActivityExecutionExtended, Interfaces.IHasVisibility
+    public class LineFitActivityExecution : ActivityExecution, IActivityExecutionExtended, IHasVisibility
 	{
 		internal override ActivityExecutionType ActivityExecutionType
 		{

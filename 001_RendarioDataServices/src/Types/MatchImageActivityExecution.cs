@@ -8,7 +8,7 @@ namespace Rendario.DataServices.Types
     /// 0 can't be told apart from one that was never given.
     /// </summary>
     [DataContract]
-    public class MatchImageActivityExecution : ActivityExecution, Interfaces.IActivityExecutionExtended, Interfaces.IHasVisibility
+    public class MatchImageActivityExecution : ActivityExecution, IActivityExecutionExtended, IHasVisibility
 	{
 		internal override ActivityExecutionType ActivityExecutionType
 		{

@@ -1,5 +1,4 @@
 using System;
-using Rendario.DataServices.Enums;
 using System.Runtime.Serialization;
 
 namespace Rendario.DataServices.Types
@@ -10,7 +9,7 @@ namespace Rendario.DataServices.Types
    /// DateTimeOffset.MinValue).
    /// </summary>
    [DataContract]
-   public class PatterningActivityExecution : ActivityExecution, Interfaces.IHasMetadata, Interfaces.IActivityExecutionExtended, Interfaces.IHasVisibility
+   public class PatterningActivityExecution : ActivityExecution, IHasMetadata, IActivityExecutionExtended, IHasVisibility
 	{
 		internal override ActivityExecutionType ActivityExecutionType
 		{

@@ -8,7 +8,7 @@ namespace Rendario.DataServices.Types
     /// IActivityExecutionExtended, unlike the other measurement records.
     /// </summary>
     [DataContract]
-    public class PolygonActivityExecution : ActivityExecution, Interfaces.IHasVisibility
+    public class PolygonActivityExecution : ActivityExecution, IHasVisibility
 	{
 		internal override ActivityExecutionType ActivityExecutionType
 		{

@@ -8,7 +8,7 @@ namespace Rendario.DataServices.Types
     /// no IsSet flags, so zero values read the same as absent ones.
     /// </summary>
     [DataContract]
-    public class RectangleActivityExecution : ActivityExecution, Interfaces.IActivityExecutionExtended, Interfaces.IHasVisibility
+    public class RectangleActivityExecution : ActivityExecution, IActivityExecutionExtended, IHasVisibility
 	{
 		internal override ActivityExecutionType ActivityExecutionType
 		{

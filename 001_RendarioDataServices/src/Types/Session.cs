@@ -1,4 +1,3 @@
-using Rendario.DataServices.DSAL;
 using System.Runtime.Serialization;
 
 namespace Rendario.DataServices.Types

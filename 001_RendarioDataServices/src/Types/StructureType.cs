@@ -1,5 +1,4 @@
 using System;
-using Rendario.DataServices.DSAL;
 using System.Runtime.Serialization;
 
 namespace Rendario.DataServices.Types

@@ -1,6 +1,5 @@
 using System.Runtime.Serialization;
 
-using Rendario.DataServices.DbContracts.QueryParameters;
 
 namespace Rendario.DataServices.Types.QueryTypes
 {
