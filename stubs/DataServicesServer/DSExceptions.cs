@@ -16,15 +16,13 @@ public static class DSExceptions
         Type type = typeof(DSException).Assembly.GetType("Rendario.DataServices.Types." + typeName);
         if (type == null || !typeof(DSException).IsAssignableFrom(type))
         {
-            throw Create("DSArgumentException", $"{typeName} is not a DSException type.");
+            throw new DSArgumentException($"{typeName} is not a DSException type.");
         }
         var exception = (DSException)Activator.CreateInstance(type,
             BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, [message], null);
         typeof(DSException).GetProperty(nameof(DSException.Severity)).SetValue(exception, severity);
         return exception;
     }
-
-    public static DSException Argument(string message) => Create("DSArgumentException", message);
 
     public static string Serialize(DSException exception)
     {

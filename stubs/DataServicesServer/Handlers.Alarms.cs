@@ -21,7 +21,7 @@ public sealed partial class Handlers
     {
         if (errorNotifications == null || errorNotifications.Count == 0 || errorNotifications.Contains(null))
         {
-            throw DSExceptions.Argument("No Notifications found to save");
+            throw new DSArgumentException("No Notifications found to save");
         }
         _store.Rows<ErrorNotification>().AddRange(errorNotifications);
     }
@@ -95,7 +95,7 @@ public sealed partial class Handlers
         }
         catch (XmlException e)
         {
-            throw DSExceptions.Argument("The error configuration is not well-formed XML: " + e.Message);
+            throw new DSArgumentException("The error configuration is not well-formed XML: " + e.Message);
         }
         _store.Rows<StoredErrorConfig>().Replace(_ => true, new StoredErrorConfig(xmlConfig));
     }

@@ -12,7 +12,7 @@ public sealed partial class Handlers
     {
         if (session == null)
         {
-            throw DSExceptions.Argument("BeginSession needs a session.");
+            throw new DSArgumentException("BeginSession needs a session.");
         }
         long id = _store.NextId();
         _store.Rows<StoredSession>().Add(new StoredSession(id, session));

@@ -47,7 +47,7 @@ public sealed class SoapDispatcher(Handlers handlers)
         MethodInfo handler = typeof(Handlers).GetMethod(operation, BindingFlags.Public | BindingFlags.Instance);
         if (contractMethod == null || handler == null)
         {
-            throw DSExceptions.Create("DSNotImplementedException", $"The stand-in does not implement {operation}.");
+            throw new DSNotImplementedException($"The stand-in does not implement {operation}.");
         }
 
         object[] args = ReadArguments(contractMethod, request);
