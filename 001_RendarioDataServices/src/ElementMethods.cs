@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 
 using Rendario.DataServices.Types;
+using Rendario.DataServices.Utils;
 
 namespace Rendario.DataServices
 {

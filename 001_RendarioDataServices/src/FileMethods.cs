@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Xml.XPath;
 using Rendario.DataServices.Types;
+using Rendario.DataServices.Utils;
 
 namespace Rendario.DataServices
 {

@@ -1,4 +1,5 @@
 using Rendario.DataServices.Types;
+using Rendario.DataServices.Utils;
 
 namespace Rendario.DataServices
 {

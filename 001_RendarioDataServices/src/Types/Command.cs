@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Dynamic;
 using System.Data;
 using System.Runtime.Serialization;
+using Rendario.DataServices.Utils;
 
 namespace Rendario.DataServices.Types
 {

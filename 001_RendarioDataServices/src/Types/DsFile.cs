@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Runtime.Serialization;
 using System.Text.RegularExpressions;
+using Rendario.DataServices.Utils;
 using Rendario.DataServices.Client;
 using Rendario.DataServices.Client.Common;
 using Rendario.DataServices.CommonLib;

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Text;
+using Rendario.DataServices.Utils;
 
 namespace Rendario.DataServices.Types
 {

@@ -1,4 +1,5 @@
 using System.ServiceModel;
+using Rendario.DataServices.Utils;
 
 namespace Rendario.DataServices.Types
 {
