@@ -4,8 +4,10 @@
 // DeviceInstanceID, DeviceTypeID, ErrorCodeID, SubsystemID (Int32, DBNull without an
 // ErrorSubsystemDeviceIdentifier), ErrorDtm (DateTimeOffset), Message (String), SoftwareInstanceID
 // and InstrumentID (Int64, DBNull when unknown).
-// An error definition ID is an ErrorCodeID. A notification belongs to the instrument whose ComputerName
-// is that of its software instance (both looked up in the store when read).
+// A date range wins over DaysBeforeLatest, and DaysBeforeLatest 0 counts as not given, as the library's
+// Validate treats it. An error definition ID is an ErrorCodeID. A notification belongs to the instrument
+// whose ComputerName is that of its software instance, looked up when read in the store's
+// Rows<SoftwareInstance>() and Rows<Instrument>().
 
 using System.Data;
 using System.Xml;
