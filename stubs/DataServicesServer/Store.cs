@@ -26,9 +26,19 @@ public sealed class Store
     }
 
     public Table<T> Rows<T>() => (Table<T>)_tables.GetOrAdd(typeof(T), _ => new Table<T>());
+
+    /// <summary>
+    /// Every stored row that is an element, of whatever table.
+    /// </summary>
+    public IEnumerable<Element> Elements() => _tables.Values.Cast<ITable>().SelectMany(t => t.Rows()).OfType<Element>();
 }
 
-public sealed class Table<T>
+public interface ITable
+{
+    IEnumerable<object> Rows();
+}
+
+public sealed class Table<T> : ITable
 {
     private readonly List<T> _rows = [];
 
@@ -43,6 +53,8 @@ public sealed class Table<T>
     }
 
     public List<T> All() => Where(_ => true);
+
+    IEnumerable<object> ITable.Rows() => All().Cast<object>();
 
     public List<T> Where(Func<T, bool> predicate)
     {
