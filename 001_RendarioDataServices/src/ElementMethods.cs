@@ -85,11 +85,12 @@ namespace Rendario.DataServices
                 throw new DSArgumentException("At least elementBID or elementAID must not be Empty ");
 
             // Unlike the save and delete link calls, this call sends no session handle.
+            // Mended: the contract's GetElementLinks takes aElementID first; B was sent as A.
             return (List<ElementLink>)
                    ServiceHelper.ExecServiceMethodWithReturnVal(delegate
                                                                 {
-                                                                    return service.ServiceProxy.GetElementLinks(elementBID,
-                                                                                                                elementAID,
+                                                                    return service.ServiceProxy.GetElementLinks(elementAID,
+                                                                                                                elementBID,
                                                                                                                 linkType,
                                                                                                                 service.
                                                                                                                     GetMethodArgsWithEntryAssembly
