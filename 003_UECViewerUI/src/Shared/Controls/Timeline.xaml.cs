@@ -222,11 +222,13 @@ public partial class Timeline
 
         // Maps a pixel position to a tick index by proportion and truncation. For example,
         // position 400 on an 800-wide canvas with 800 ticks gives (int)(0.5*799)=399. Position
-        // equals container width only at the far right, which gives the last index.
+        // equals container width only at the far right, which gives the last index. The added
+        // millionth keeps a position placed from a tick from reading back as the one before, and
+        // a thumb off either end of the canvas reads as the nearest end tick.
         var tickIdx = (int)((thumb == Thumb.Left ? LeftThumbPosition : RightThumbPosition) / _thumbContainerWidth *
-                            (_ticks.Count - 1));
+                            (_ticks.Count - 1) + 1e-6);
 
-        return _ticks[tickIdx].Timestamp;
+        return _ticks[Math.Clamp(tickIdx, 0, _ticks.Count - 1)].Timestamp;
     }
 
     private void SetSelectedStartDateFromThumbPosition()
@@ -608,20 +610,20 @@ public partial class Timeline
         {
             var count = 0;
             // Notifications are sorted by ErrorDtm, so one index walks the whole list once across
-            // all slices. A notification before the range start stops the scan at the first slice
-            // and is never passed, so nothing after it is counted either.
+            // all slices. A notification before the range start is passed in the first slice
+            // without being counted.
             for (; notificationIdx < notifications.Count; notificationIdx++)
             {
                 var notification = notifications[notificationIdx];
 
                 // Both bounds are inclusive. A notification exactly on a boundary is counted in
                 // the earlier slice only, because the index has already moved past it.
-                if (!(notification.ErrorDtm >= rangeStart) || !(notification.ErrorDtm <= rangeEnd))
+                if (!(notification.ErrorDtm <= rangeEnd))
                 {
                     break;
                 }
 
-                count++;
+                count += notification.ErrorDtm >= rangeStart ? 1 : 0;
             }
 
             ticks.Add(new Tick
