@@ -12,7 +12,7 @@
 //   GetFile with latestVersion answers the newest one.
 // - The files of an element are those saved with it as execution or as element to attach to; a subtree
 //   adds those of the executions below it (ParentActivityExecution of the stored executions) down to
-//   the depth asked (-1: all). A group's files are those attached to it.
+//   the depth asked (-1: all). A group's files are its members (StoredGroupMember) and those attached to it.
 // - Thumbnails are Rows<DsThumbnail>, one a file (a new one replaces the old), with their bytes, or the
 //   path sent in local mode. There is no imaging library: GetThumbnail answers the stored thumbnail
 //   whatever size or overlay is asked, null without one, and DSNotImplementedException when asked to
@@ -215,8 +215,11 @@ public sealed partial class Handlers
         return FilesOf(l => subtree.Any(e => Same(l.ExecutionID, e) || Same(l.AttachedToID, e)), includeSoftDeleted, includeThumbnail);
     }
 
-    public List<DsFile> GetDsFilesByElementGroupID(DSID elementGroupID, bool includeSoftDeleted, bool includeThumbnail, MethodArgs args) =>
-        FilesOf(l => Same(l.AttachedToID, elementGroupID), includeSoftDeleted, includeThumbnail);
+    public List<DsFile> GetDsFilesByElementGroupID(DSID elementGroupID, bool includeSoftDeleted, bool includeThumbnail, MethodArgs args)
+    {
+        List<DSID> members = _store.Rows<StoredGroupMember>().Where(m => Same(m.GroupID, elementGroupID)).Select(m => m.Member.DSID).ToList();
+        return FilesOf(l => Same(l.AttachedToID, elementGroupID) || members.Any(m => Same(l.FileID, m)), includeSoftDeleted, includeThumbnail);
+    }
 
     public DSID SaveTemLinkXml(string fileContent, SessionHandle sessionHandle, MethodArgs args)
     {

@@ -53,15 +53,16 @@ public class FileTests(StandInFixture standIn)
     }
 
     [Fact]
-    public void G3_the_files_attached_to_an_element_are_listed_without_soft_deleted_ones_unless_asked()
+    public void G3_the_files_attached_to_an_element_or_in_a_group_are_listed_without_soft_deleted_ones_unless_asked()
     {
         DsFile source = Saved();
-        DsFile kept = Saved(source.DSID), softDeleted = Saved(source.DSID);
+        DsFile kept = Saved(source.DSID), softDeleted = Saved(source.DSID), grouped = Saved();
         Files.DeleteFileDbData(softDeleted.DSID, hardDelete: false, deleteChildRecords: true);
 
         Assert.Equal(new[] { kept.DSID }, Files.GetDsFilesOfActivityExecution(source.DSID).Select(f => f.DSID));
         Assert.Equal(new[] { kept.DSID, softDeleted.DSID }, Files.GetDsFilesByActivityExecutionSubtree(source.DSID, true, false, -1).Select(f => f.DSID));
-        Assert.Equal(new[] { kept.DSID }, Files.GetDsFilesByElementGroupID(source.DSID, false, false, null).Select(f => f.DSID));
+        DSID group = standIn.Service.ElementMethods.SaveElementGroup([kept, grouped], "files " + Guid.NewGuid(), null);
+        Assert.Equal(new[] { kept.DSID, grouped.DSID }, Files.GetDsFilesByElement(group, null).Select(f => f.DSID));
         var byType = Assert.Throws<DSNotImplementedException>(() => Files.GetDsFilesByElement(source.DSID, null));
         Assert.Contains("GetDsFilesByFile", byType.Message);
     }
