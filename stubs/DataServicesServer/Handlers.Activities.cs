@@ -1,11 +1,12 @@
-// Stand-in for the Data Services server: activities, activity versions, retention policies, executions,
-// dispositions and their deletes (jobs A1-A7; I2 and N1 go through the same operations).
+// Stand-in for the Data Services server: activities, activity versions, executions, dispositions and
+// their deletes (jobs A1-A7; I2 and N1 go through the same operations; retention policies are in
+// Handlers.Elements.cs).
 //
 // Activities, versions and executions are kept as the library's types in Rows<Activity>,
 // Rows<ActivityVersion> and Rows<ActivityExecution>, as sent, with the DSID given here. A sent DSID
 // that carries a Guid names the row with that Guid, otherwise the row with its (DBID, Value).
 // - SaveActivity updates the activity with the sent id or, without one, the one with the same UniqueName
-//   and ApplicationScope; otherwise it adds one. SaveRetentionPolicy likewise by id, else by equal days.
+//   and ApplicationScope; otherwise it adds one.
 // - SaveActivityVersion updates the version with the sent id or, without one, its activity's latest
 //   version when that has the same Description and nodes (label and version), so registering a manifest
 //   again changes nothing; otherwise it adds one with VersionNbr one above the activity's highest. Its
@@ -56,16 +57,6 @@ public sealed partial class Handlers
     }
 
     public Activity GetActivity_v2(DSID activityID, MethodArgs args) => ActivityRow<Activity>(activityID);
-
-    public DSID SaveRetentionPolicy(RetentionPolicy retentionPolicy, MethodArgs args)
-    {
-        RetentionPolicy stored = _store.Rows<RetentionPolicy>().Where(p => DSID.IsNullOrEmpty(retentionPolicy.RetentionPolicyID)
-            ? p.InstrumentRetainDays == retentionPolicy.InstrumentRetainDays && p.CdsRetainDays == retentionPolicy.CdsRetainDays
-            : ActivityIdMatches(p.RetentionPolicyID, retentionPolicy.RetentionPolicyID)).FirstOrDefault();
-        retentionPolicy.RetentionPolicyID = stored?.RetentionPolicyID ?? _store.NewDSID(retentionPolicy.RetentionPolicyID);
-        _store.Rows<RetentionPolicy>().Replace(p => ReferenceEquals(p, stored), retentionPolicy);
-        return retentionPolicy.RetentionPolicyID;
-    }
 
     public DSID SaveActivityVersion(ActivityVersion activityVersion, SessionHandle sessionHandle, MethodArgs args)
     {
