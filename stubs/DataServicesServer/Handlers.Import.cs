@@ -1,0 +1,94 @@
+// Stand-in for the Data Services server: package import (job H1; ImportEventParms of K4 reads the same way).
+//
+// Reads the packages Handlers.Export.cs writes, from a path the stand-in can open. The manifest
+// "DSPackage.xml" must load with DSPackageInfo.Deserialize. Each entry "<ContentType>/<TableName>.xml" is
+// inserted by its content type: InstrumentEvents ("EventParms" rows) and Events ("EventParmTypes" rows) as
+// Handlers.Logging.cs logs them, Alarms ("ErrorNotifications" rows) as error notifications. Rows without
+// an instrument take the instrument the args name. Any other content, or a file that is no such package,
+// is refused before anything is inserted.
+// Afterwards the working copy goes to the delete-file queue (Rows<QueuedFileDeletion>, emptied by
+// ExecuteDeleteFileQueue), or, with DeleteWorkingCopy false, is kept as an archive renamed
+// "<name>_yyyyMMddHHmmss<extension>".
+
+using System.Data;
+using System.IO.Compression;
+using Rendario.DataServices.Types;
+
+namespace DataServicesServer;
+
+public sealed record QueuedFileDeletion(string Path);
+
+public sealed partial class Handlers
+{
+    public void ImportDsPackage(string importFilePath, SessionHandle sessionHandle, MethodArgs args)
+    {
+        var options = args as ImportDsPackageMethodArgs ?? new ImportDsPackageMethodArgs();
+        ImportPackage(importFilePath, options.DeleteWorkingCopy, options.Instrument?.DSID,
+            ContentInfo.ContentType.InstrumentEvents, ContentInfo.ContentType.Events, ContentInfo.ContentType.Alarms);
+    }
+
+    private void ImportPackage(string path, bool deleteWorkingCopy, DSID instrument, params ContentInfo.ContentType[] accepted)
+    {
+        List<(ContentInfo.ContentType Content, DataTable Table)> tables;
+        try
+        {
+            using ZipArchive zip = ZipFile.OpenRead(path);
+            using (var manifest = new StreamReader(zip.GetEntry(PackageManifest)?.Open() ?? throw new InvalidDataException($"no {PackageManifest}")))
+            {
+                DSPackageInfo.Deserialize(manifest.ReadToEnd());
+            }
+            tables = zip.Entries.Where(e => e.FullName != PackageManifest).Select(e =>
+            {
+                var table = new DataTable();
+                using Stream stream = e.Open();
+                table.ReadXml(stream);
+                return (Enum.Parse<ContentInfo.ContentType>(e.FullName.Split('/')[0]), table);
+            }).ToList();
+        }
+        catch (Exception e) when (e is not DSException)
+        {
+            throw new DSArgumentException($"{path} is not a package the stand-in can read: {e.Message}");
+        }
+
+        List<ContentInfo.ContentType> refused = tables.Select(t => t.Content).Except(accepted).ToList();
+        if (refused.Count > 0)
+        {
+            throw new DSNotImplementedException($"The stand-in does not import {string.Join(", ", refused)} content here.");
+        }
+        foreach (var (content, table) in tables)
+        {
+            if (content == ContentInfo.ContentType.Alarms)
+            {
+                _store.Rows<ErrorNotification>().AddRange(table.Rows.Cast<DataRow>().Select(ImportedNotification));
+            }
+            else if (content == ContentInfo.ContentType.Events)
+            {
+                ImportParmTypeRows(table, instrument);
+            }
+            else
+            {
+                ImportEventParmRows(table, instrument);
+            }
+        }
+
+        if (deleteWorkingCopy)
+        {
+            _store.Rows<QueuedFileDeletion>().Add(new QueuedFileDeletion(path));
+        }
+        else
+        {
+            File.Move(path, Path.Combine(Path.GetDirectoryName(path),
+                $"{Path.GetFileNameWithoutExtension(path)}_{DateTime.Now:yyyyMMddHHmmss}{Path.GetExtension(path)}"));
+        }
+    }
+
+    private static ErrorNotification ImportedNotification(DataRow row) => new()
+    {
+        ErrorDateTime = (DateTimeOffset)row["ErrorDtm"],
+        Message = row["Message"] as string,
+        SoftwareInstanceID = row["SoftwareInstanceID"] is long id ? new DSID(id) : null,
+        ErrorIdentifier = row["ErrorCodeID"] is int code
+            ? new ErrorSubsystemDeviceIdentifier(code, (int)row["SubsystemID"], (int)row["DeviceTypeID"], (int)row["DeviceInstanceID"])
+            : null,
+    };
+}

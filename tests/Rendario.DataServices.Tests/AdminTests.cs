@@ -1,0 +1,40 @@
+using Rendario.DataServices.Types;
+using Xunit;
+using static Rendario.DataServices.Tests.LoggingTests;
+
+namespace Rendario.DataServices.Tests;
+
+[Collection(StandInCollection.Name)]
+public class AdminTests(StandInFixture standIn)
+{
+    [Fact]
+    public void B1_the_purge_service_is_started_set_to_auto_start_and_stopped()
+    {
+        var admin = standIn.Service.AdminMethods;
+        admin.StartDataPurgeService();
+        admin.SetDataPurgeAutoStart(true);
+        DataPurgeStatus started = admin.GetDataPurgeStatus();
+        admin.StopDataPurgeService();
+
+        Assert.True(started.IsRunning && started.IsEnabled && started.IsSetToAutoStart);
+        Assert.False(admin.GetDataPurgeStatus().IsRunning);
+        Assert.True(admin.IsConnectedToWinService());
+    }
+
+    [Fact]
+    public void B2_a_purge_removes_the_events_older_than_the_retain_days_of_their_subject_area()
+    {
+        var admin = standIn.Service.AdminMethods;
+        var logging = standIn.Service.LoggingMethods;
+        DSID instrument = NewID();
+        DateTimeOffset now = DateTimeOffset.Now;
+        logging.SaveEvents(Events(instrument, Event(now.AddDays(-40), 1), Event(now.AddDays(-1), 2)));
+        DataPurgeSubjectArea area = Assert.Single(admin.GetDataPurgeSubjectArea(new DataPurgeSubjectArea { IdentifyingName = "InstrumentEvents" }));
+
+        area.RetainDays = 30;
+        Assert.Equal(1, admin.UpdateDataPurgeSubjectArea_RetainDays(area));
+        Assert.True(admin.ExecuteDataPurge() >= 2);
+        Assert.Equal(["2"], Values(logging.GetEventParmsByDate(ParmIDs(instrument), now.AddDays(-50), now)));
+        Assert.Equal(30, admin.GetDataPurgeSubjectArea(null).Single(a => a.IdentifyingName == "InstrumentEvents").RetainDays);
+    }
+}
