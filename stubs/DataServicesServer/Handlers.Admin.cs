@@ -13,15 +13,13 @@
 // DeleteAllUserData_BySoftwareType takes a SoftwareType name or number, and removes the activity
 // executions whose activity has that ApplicationScope and the error notifications of software instances
 // of that SoftwareType.
-// RegisterWebHost_v2 keeps the name in Rows<RegisteredWebHost>, for GetWebServerName_v2.
+// RegisterWebHost_v2 keeps the name as the one StoredWebHost, which GetWebServerName_v2 returns.
 
 using Rendario.DataServices.Types;
 
 namespace DataServicesServer;
 
 public sealed record PurgeRetention(int AreaId, int RetainDays);
-
-public sealed record RegisteredWebHost(string Name);
 
 public sealed partial class Handlers
 {
@@ -102,7 +100,8 @@ public sealed partial class Handlers
         {
             throw new DSArgumentException($"{softwareType} is not a software type.");
         }
-        _store.Rows<ActivityExecution>().RemoveAll(e => e.ActivityVersion?.ParentActivity?.ApplicationScope == type);
+        List<ActivityExecution> executions = _store.Rows<ActivityExecution>().Where(e => ActivityOf(e)?.ApplicationScope == type);
+        _store.Rows<ActivityExecution>().RemoveAll(executions.Contains);
         HashSet<DSID> instances = _store.Rows<SoftwareInstance>().Where(s => s.SoftwareType == type).Select(s => s.DSID).ToHashSet();
         _store.Rows<ErrorNotification>().RemoveAll(n => n.SoftwareInstanceID != null && instances.Contains(n.SoftwareInstanceID));
     }
@@ -113,7 +112,7 @@ public sealed partial class Handlers
         {
             throw new DSArgumentException("RegisterWebHost needs a host name.");
         }
-        _store.Rows<RegisteredWebHost>().Replace(_ => true, new RegisteredWebHost(webHostName));
+        _store.Rows<StoredWebHost>().Replace(_ => true, new StoredWebHost(webHostName));
     }
 
     private DataPurgeStatus PurgeStatus()

@@ -8,6 +8,8 @@
 //   The inverted Validate of the export args is not used.
 // - DiagnosticActivities: "DiagnosticActivities", the executions in Rows<ActivityExecution> (children
 //   included) of diagnostic use cases and modules started in the range; a date left at MinValue is no bound.
+//   An execution's activity is the one Rows<Activity> keeps for its version in Rows<ActivityVersion>, else
+//   the one the execution carries.
 // - SysConfig is not exported.
 // GetToolReadinessFailures: "ToolReadinessFailures", the diagnostic-module executions started in
 // [start, end] whose status is Aborted, CompletedWithErrors, FailedManuallyRecoverable,
@@ -88,21 +90,31 @@ public sealed partial class Handlers
 
     private IEnumerable<ActivityExecution> DiagnosticExecutions(DateTimeOffset start, DateTimeOffset end, params ActivityReportingRole[] roles) =>
         WithDescendants(_store.Rows<ActivityExecution>().All())
-            .Where(e => roles.Contains(e.ActivityVersion?.ParentActivity?.ReportingRole ?? ActivityReportingRole.Unknown))
+            .Where(e => roles.Contains(ActivityOf(e)?.ReportingRole ?? ActivityReportingRole.Unknown))
             .Where(e => e.StartedDtm >= start && (end == DateTimeOffset.MinValue || e.StartedDtm <= end));
 
-    private static DataTable ExecutionsTable(string name, IEnumerable<ActivityExecution> executions)
+    private DataTable ExecutionsTable(string name, IEnumerable<ActivityExecution> executions)
     {
         DataTable table = LogTable(name, ("ActivityExecutionID", typeof(long)), ("ParentActivityExecutionID", typeof(long)),
             ("ActivityName", typeof(string)), ("ReportingRole", typeof(string)), ("Status", typeof(string)),
             ("StartedDtm", typeof(DateTimeOffset)), ("StatusDtm", typeof(DateTimeOffset)));
         foreach (ActivityExecution e in executions)
         {
-            Activity activity = e.ActivityVersion?.ParentActivity;
+            Activity activity = ActivityOf(e);
             table.Rows.Add(LogId(e.DSID), LogId(e.ParentActivityExecution?.DSID), activity?.UniqueName, activity?.ReportingRole.ToString(),
                 e.Status?.ActivityExecStatus.ToString(), e.StartedDtm, e.StatusDtm);
         }
         return table;
+    }
+
+    /// <summary>
+    /// The stored activity of the execution's version, else the one the execution carries.
+    /// </summary>
+    private Activity ActivityOf(ActivityExecution execution)
+    {
+        ActivityVersion sent = execution.ActivityVersion ?? execution.ActivityVersionNode?.ActivityVersion;
+        ActivityVersion version = _store.Rows<ActivityVersion>().Where(v => v.DSID == sent?.DSID).FirstOrDefault() ?? sent;
+        return _store.Rows<Activity>().Where(a => a.DSID == version?.ParentActivity?.DSID).FirstOrDefault() ?? version?.ParentActivity;
     }
 
     private static string WritePackage(DSPackageInfo packageInfo, string path, string fileName, List<(ContentInfo.ContentType Content, DataTable Table)> tables)

@@ -1,11 +1,12 @@
 // Stand-in for the Data Services server: instrument event logging (jobs K1-K5).
 //
 // An event is kept as a LoggedEvent and each of its parameter values as a LoggedParm. A parameter type is
-// the triple (instrument, event name, parameter name): the first value logged for a triple defines its
-// EventParmType, with a new id. So no parameter is unknown and SkipUnknownProperties has nothing to skip;
-// the instrument event configurations of R3 are not consulted. Values are kept as invariant-culture text,
-// with ParameterType Int, Float, String or Boolean. SaveEvents(string) takes the DataContract XML of
-// InstrumentEvents.
+// the triple (instrument, event name, parameter name), kept as an EventParmType with its own id. An
+// instrument with an event configuration (Handlers.Instruments.cs) has the types its latest configuration
+// declares, and a parameter it does not declare is skipped with SkipUnknownProperties, else refused. For an
+// instrument without one, the first value logged for a triple defines its type. Values are kept as
+// invariant-culture text, with ParameterType Int, Float, String or Boolean. SaveEvents(string) takes the
+// DataContract XML of InstrumentEvents.
 //
 // Tables (ids are Int64, DBNull when absent; times DateTimeOffset; the rest String):
 // - "Events": EventID, InstrumentID, ActivityExecutionID, EventName, EventDtm.
@@ -20,13 +21,14 @@
 // descendants in Rows<ActivityExecution>.
 // ExportEventParms_v2 writes "EventParms" as InstrumentEvents content of a package (Handlers.Export.cs);
 // ImportEventParms reads back InstrumentEvents ("EventParms") and Events ("EventParmTypes") content.
-// DeleteEventParmType_v2 and DeleteAllInstrumentEventsAndConfigs return the number of types and values
-// (and events) removed.
+// DeleteEventParmType_v2 and DeleteAllInstrumentEventsAndConfigs return the number of rows removed: types
+// and values, and also events and instrument event configurations.
 
 using System.Data;
 using System.Globalization;
 using System.Runtime.Serialization;
 using System.Xml;
+using System.Xml.Linq;
 using Rendario.DataServices.Types;
 
 namespace DataServicesServer;
@@ -47,9 +49,16 @@ public sealed partial class Handlers
         {
             throw new DSArgumentException("Events need an InstrumentID and at least one event.");
         }
+        HashSet<(string, string)> declared = DeclaredParmTypes(events.InstrumentID);
+        bool Known(InstrumentEvent e, InstrumentParameterBase p) => declared == null || declared.Contains((e.Name, p?.Name));
+        List<string> unknown = events.Events.SelectMany(e => (e.Parameters ?? []).Where(p => !Known(e, p)).Select(p => $"{e.Name}.{p?.Name}")).ToList();
+        if (unknown.Count > 0 && (args as SaveInstrumentEventsMethodArgs)?.SkipUnknownProperties != true)
+        {
+            throw new DSArgumentException($"The instrument's event configuration has no parameter {string.Join(", ", unknown)}.");
+        }
         foreach (InstrumentEvent e in events.Events)
         {
-            LogEvent(events.InstrumentID, events.ActivityExecutionID, e.Name, e.EventDateTime, (e.Parameters ?? []).Select(TypedValue));
+            LogEvent(events.InstrumentID, events.ActivityExecutionID, e.Name, e.EventDateTime, (e.Parameters ?? []).Where(p => Known(e, p)).Select(TypedValue));
         }
     }
 
@@ -83,8 +92,11 @@ public sealed partial class Handlers
     public DataTable GetEventParmsSummaryByDSID(List<DSID> parmDSIDs, MethodArgs args) =>
         EventParmsSummary(TypeFilter(new GetEventParmsMethodArgs(), parmDSIDs));
 
-    public DataTable GetEventParmsDefinitions(DSID instrumentID, MethodArgs args) =>
-        ParmTypesTable("EventParmTypes", _store.Rows<EventParmType>().Where(t => t.InstrumentID == instrumentID));
+    public DataTable GetEventParmsDefinitions(DSID instrumentID, MethodArgs args)
+    {
+        DeclaredParmTypes(instrumentID);
+        return ParmTypesTable("EventParmTypes", _store.Rows<EventParmType>().Where(t => t.InstrumentID == instrumentID));
+    }
 
     public DataTable GetEventParms_ByActivityExecutionID(DSID activityExecutionID, MethodArgs args)
     {
@@ -116,7 +128,7 @@ public sealed partial class Handlers
 
     public int DeleteAllInstrumentEventsAndConfigs(MethodArgs args) =>
         _store.Rows<LoggedParm>().RemoveAll(_ => true) + _store.Rows<LoggedEvent>().RemoveAll(_ => true)
-        + _store.Rows<EventParmType>().RemoveAll(_ => true);
+        + _store.Rows<EventParmType>().RemoveAll(_ => true) + _store.Rows<InstrumentEventConfigResult>().RemoveAll(_ => true);
 
     private void LogEvent(DSID instrument, DSID execution, string name, DateTimeOffset at, IEnumerable<(string Name, ParameterType Type, string Value)> values)
     {
@@ -139,6 +151,29 @@ public sealed partial class Handlers
             }
             return known;
         }
+    }
+
+    /// <summary>
+    /// The (event, parameter) names the instrument's latest event configuration declares, each with its
+    /// EventParmType; null when it has no configuration.
+    /// </summary>
+    private HashSet<(string, string)> DeclaredParmTypes(DSID instrument)
+    {
+        if (GetInstrumentConfig(instrument, null) is not string config)
+        {
+            return null;
+        }
+        var declared = new HashSet<(string, string)>();
+        foreach (XElement eventType in XElement.Parse(config).Elements("EventType"))
+        {
+            foreach (XElement parameter in eventType.Elements("PropertyType"))
+            {
+                var (eventName, name) = ((string)eventType.Attribute("Name"), (string)parameter.Attribute("Name"));
+                ParmType(instrument, eventName, name, Enum.TryParse((string)parameter.Attribute("Type"), out ParameterType type) ? type : ParameterType.Unknown);
+                declared.Add((eventName, name));
+            }
+        }
+        return declared;
     }
 
     private static (string Name, ParameterType Type, string Value) TypedValue(InstrumentParameterBase parameter) => parameter switch

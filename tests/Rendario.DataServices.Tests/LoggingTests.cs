@@ -15,7 +15,7 @@ public class LoggingTests(StandInFixture standIn)
     public void K1_K2_events_saved_as_a_batch_one_by_one_or_as_xml_are_read_latest_by_date_by_execution_and_summed_up()
     {
         var logging = standIn.Service.LoggingMethods;
-        DSID instrument = NewID(), execution = NewID();
+        DSID instrument = NewInstrument(), execution = NewID();
         logging.SaveEvents(Events(instrument, Event(Day.AddHours(1), 1.5), Event(Day.AddHours(2), 2.5)));
         logging.SaveEvent(Event(Day.AddHours(3), 3.5), instrument, execution);
         InstrumentEvents other = Events(instrument, Event(Day.AddDays(2), 4.5));
@@ -40,10 +40,28 @@ public class LoggingTests(StandInFixture standIn)
     }
 
     [Fact]
+    public void K1_a_parameter_the_instrument_s_event_configuration_does_not_declare_is_refused_or_skipped()
+    {
+        var logging = standIn.Service.LoggingMethods;
+        DSID instrument = NewInstrument();
+        standIn.Service.SystemMethods.SaveInstrumentEventType(instrument, new InstrumentEventType
+        {
+            Name = "Vacuum", DisplayName = "Vacuum",
+            EventPropertyTypes = [new InstrumentEventPropertyType { Name = "Pressure", DisplayName = "Pressure", Type = ParameterType.Float }],
+        });
+        InstrumentEvent withPump = Event(Day, 1);
+        withPump.Parameters.Add(new InstrumentParameterInt("Pump", 2));
+
+        Assert.Throws<DSArgumentException>(() => logging.SaveEvent(withPump, instrument, null));
+        logging.SaveEvent(withPump, instrument, null, skipUnknownParameters: true);
+        Assert.Equal(["1"], Values(logging.GetEventParmsLatest(ParmIDs(instrument))));
+    }
+
+    [Fact]
     public void K3_K4_K5_events_exported_by_date_come_back_after_all_are_deleted_and_go_with_their_type()
     {
         var logging = standIn.Service.LoggingMethods;
-        DSID instrument = NewID();
+        DSID instrument = NewInstrument();
         logging.SaveEvents(Events(instrument, Event(Day, 1), Event(Day.AddDays(1), 2), Event(Day.AddDays(5), 3)));
         string path = logging.ExportEventParmsByDate(instrument, Day, Day.AddDays(2), PackageFolder(), "events.zip", new DSPackageInfo());
 
@@ -61,7 +79,7 @@ public class LoggingTests(StandInFixture standIn)
     [Fact]
     public void E1_chosen_data_is_exported_as_tables_named_as_asked_or_as_their_schema_only()
     {
-        DSID instrument = NewID();
+        DSID instrument = NewInstrument();
         standIn.Service.LoggingMethods.SaveEvents(Events(instrument, Event(Day, 1), Event(Day.AddDays(1), 2), Event(Day.AddDays(5), 3)));
 
         DataSet data = standIn.Service.DataExportMethods.GetExportData([
@@ -80,7 +98,7 @@ public class LoggingTests(StandInFixture standIn)
     {
         var alarms = standIn.Service.AlarmMethods;
         var logging = standIn.Service.LoggingMethods;
-        DSID instrument = NewID();
+        DSID instrument = NewInstrument();
         DateTimeOffset day = Day.AddYears(1);
         logging.SaveEvents(Events(instrument, Event(day, 7)));
         alarms.SaveErrorNotifications([new ErrorNotification { ErrorDateTime = day, Message = "m", ErrorIdentifier = new ErrorSubsystemDeviceIdentifier(77, 1, 2, 3) }]);
@@ -104,11 +122,18 @@ public class LoggingTests(StandInFixture standIn)
         var logging = standIn.Service.LoggingMethods;
 
         Assert.Throws<ArgumentException>(() => logging.SaveEvents(Events(null, Event(Day, 1))));
-        Assert.Throws<ArgumentException>(() => logging.SaveEvents(Events(NewID())));
+        Assert.Throws<ArgumentException>(() => logging.SaveEvents(Events(NewInstrument())));
         Assert.Throws<NotImplementedException>(() => standIn.Service.ImportDsPackageMethods.ImportDsPackage("/tmp/package.zip"));
     }
 
-    internal static DSID NewID() => new(Random.Shared.NextInt64(1L << 40, long.MaxValue));
+    private static DSID NewID() => new(Random.Shared.NextInt64(1L << 40, long.MaxValue));
+
+    internal static DSID NewInstrument()
+    {
+        var instrument = new Instrument { InstrumentID = "logging-" + Guid.NewGuid(), IsActive = true };
+        DSInstance.Service.SystemMethods.SaveInstrument(ref instrument, null);
+        return instrument.DSID;
+    }
 
     internal static InstrumentEvent Event(DateTimeOffset at, double pressure) =>
         new() { Name = "Vacuum", EventDateTime = at, Parameters = [new InstrumentParameterDouble("Pressure", pressure)] };
