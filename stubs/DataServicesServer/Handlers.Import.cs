@@ -2,10 +2,10 @@
 //
 // Reads the packages Handlers.Export.cs writes, from a path the stand-in can open. The manifest
 // "DSPackage.xml" must load with DSPackageInfo.Deserialize. Each entry "<ContentType>/<TableName>.xml" is
-// inserted by its content type: InstrumentEvents ("EventParms" rows) and Events ("EventParmTypes" rows) as
-// Handlers.Logging.cs logs them, Alarms ("ErrorNotifications" rows) as error notifications. Rows without
-// an instrument take the instrument the args name. Any other content, or a file that is no such package,
-// is refused before anything is inserted.
+// inserted by its content type: InstrumentEvents ("EventParms" rows) as Handlers.Logging.cs logs them, with
+// the instrument the args name for rows without one, and Alarms ("ErrorNotifications" rows) as error
+// notifications. Any other content, or a file that is no such package, is refused before anything is
+// inserted.
 // Afterwards the working copy goes to the delete-file queue (Rows<QueuedFileDeletion>, emptied by
 // ExecuteDeleteFileQueue), or, with DeleteWorkingCopy false, is kept as an archive renamed
 // "<name>_yyyyMMddHHmmss<extension>".
@@ -24,7 +24,7 @@ public sealed partial class Handlers
     {
         var options = args as ImportDsPackageMethodArgs ?? new ImportDsPackageMethodArgs();
         ImportPackage(importFilePath, options.DeleteWorkingCopy, options.Instrument?.DSID,
-            ContentInfo.ContentType.InstrumentEvents, ContentInfo.ContentType.Events, ContentInfo.ContentType.Alarms);
+            ContentInfo.ContentType.InstrumentEvents, ContentInfo.ContentType.Alarms);
     }
 
     private void ImportPackage(string path, bool deleteWorkingCopy, DSID instrument, params ContentInfo.ContentType[] accepted)
@@ -60,10 +60,6 @@ public sealed partial class Handlers
             if (content == ContentInfo.ContentType.Alarms)
             {
                 _store.Rows<ErrorNotification>().AddRange(table.Rows.Cast<DataRow>().Select(ImportedNotification));
-            }
-            else if (content == ContentInfo.ContentType.Events)
-            {
-                ImportParmTypeRows(table, instrument);
             }
             else
             {

@@ -20,7 +20,7 @@
 // GetEventParms_ByActivityExecutionID returns "EventParms" of the events logged under the execution or its
 // descendants in Rows<ActivityExecution>.
 // ExportEventParms_v2 writes "EventParms" as InstrumentEvents content of a package (Handlers.Export.cs);
-// ImportEventParms reads back InstrumentEvents ("EventParms") and Events ("EventParmTypes") content.
+// ImportEventParms reads back InstrumentEvents content; rows without an instrument take the args' Instrument.
 // DeleteEventParmType_v2 and DeleteAllInstrumentEventsAndConfigs return the number of rows removed: types
 // and values, and also events and instrument event configurations.
 
@@ -119,8 +119,7 @@ public sealed partial class Handlers
     public void ImportEventParms(string importFilePath, SessionHandle sessionHandle, MethodArgs args)
     {
         var options = args as ImportEventParmsMethodArgs ?? new ImportEventParmsMethodArgs();
-        ImportPackage(importFilePath, options.DeleteWorkingCopy, options.Instrument?.DSID,
-            ContentInfo.ContentType.InstrumentEvents, ContentInfo.ContentType.Events);
+        ImportPackage(importFilePath, options.DeleteWorkingCopy, options.Instrument?.DSID, ContentInfo.ContentType.InstrumentEvents);
     }
 
     public int DeleteEventParmType_v2(long parmTypeID, MethodArgs args) =>
@@ -275,23 +274,13 @@ public sealed partial class Handlers
         foreach (IGrouping<object, DataRow> rows in table.Rows.Cast<DataRow>().GroupBy(r => r["EventID"]))
         {
             DataRow first = rows.First();
-            LogEvent(ImportedInstrument(first, instrument), first["ActivityExecutionID"] is long execution ? new DSID(execution) : null,
+            DSID eventInstrument = first["InstrumentID"] is long id ? new DSID(id)
+                : instrument ?? throw new DSArgumentException("The package has events without an instrument, and the import names none.");
+            LogEvent(eventInstrument, first["ActivityExecutionID"] is long execution ? new DSID(execution) : null,
                 (string)first["EventName"], (DateTimeOffset)first["ParmTimeStamp"],
                 rows.Select(r => ((string)r["ParmName"], Enum.Parse<ParameterType>((string)r["ParameterType"]), r["Value"] as string)));
         }
     }
-
-    private void ImportParmTypeRows(DataTable table, DSID instrument)
-    {
-        foreach (DataRow row in table.Rows)
-        {
-            ParmType(ImportedInstrument(row, instrument), (string)row["EventName"], (string)row["ParmName"], Enum.Parse<ParameterType>((string)row["ParameterType"]));
-        }
-    }
-
-    private static DSID ImportedInstrument(DataRow row, DSID instrument) =>
-        row["InstrumentID"] is long id ? new DSID(id)
-        : instrument ?? throw new DSArgumentException("The package has events without an instrument, and the import names none.");
 
     private static DataTable LogTable(string name, params (string Name, Type Type)[] columns)
     {

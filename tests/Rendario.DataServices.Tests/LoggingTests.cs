@@ -116,6 +116,24 @@ public class LoggingTests(StandInFixture standIn)
         Assert.False(File.Exists(path));
     }
 
+    [Fact(Skip = "Needs the activity-execution handlers of issue 6 (SaveActivityExecution_v2).")]
+    public void E1_E2_failed_diagnostic_module_executions_in_the_range_are_tool_readiness_failures_and_all_are_exported()
+    {
+        var export = standIn.Service.DataExportMethods;
+        DateTimeOffset day = Day.AddYears(3);
+        var module = new DiagnosticModule { Description = "vacuum", DiagnosticSettings = [] };
+        standIn.Service.InstrumentDiagnosticMethods.SaveDiagnosticModule(SoftwareType.Unknown, "E2-" + Guid.NewGuid(), module);
+        foreach (var (hours, status) in new[] { (1, ActivityExecStatus.FailedAutomaticallyRecoverable), (2, ActivityExecStatus.Completed), (30, ActivityExecStatus.Aborted) })
+        {
+            standIn.Service.ActivityMethods.SaveActivityExecution(new ActivityExecution { ActivityVersion = module, StartedDtm = day.AddHours(hours), Status = new(status, day) });
+        }
+
+        DataRow failure = Assert.Single(export.GetToolReadinessFailures(day, day.AddDays(1), "1").Rows.Cast<DataRow>());
+        Assert.Equal(nameof(ActivityExecStatus.FailedAutomaticallyRecoverable), failure["Status"]);
+        DataExport diagnostics = new() { DataExportArgs = new DiagnosticActivitiesExportArg { StartDate = day, EndDate = day.AddDays(1) } };
+        Assert.Equal(2, export.GetExportData([diagnostics]).Tables["DiagnosticActivities"].Rows.Count);
+    }
+
     [Fact]
     public void Client_side_checks_refuse_events_without_instrument_or_events_and_a_local_path_for_a_remote_service()
     {
