@@ -112,7 +112,7 @@ public class ElementTests(StandInFixture standIn)
         Assert.Empty(Elements.GetSiteListsFromElement(map.DSID));
     }
 
-    [Fact(Skip = "Needs the activity-execution handlers of issue 6 (SaveActivityExecution_v2).")]
+    [Fact]
     public void F7_sites_under_a_root_execution_and_by_tracking_id_are_tabled()
     {
         var activities = standIn.Service.ActivityMethods;

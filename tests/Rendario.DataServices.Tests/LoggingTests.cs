@@ -116,7 +116,7 @@ public class LoggingTests(StandInFixture standIn)
         Assert.False(File.Exists(path));
     }
 
-    [Fact(Skip = "Needs the activity-execution handlers of issue 6 (SaveActivityExecution_v2).")]
+    [Fact]
     public void E1_E2_failed_diagnostic_module_executions_in_the_range_are_tool_readiness_failures_and_all_are_exported()
     {
         var export = standIn.Service.DataExportMethods;
