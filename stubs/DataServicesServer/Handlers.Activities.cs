@@ -18,7 +18,7 @@
 // - The latest execution is the one with the greatest StartedDtm, then the greatest id. An execution's
 //   agent is the DSAgentID of the session it was saved under; FilterByAgentID reads only that agent's.
 //   Without includeHistory the StatusHistory comes back empty.
-// - SaveMetrologySessionMethodArgs links the session to ForFileID (Rows<MetrologySessionOfFile>); the
+// - SaveMetrologySessionMethodArgs links the session to ForFileID (Rows<FileMetrologySession>); the
 //   only UpdateVisibilityType, Unknown, leaves the other sessions of the file as they are. Metadata and
 //   the patterning property set stay inside the execution, with a DSID given here.
 // - UpdateActivityExecutionStatus sets Status and StatusDtm; the library's Status setter appends the
@@ -39,8 +39,6 @@ namespace DataServicesServer;
 public sealed record ActivityBeamControl(DSID ActivityExecutionID, BeamControl BeamControl);
 
 public sealed record ActivityExecutionAgent(DSID ActivityExecutionID, long AgentID);
-
-public sealed record MetrologySessionOfFile(DSID SessionID, DSID FileID);
 
 public sealed record DeletedActivityRow(object Row);
 
@@ -88,7 +86,7 @@ public sealed partial class Handlers
         var saved = new SaveActivityExecutionReturnVals { ElementID = SaveActivityExecutionRow(activityExecution, sessionHandle) };
         if (args is SaveMetrologySessionMethodArgs session && !DSID.IsNullOrEmpty(session.ForFileID))
         {
-            _store.Rows<MetrologySessionOfFile>().Replace(s => s.SessionID == saved.ElementID, new MetrologySessionOfFile(saved.ElementID, session.ForFileID));
+            _store.Rows<FileMetrologySession>().Replace(s => s.SessionID == saved.ElementID, new FileMetrologySession(session.ForFileID, saved.ElementID));
         }
         DsMetadata metadata = (activityExecution as GisActivityExecution)?.Metadata ?? (activityExecution as PatterningActivityExecution)?.Metadata;
         if (metadata != null)

@@ -118,8 +118,13 @@ public class FileTests(StandInFixture standIn)
     }
 
     [Fact]
-    public void G7_a_file_without_metrology_sessions_has_none()
+    public void G7_the_metrology_sessions_saved_for_a_file_are_listed()
     {
+        DsFile file = Saved();
+        var session = new MetrologySessionActivityExecution { StartedDtm = DateTimeOffset.Now };
+        standIn.Service.ActivityMethods.SaveMetrologySession(session, file.DSID, MetrologySessionUpdateVisibilityType.Unknown);
+
+        Assert.Equal(session.DSID, Assert.Single(Files.GetDsFileMetrology(file.DSID, false, null)).DSID);
         Assert.Empty(Files.GetDsFileMetrology(Saved().DSID, false, null));
     }
 
