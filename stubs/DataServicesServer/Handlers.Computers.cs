@@ -28,7 +28,7 @@ public sealed partial class Handlers
         string networkName = (args as GetComputerMethodArgs)?.NetworkName;
         return _store.Rows<Computer>().Where(c => DSID.IsNullOrEmpty(computerID)
             ? SameText(c.NetworkName, networkName)
-            : SameSystemID(c.DSID, computerID)).FirstOrDefault();
+            : Same(c.DSID, computerID)).FirstOrDefault();
     }
 
     public DSID SaveSoftwareInstance(SoftwareInstance softwareInstance, SessionHandle sessionHandle, MethodArgs args)
@@ -37,7 +37,7 @@ public sealed partial class Handlers
         {
             throw new DSArgumentException("SaveSoftwareInstance needs a software instance.");
         }
-        Computer computer = _store.Rows<Computer>().Where(c => SameSystemID(c.DSID, softwareInstance.ComputerID)
+        Computer computer = _store.Rows<Computer>().Where(c => Same(c.DSID, softwareInstance.ComputerID)
             || SameText(c.NetworkName, softwareInstance.ComputerName)).FirstOrDefault();
         softwareInstance.ComputerName ??= computer?.NetworkName;
         softwareInstance.ComputerID ??= computer?.DSID;
@@ -45,8 +45,8 @@ public sealed partial class Handlers
     }
 
     private int DeleteComputer(DSID elementID, bool hardDelete, DeleteElementMethodArgs args) =>
-        _store.Rows<Computer>().RemoveAll(c => SameSystemID(c.DSID, elementID));
+        _store.Rows<Computer>().RemoveAll(c => Same(c.DSID, elementID));
 
     private int DeleteSoftwareInstance(DSID elementID, bool hardDelete, DeleteElementMethodArgs args) =>
-        _store.Rows<SoftwareInstance>().RemoveAll(s => SameSystemID(s.DSID, elementID));
+        _store.Rows<SoftwareInstance>().RemoveAll(s => Same(s.DSID, elementID));
 }

@@ -347,13 +347,6 @@ internal static class FileRecords
 
     public static byte[] ReadBytes(string path) => File.Exists(path) ? File.ReadAllBytes(path) : null;
 
-    /// <summary>
-    /// Whether two ids name the same row: by value when both have one, else by a Guid both carry, so a
-    /// Guid-only id the client sent finds the stored row.
-    /// </summary>
-    public static bool Same(DSID a, DSID b) =>
-        a != null && b != null && (a.IntValue != -1 && b.IntValue != -1 ? a == b : a.Guid != Guid.Empty && a.Guid == b.Guid);
-
     public static T Copy<T>(T value)
     {
         var serializer = new DataContractSerializer(typeof(T));

@@ -136,7 +136,7 @@ public sealed partial class Handlers
     }
 
     private Instrument FindInstrument(DSID instrumentID) =>
-        _store.Rows<Instrument>().Where(i => SameSystemID(i.DSID, instrumentID)).FirstOrDefault();
+        _store.Rows<Instrument>().Where(i => Same(i.DSID, instrumentID)).FirstOrDefault();
 
     /// <summary>
     /// Saves <paramref name="row"/> in place of the stored row with its DSID, else of the one that
@@ -144,18 +144,12 @@ public sealed partial class Handlers
     /// </summary>
     private DSID SaveSystemElement<T>(T row, Func<T, bool> sameKey) where T : Element
     {
-        T stored = _store.Rows<T>().Where(r => SameSystemID(r.DSID, row.DSID)).FirstOrDefault()
+        T stored = _store.Rows<T>().Where(r => Same(r.DSID, row.DSID)).FirstOrDefault()
             ?? _store.Rows<T>().Where(sameKey).FirstOrDefault();
         row.DSID = stored?.DSID ?? _store.NewDSID(row.DSID);
         _store.Rows<T>().Replace(r => r.DSID == row.DSID, row);
         return row.DSID;
     }
-
-    /// <summary>
-    /// A sent id names a stored one when they are equal, or when it holds only the stored one's Guid.
-    /// </summary>
-    private static bool SameSystemID(DSID stored, DSID sent) =>
-        !DSID.IsNullOrEmpty(sent) && (stored == sent || sent.IntValue == -1 && stored?.Guid == sent.Guid);
 
     private static bool SameText(string stored, string sent) =>
         !string.IsNullOrEmpty(sent) && string.Equals(stored, sent, StringComparison.OrdinalIgnoreCase);

@@ -124,7 +124,7 @@ public sealed partial class Handlers
         ExistingItem(containerItemID).Locations?.Values.ToList() ?? [];
 
     private Item FindItem(DSID itemID) =>
-        DSID.IsNullOrEmpty(itemID) ? null : _store.Rows<Item>().Where(i => Ids.Same(i.DSID, itemID)).FirstOrDefault();
+        DSID.IsNullOrEmpty(itemID) ? null : _store.Rows<Item>().Where(i => Same(i.DSID, itemID)).FirstOrDefault();
 
     private Item ExistingItem(DSID itemID) =>
         FindItem(itemID) ?? throw new DSDataNotFoundException($"There is no item {itemID}.");
@@ -141,9 +141,6 @@ public sealed partial class Handlers
 
 file static class Ids
 {
-    public static bool Same(DSID stored, DSID sent) =>
-        sent != null && (stored == sent || sent.IntValue == -1 && sent.Guid != Guid.Empty && sent.Guid == stored.Guid);
-
     public static bool HasLabel(Element element, Identifier label) =>
         label != null && element.Labels != null && element.Labels.Any(l => l.TypeID == label.TypeID && l.Value == label.Value);
 }

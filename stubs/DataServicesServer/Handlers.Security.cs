@@ -60,7 +60,7 @@ public sealed partial class Handlers
         var members = _store.Rows<StoredRoleMember>();
         foreach (DSID id in agentIDsToRemove ?? [])
         {
-            members.RemoveAll(m => m.RoleID == role.DSID && Ids.Same(m.AgentID, id));
+            members.RemoveAll(m => m.RoleID == role.DSID && Same(m.AgentID, id));
         }
         foreach (DSID id in agentIDsToAdd ?? [])
         {
@@ -121,7 +121,7 @@ public sealed partial class Handlers
         var links = _store.Rows<StoredSecurableAgent>();
         foreach (DSID agentID in agentIDsToRemove ?? [])
         {
-            links.RemoveAll(l => l.SecurableID == id && Ids.Same(l.AgentID, agentID));
+            links.RemoveAll(l => l.SecurableID == id && Same(l.AgentID, agentID));
         }
         foreach (DSID agentID in agentIDsToAdd ?? [])
         {
@@ -138,7 +138,7 @@ public sealed partial class Handlers
     }
 
     private Agent FindAgent(DSID agentID) =>
-        DSID.IsNullOrEmpty(agentID) ? null : _store.Rows<Agent>().Where(a => Ids.Same(a.DSID, agentID)).FirstOrDefault();
+        DSID.IsNullOrEmpty(agentID) ? null : _store.Rows<Agent>().Where(a => Same(a.DSID, agentID)).FirstOrDefault();
 
     private Agent ExistingAgent(DSID agentID) =>
         FindAgent(agentID) ?? throw new DSDataNotFoundException($"There is no agent {agentID}.");
@@ -162,10 +162,4 @@ public sealed partial class Handlers
         securable.Agents = _store.Rows<Agent>().Where(a => agentIDs.Contains(a.DSID)).Select(WithRoles).ToList();
         return securable;
     }
-}
-
-file static class Ids
-{
-    public static bool Same(DSID stored, DSID sent) =>
-        sent != null && (stored == sent || sent.IntValue == -1 && sent.Guid != Guid.Empty && sent.Guid == stored.Guid);
 }

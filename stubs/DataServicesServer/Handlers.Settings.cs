@@ -61,7 +61,7 @@ public sealed partial class Handlers
         var query = args as GetSettingsMethodArgs ?? new GetSettingsMethodArgs();
         List<StoredSetting> scope = _store.Rows<StoredSetting>().Where(s => s.Scope == settingScope
             && (query.SoftwareType == null || s.SoftwareType == query.SoftwareType));
-        List<StoredSetting> own = scope.Where(s => SameSystemID(s.AgentID, query.AgentID)).ToList();
+        List<StoredSetting> own = scope.Where(s => Same(s.AgentID, query.AgentID)).ToList();
         return scope.Where(s => s.AgentID == null && !own.Any(o => o.Name == s.Name)).Concat(own)
             .Select(s => new Setting(s.Name, s.Value, s.SoftwareType)
             {

@@ -98,7 +98,7 @@ public sealed partial class Handlers
         return new DeleteSystemConfigScopeResult
         {
             RowsAffected = _store.Rows<SystemConfigState>().RemoveAll(s => s.Start == query.StartDateTime
-                && (DSID.IsNullOrEmpty(query.ScopeID) || SameSystemID(s.ScopeID, query.ScopeID))),
+                && (DSID.IsNullOrEmpty(query.ScopeID) || Same(s.ScopeID, query.ScopeID))),
         };
     }
 

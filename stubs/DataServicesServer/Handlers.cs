@@ -1,6 +1,8 @@
 // Stand-in for the Data Services server: the handlers, one public method per IService operation the
 // library calls, named and typed as the contract declares. One file per area of the contract.
 
+using Rendario.DataServices.Types;
+
 namespace DataServicesServer;
 
 public sealed partial class Handlers
@@ -11,4 +13,11 @@ public sealed partial class Handlers
     {
         _store = store;
     }
+
+    /// <summary>
+    /// Whether two ids name the same row: by value when both have one, else by a Guid both carry, so a
+    /// Guid-only id the client sent finds the stored row.
+    /// </summary>
+    public static bool Same(DSID a, DSID b) =>
+        a != null && b != null && (a.IntValue != -1 && b.IntValue != -1 ? a == b : a.Guid != Guid.Empty && a.Guid == b.Guid);
 }
