@@ -64,16 +64,7 @@ public sealed partial class Handlers
 
     public void SaveEvents(string events, MethodArgs args)
     {
-        InstrumentEvents parsed;
-        try
-        {
-            using var reader = XmlReader.Create(new StringReader(events ?? ""));
-            parsed = (InstrumentEvents)new DataContractSerializer(typeof(InstrumentEvents)).ReadObject(reader);
-        }
-        catch (Exception e) when (e is SerializationException or XmlException)
-        {
-            throw new DSArgumentException("SaveEvents takes the DataContract XML of InstrumentEvents: " + e.Message);
-        }
+        InstrumentEvents parsed = ReadDataContract<InstrumentEvents>(events, "SaveEvents takes the DataContract XML of InstrumentEvents: ");
         SaveInstrumentEvents(parsed, null, args);
     }
 

@@ -28,16 +28,7 @@ public sealed partial class Handlers
 {
     public SaveSystemConfigResult SaveSystemConfig(string config, MethodArgs args)
     {
-        SystemConfig parsed;
-        try
-        {
-            using var reader = XmlReader.Create(new StringReader(config ?? ""));
-            parsed = (SystemConfig)new DataContractSerializer(typeof(SystemConfig)).ReadObject(reader);
-        }
-        catch (Exception e) when (e is XmlException or SerializationException)
-        {
-            throw new DSArgumentException("The system configuration is not the DataContract XML of a SystemConfig: " + e.Message);
-        }
+        SystemConfig parsed = ReadDataContract<SystemConfig>(config, "The system configuration is not the DataContract XML of a SystemConfig: ");
         List<SystemConfigInstrument> instruments = parsed.Instruments ?? [];
         if (instruments.Any(i => string.IsNullOrEmpty(i?.InstrumentID)))
         {
