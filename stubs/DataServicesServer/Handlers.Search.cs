@@ -13,11 +13,12 @@
 // and RoleID, RoleName of the roles the agent is a member of.
 // Securables: SecurableID, IsActive, and AgentID, AgentTypeID, LoginName of the agents given the
 // securable, RoleID and RoleName of those that are roles.
+// FilterByAgentID keeps that agent, and the securables given to it.
 // ExecuteQuery_Adhoc runs the search of the query's type and returns the table "<QueryType>": one row
 // per object found, one column per field of the kind (DSIDs as DSID text, enums as Int64, several
-// values joined with ","); FilterByAgentID adds the argument AgentID Equal. No stored query
-// definitions exist (the library saves none), so a query id is a DSDataNotFoundException and the
-// extract catalog is empty. Searches run to their end within one request, so there is no running
+// values joined with ","); items and results have a row per execution they are found by, with ItemID
+// and FileID columns. No stored query definitions exist (the library saves none), so a query id is a
+// DSDataNotFoundException and the extract catalog is empty. Searches run to their end within one request, so there is no running
 // command to cancel and RequestCommandCancellation_v2 does nothing.
 
 using System.Collections;
@@ -34,10 +35,12 @@ public sealed partial class Handlers
     private sealed class Fields<T> : Dictionary<string, Func<T, object>>;
 
     public List<Agent> SearchAgent(Query query, MethodArgs args) =>
-        Found(query, AgentFields, _store.Rows<Agent>().All(), QueryType.SearchAgents).Select(WithRoles).ToList();
+        Found(query, AgentFields, _store.Rows<Agent>().All(), QueryType.SearchAgents)
+            .Where(a => args?.FilterByAgentID is not long agent || a.DSID == new DSID(agent)).Select(WithRoles).ToList();
 
     public List<Securable> SearchSecurables(Query query, MethodArgs args) =>
-        Found(query, SecurableFields, _store.Rows<Securable>().All(), QueryType.SearchSecurables).Select(WithAgents).ToList();
+        Found(query, SecurableFields, _store.Rows<Securable>().All(), QueryType.SearchSecurables)
+            .Where(s => args?.FilterByAgentID is not long agent || AgentsOf(s).Any(a => a.DSID == new DSID(agent))).Select(WithAgents).ToList();
 
     public DataTable ExecuteQuery_Adhoc(Query query, DSID queryDSID, int queryID, MethodArgs args)
     {
@@ -49,15 +52,17 @@ public sealed partial class Handlers
         {
             throw new DSDataNotFoundException("The stand-in holds no stored query definitions.");
         }
-        if (args?.FilterByAgentID is long agentID)
-        {
-            query.Arguments.Add(new Argument { Parameter = new AgentIDParameter(), QueryOperator = Operator.Equal, CompareValue = [new DSID(agentID).ToString()] });
-        }
         return query.Type switch
         {
-            QueryType.SearchAgents => Table(query, AgentFields, _store.Rows<Agent>().All()),
-            QueryType.SearchSecurables => Table(query, SecurableFields, _store.Rows<Securable>().All()),
-            _ => throw new DSNotImplementedException($"The stand-in does not run ad hoc queries of type {query.Type}."),
+            QueryType.SearchAgents => Table(query, AgentFields, SearchAgent(query, args)),
+            QueryType.SearchSecurables => Table(query, SecurableFields, SearchSecurables(query, args)),
+            QueryType.SearchActivityVersions => Table(query, VersionFields, SearchActivityVersions(query, args)),
+            QueryType.SearchItemsByActivityExecution => Table(query, ItemTableFields, ItemHits(query, args)),
+            QueryType.SearchResultsByActivityExecution => Table(query, ResultTableFields, ResultHits(query, args)),
+            QueryType.SearchDsFiles or QueryType.SearchDsFilesByActivityExecution or QueryType.SearchDsFilesIncludeThumbnails
+                or QueryType.SearchDsFilesByActivityExecutionIncludeThumbnails => Table(query, FileFields, SearchDsFiles(query, args).Select(FileHit)),
+            QueryType.Unknown => throw new DSArgumentException("An ad hoc query needs a query type."),
+            _ => Table(query, ExecutionSearchFields, SearchActivityExecutions(query, args)),
         };
     }
 
@@ -103,7 +108,7 @@ public sealed partial class Handlers
         {
             throw new DSArgumentException("query is required.");
         }
-        if (types.Length > 0 && !types.Contains(query.Type))
+        if (!types.Contains(query.Type))
         {
             throw new DSArgumentException($"This search does not run queries of type {query.Type}.");
         }
@@ -114,7 +119,7 @@ public sealed partial class Handlers
     private static DataTable Table<T>(Query query, Fields<T> fields, IEnumerable<T> rows)
     {
         var table = new DataTable(query.Type.ToString());
-        List<object[]> cells = Found(query, fields, rows).Select(r => fields.Values.Select(f => Cell(f(r))).ToArray()).ToList();
+        List<object[]> cells = rows.Select(r => fields.Values.Select(f => TableCell(f(r))).ToArray()).ToList();
         int i = 0;
         foreach (string name in fields.Keys)
         {
@@ -125,14 +130,14 @@ public sealed partial class Handlers
         return table;
     }
 
-    private static object Cell(object value) => value switch
+    private static object TableCell(object value) => value switch
     {
         null => DBNull.Value,
         string => value,
         DSID id => id.ToString(),
         Enum e => Convert.ToInt64(e),
         int n => (long)n,
-        IEnumerable many => string.Join(",", many.Cast<object>().Select(Cell)),
+        IEnumerable many => string.Join(",", many.Cast<object>().Select(TableCell)),
         _ => value,
     };
 
@@ -181,24 +186,29 @@ public sealed partial class Handlers
 
     private static int Compare(object value, string compareValue, string name)
     {
+        CultureInfo invariant = CultureInfo.InvariantCulture;
+        return value switch
+        {
+            string s => string.Compare(s, compareValue, StringComparison.OrdinalIgnoreCase),
+            DSID id => Parse(compareValue, name, DSID.Parse) is var sent && (id == sent || sent.IntValue == -1 && sent.Guid != Guid.Empty && sent.Guid == id.Guid)
+                ? 0 : id.IntValue.CompareTo(sent.IntValue),
+            Guid g => g.CompareTo(Parse(compareValue, name, Guid.Parse)),
+            DateTimeOffset t => t.CompareTo(Parse(compareValue, name, v => DateTimeOffset.Parse(v, invariant))),
+            bool b => b.CompareTo(Parse(compareValue, name, v => v.Trim() == "1" || v.Trim() != "0" && bool.Parse(v))),
+            double d => d.CompareTo(Parse(compareValue, name, v => double.Parse(v, invariant))),
+            _ => Convert.ToInt64(value, invariant).CompareTo(Parse(compareValue, name, v => long.Parse(v, invariant))),
+        };
+    }
+
+    private static T Parse<T>(string value, string name, Func<string, T> parse)
+    {
         try
         {
-            CultureInfo invariant = CultureInfo.InvariantCulture;
-            return value switch
-            {
-                string s => string.Compare(s, compareValue, StringComparison.OrdinalIgnoreCase),
-                DSID id => DSID.Parse(compareValue) is var sent && (id == sent || sent.IntValue == -1 && sent.Guid != Guid.Empty && sent.Guid == id.Guid)
-                    ? 0 : id.IntValue.CompareTo(sent.IntValue),
-                Guid g => g.CompareTo(Guid.Parse(compareValue)),
-                DateTimeOffset t => t.CompareTo(DateTimeOffset.Parse(compareValue, invariant)),
-                bool b => b.CompareTo(compareValue.Trim() == "1" || compareValue.Trim() != "0" && bool.Parse(compareValue)),
-                double d => d.CompareTo(double.Parse(compareValue, invariant)),
-                _ => Convert.ToInt64(value, invariant).CompareTo(long.Parse(compareValue, invariant)),
-            };
+            return parse(value);
         }
         catch (Exception e) when (e is FormatException or OverflowException or ArgumentNullException)
         {
-            throw new DSArgumentException($"\"{compareValue}\" is not a value of {name}.");
+            throw new DSArgumentException($"\"{value}\" is not a value of {name}.");
         }
     }
 }

@@ -47,6 +47,38 @@ public class SearchTests(StandInFixture standIn)
     }
 
     [Fact]
+    public void M1_versions_executions_items_results_and_files_are_found_by_activity_and_execution()
+    {
+        var queries = standIn.Service.QueryMethods;
+        string name = Unique("m1");
+        ActivityVersion recipe = SavedVersion(name + "-recipe", ActivityReportingRole.Recipe);
+        ActivityVersion site = SavedVersion(name + "-site", ActivityReportingRole.SiteProcess);
+        ActivityExecution run = Saved(recipe, "run", 0, null);
+        ActivityExecution first = Saved(site, "first", 1, run), second = Saved(site, "second", 2, run);
+
+        var sites = new Query(QueryType.SearchActivityVersions, SearchActivityVersionsQueryParameters.ActivityName, Operator.Like, name + "%");
+        sites.AddArgument(SearchActivityVersionsQueryParameters.ActivityTypeID, Operator.Equal, (int)ActivityReportingRole.SiteProcess);
+        Assert.Equal(site.DSID, Assert.Single(queries.SearchActivityVersions(sites)).DSID);
+        var later = new Query(QueryType.SearchActivityExecutions);
+        later.AddArgument(SearchActivityExecutionsQueryParameters.ActivityVersionID, Operator.Equal, site.DSID);
+        later.AddArgument(SearchActivityExecutionsQueryParameters.CreatedDatetime, Operator.GreaterThan, Day.AddHours(1));
+        Assert.Equal(second.DSID, Assert.Single(queries.SearchActivityExecutions(later)).DSID);
+
+        var wafer = new Item(ItemType.Unknown);
+        wafer.Labels.Add(new Identifier(IdentifierType.CustomUniqueID, name));
+        var image = new ImageResult { ActivityExecution = second, File = new DsFile([1, 2, 3], "png") };
+        standIn.Service.ResultMethods.SaveResult(new ItemResult { ActivityExecution = first, Item = wafer });
+        standIn.Service.ResultMethods.SaveResult(image);
+        var ofRun = new Query(QueryType.SearchItemsByActivityExecution);
+        ofRun.AddArgument(SearchItemsByActivityExecutionQueryParameters.ActivityExecID, Operator.InList, new CompareValuesCollection { first.DSID, second.DSID });
+        Assert.Equal(wafer.DSID, Assert.Single(queries.SearchItems(ofRun)).DSID);
+        Assert.Equal(first.DSID, Assert.Single(wafer.Results).ActivityExecution.DSID);
+        var files = new Query(QueryType.SearchDsFilesByActivityExecution);
+        files.AddArgument(SearchDsFilesByActivityExecutionQueryParameters.ActivityID, Operator.Equal, site.ParentActivity.DSID);
+        Assert.Equal(image.File.DSID, Assert.Single(queries.SearchDsFiles(files)).DSID);
+    }
+
+    [Fact]
     public void M3_ad_hoc_queries_return_a_table_of_what_the_typed_search_finds_extracts_and_cancellation()
     {
         var security = standIn.Service.SecurityMethods;
@@ -68,6 +100,29 @@ public class SearchTests(StandInFixture standIn)
     }
 
     [Fact]
+    public void M4_spear_data_are_the_site_executions_in_the_range_with_their_recipe_lot_wafer_and_location()
+    {
+        string name = Unique("m4");
+        standIn.Service.SystemMethods.SaveInstrument(new Instrument { InstrumentID = name, IsActive = true }, null);
+        ActivityVersion site = SavedVersion(name + "-site", ActivityReportingRole.SiteProcess);
+        var recipe = new ActivityExecution { ActivityVersion = SavedVersion(name + "-recipe", ActivityReportingRole.Recipe), NodeName = "recipe", StartedDtm = Day };
+        recipe.Labels.AddRange([new Identifier(IdentifierType.LotID, "L1"), new Identifier(IdentifierType.WaferID, "W1")]);
+        standIn.Service.ActivityMethods.SaveActivityExecution(recipe);
+        var a1 = new ActivityExecution { ActivityVersion = site, NodeName = "A1", StartedDtm = Day.AddHours(1), ParentActivityExecution = recipe };
+        a1.Location = new LocationSite(1, 2, null, null, null, null, "A1");
+        standIn.Service.ActivityMethods.SaveActivityExecution(a1);
+        Saved(site, "B1", 2, recipe);
+        Saved(site, "late", 48, recipe);
+        List<string> sites = [site.ParentActivity.UniqueName];
+
+        List<SpearData> spear = standIn.Service.QueryMethods.GetSpearData(Day, Day.AddDays(1), [1], sites, null);
+        Assert.Equal(["A1", "B1"], spear.Select(s => s.ActivityExecNodeName));
+        Assert.All(spear, s => Assert.Equal(("recipe", "L1", "W1"), (s.RecipeActivityExecNodeName, s.LotID, s.WaferID)));
+        Assert.Equal((a1.DSID, "A1", Day.AddHours(1)), (spear[0].ActivityExecID, spear[0].LocationName, spear[0].RowInsDtm));
+        Assert.Empty(standIn.Service.QueryMethods.GetSpearData(Day, Day.AddDays(1), [2], sites, null));
+    }
+
+    [Fact]
     public void Queries_are_checked_before_any_call()
     {
         var queries = new Service("localhost:1", ServiceBindingType.Http).QueryMethods;
@@ -76,6 +131,23 @@ public class SearchTests(StandInFixture standIn)
         Assert.Throws<DSArgumentException>(() => queries.SearchSecurables(new Query(QueryType.SearchAgents)));
         Assert.Throws<DSArgumentException>(() => queries.SearchActivityExecutions(new Query(QueryType.SearchActivityVersions)));
         Assert.Throws<DSArgumentException>(() => queries.SearchDsFiles(new Query(QueryType.SearchItemsByActivityExecution)));
+    }
+
+    private static readonly DateTimeOffset Day = new(2003, 4, 5, 0, 0, 0, TimeSpan.FromHours(2));
+
+    private ActivityVersion SavedVersion(string name, ActivityReportingRole role)
+    {
+        var version = new ActivityVersion { ParentActivity = new Activity { UniqueName = name, ReportingRole = role } };
+        standIn.Service.ActivityMethods.SaveActivity(version.ParentActivity);
+        standIn.Service.ActivityMethods.SaveActivityVersion(version);
+        return version;
+    }
+
+    private ActivityExecution Saved(ActivityVersion version, string nodeName, int hours, ActivityExecution parent)
+    {
+        var execution = new ActivityExecution { ActivityVersion = version, NodeName = nodeName, StartedDtm = Day.AddHours(hours), ParentActivityExecution = parent };
+        standIn.Service.ActivityMethods.SaveActivityExecution(execution);
+        return execution;
     }
 
     private static IEnumerable<string> Logins(List<Agent> agents) => agents.Select(a => a.LoginName).Order();
