@@ -190,8 +190,7 @@ public sealed partial class Handlers
         return value switch
         {
             string s => string.Compare(s, compareValue, StringComparison.OrdinalIgnoreCase),
-            DSID id => Parse(compareValue, name, DSID.Parse) is var sent && (id == sent || sent.IntValue == -1 && sent.Guid != Guid.Empty && sent.Guid == id.Guid)
-                ? 0 : id.IntValue.CompareTo(sent.IntValue),
+            DSID id => Parse(compareValue, name, DSID.Parse) is var sent && Same(id, sent) ? 0 : id.IntValue.CompareTo(sent.IntValue),
             Guid g => g.CompareTo(Parse(compareValue, name, Guid.Parse)),
             DateTimeOffset t => t.CompareTo(Parse(compareValue, name, v => DateTimeOffset.Parse(v, invariant))),
             bool b => b.CompareTo(Parse(compareValue, name, v => v.Trim() == "1" || v.Trim() != "0" && bool.Parse(v))),
