@@ -85,7 +85,6 @@ namespace Rendario.DataServices
                 throw new DSArgumentException("At least elementBID or elementAID must not be Empty ");
 
             // Unlike the save and delete link calls, this call sends no session handle.
-            // Mended: the contract's GetElementLinks takes aElementID first; B was sent as A.
             return (List<ElementLink>)
                    ServiceHelper.ExecServiceMethodWithReturnVal(delegate
                                                                 {
