@@ -1,5 +1,5 @@
 // Example of the library: begins a session, saves a few error notifications and reads them back by date.
-// Needs the stand-in server that Rendario.DataServices.dll.config points at:
+// Needs the stand-in server that Rendario.DataServices.Client.NetStandard.dll.config points at:
 //   dotnet run --project stubs/DataServicesServer -- --urls http://localhost:8733
 
 using System.Data;

@@ -143,6 +143,7 @@ public class SystemTests(StandInFixture standIn)
         DSPackageInfo info = standIn.Service.DSEnvironmentMethods.GetDSPackageInfo(contentType, out _);
 
         Assert.Equal(Dns.GetHostName().ToLower(), info.Client.Computer.NetworkName);
+        Assert.Equal(typeof(Service).Assembly.GetName().Version, info.Client.DSALVersion);
         Assert.Equal(ServerConnectionInfo.ServerConnectionType.http, info.Client.ServerConnection.UsedProtocolServerConnectionType);
         Assert.Equal(contentType, info.DSPackageContent.Type);
         Assert.Equal(Dns.GetHostName(), info.Server.Computer.NetworkName);
