@@ -16,8 +16,11 @@
 //   GetActivityVersions gives the latest version of each activity. ApplicationScope Unknown is any scope.
 //   Versions are read with ParentActivity set to the stored activity.
 // - The latest execution is the one with the greatest StartedDtm, then the greatest id. An execution's
-//   agent is the DSAgentID of the session it was saved under; FilterByAgentID reads only that agent's.
-//   Without includeHistory the StatusHistory comes back empty.
+//   agent is the DSAgentID of the session it was saved under or, when that has none, the stored agent
+//   whose LoginName is the session's AgentUserName (ignoring case); FilterByAgentID reads only that
+//   agent's. Without includeHistory the StatusHistory comes back empty.
+// - The ElementProperties sent inside an execution are saved as its element properties (Handlers.Elements.cs),
+//   which GetElementProperties and GetSpearData read; the stored execution keeps none.
 // - SaveMetrologySessionMethodArgs links the session to ForFileID (Rows<FileMetrologySession>); the
 //   only UpdateVisibilityType, Unknown, leaves the other sessions of the file as they are. Metadata and
 //   the patterning property set stay inside the execution, with a DSID given here.
@@ -33,6 +36,7 @@
 
 using System.Runtime.Serialization;
 using Rendario.DataServices.Types;
+using static DataServicesServer.FileRecords;
 
 namespace DataServicesServer;
 
@@ -51,6 +55,7 @@ public sealed partial class Handlers
             : null);
         activity.DSID = stored?.DSID ?? _store.NewDSID(activity.DSID);
         _store.Rows<Activity>().Replace(a => ReferenceEquals(a, stored), activity);
+        RecordSource(activity.DSID, sessionHandle, args);
         return activity.DSID;
     }
 
@@ -67,6 +72,7 @@ public sealed partial class Handlers
         activityVersion.VersionNbr = stored?.VersionNbr ?? (latest?.VersionNbr ?? 0) + 1;
         activityVersion.ParentActivity = parent;
         _store.Rows<ActivityVersion>().Replace(v => ReferenceEquals(v, stored), activityVersion);
+        RecordSource(activityVersion.DSID, sessionHandle, args);
         return activityVersion.DSID;
     }
 
@@ -83,7 +89,7 @@ public sealed partial class Handlers
 
     public SaveActivityExecutionReturnVals SaveActivityExecution_v2(ActivityExecution activityExecution, SessionHandle sessionHandle, MethodArgs args)
     {
-        var saved = new SaveActivityExecutionReturnVals { ElementID = SaveActivityExecutionRow(activityExecution, sessionHandle) };
+        var saved = new SaveActivityExecutionReturnVals { ElementID = SaveActivityExecutionRow(activityExecution, sessionHandle, args) };
         if (args is SaveMetrologySessionMethodArgs session && !DSID.IsNullOrEmpty(session.ForFileID))
         {
             _store.Rows<FileMetrologySession>().Replace(s => s.SessionID == saved.ElementID, new FileMetrologySession(session.ForFileID, saved.ElementID));
@@ -104,7 +110,7 @@ public sealed partial class Handlers
     {
         foreach (ActivityExecution activityExecution in actExecs ?? [])
         {
-            SaveActivityExecutionRow(activityExecution, sessionHandle);
+            SaveActivityExecutionRow(activityExecution, sessionHandle, args);
         }
     }
 
@@ -221,13 +227,23 @@ public sealed partial class Handlers
         return removed;
     }
 
-    private DSID SaveActivityExecutionRow(ActivityExecution activityExecution, SessionHandle sessionHandle)
+    private DSID SaveActivityExecutionRow(ActivityExecution activityExecution, SessionHandle sessionHandle, MethodArgs args)
     {
         ActivityExecution stored = ActivityRow<ActivityExecution>(activityExecution.DSID);
         activityExecution.DSID = stored?.DSID ?? _store.NewDSID(activityExecution.DSID);
+        var properties = (ElementPropertyCollection)Member<Element>(activityExecution, "_elementProperties");
+        activityExecution.ElementProperties = null;
         _store.Rows<ActivityExecution>().Replace(e => ReferenceEquals(e, stored), activityExecution);
+        if (properties != null)
+        {
+            properties.ElementID = activityExecution.DSID;
+            SaveElementProperties(properties, null);
+        }
+        RecordSource(activityExecution.DSID, sessionHandle, args);
 
-        long agent = _store.Rows<StoredSession>().Where(s => s.Id == sessionHandle?.Value).FirstOrDefault()?.Session.DSAgentID ?? 0;
+        Session session = _store.Rows<StoredSession>().Where(s => s.Id == sessionHandle?.Value).FirstOrDefault()?.Session;
+        long agent = session?.DSAgentID > 0 ? session.DSAgentID
+            : _store.Rows<Agent>().Where(a => SameText(a.LoginName, session?.AgentUserName)).FirstOrDefault()?.DSID.IntValue ?? 0;
         if (agent > 0)
         {
             _store.Rows<ActivityExecutionAgent>().Replace(a => a.ActivityExecutionID == activityExecution.DSID, new ActivityExecutionAgent(activityExecution.DSID, agent));

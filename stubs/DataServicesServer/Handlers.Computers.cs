@@ -17,7 +17,7 @@ public sealed partial class Handlers
         {
             throw new DSArgumentException("SaveComputer needs a computer.");
         }
-        return SaveSystemElement(computer, c => SameText(c.NetworkName, computer.NetworkName));
+        return SaveSystemElement(computer, c => SameText(c.NetworkName, computer.NetworkName), sessionHandle, args);
     }
 
     /// <summary>
@@ -41,7 +41,7 @@ public sealed partial class Handlers
             || SameText(c.NetworkName, softwareInstance.ComputerName)).FirstOrDefault();
         softwareInstance.ComputerName ??= computer?.NetworkName;
         softwareInstance.ComputerID ??= computer?.DSID;
-        return SaveSystemElement(softwareInstance, _ => false);
+        return SaveSystemElement(softwareInstance, _ => false, sessionHandle, args);
     }
 
     private int DeleteComputer(DSID elementID, bool hardDelete, DeleteElementMethodArgs args) =>

@@ -11,7 +11,7 @@
 // element properties of that name and class.
 // GetSourceInformation returns the table "SourceInformation": DBID (Int32), ElementID (Int64), CreatedDtm
 // (DateTimeOffset), SessionID (Int64), ComputerName, SoftwareType, AgentUserName, EntryAssemblyName
-// (String, DBNull when unknown); one row per element created here under a session.
+// (String, DBNull when unknown); one row per element saved here under a session, from its first such save.
 // GetElementCustomSections returns the <CustomSection scope="..."> elements of the element's display
 // properties XML and of the MetadataXML of a stored DsMetadata with that id, as GenericCustomSection.
 // GetAllTags is every tag ever saved; GetUsedTags the tags some element has now.
@@ -299,7 +299,7 @@ public sealed partial class Handlers
 
     private void RecordSource(DSID elementID, SessionHandle sessionHandle, MethodArgs args)
     {
-        if (sessionHandle != null)
+        if (sessionHandle != null && _store.Rows<StoredElementSource>().Where(s => s.ElementID == elementID).Count == 0)
         {
             string entryAssembly = args?.EntryAssemblyName ?? sessionHandle.EntryAssemblyName;
             _store.Rows<StoredElementSource>().Add(new StoredElementSource(elementID, sessionHandle.Value, entryAssembly, DateTimeOffset.Now));

@@ -13,10 +13,11 @@
 // - The files of an element are those saved with it as execution or as element to attach to; a subtree
 //   adds those of the executions below it (ParentActivityExecution of the stored executions) down to
 //   the depth asked (-1: all). A group's files are its members (StoredGroupMember) and those attached to it.
-// - Thumbnails are Rows<DsThumbnail>, one a file (a new one replaces the old), with their bytes, or the
-//   path sent in local mode. There is no imaging library: GetThumbnail answers the stored thumbnail
-//   whatever size or overlay is asked, null without one, and DSNotImplementedException when asked to
-//   create one.
+// - Thumbnails are Rows<DsThumbnail>, one a file (a new one replaces the old). Bytes sent with one are
+//   written to <results>[/Subfolder]/<file Guid>_tn.<extension>, the name the library gives them, and
+//   FilePath keeps that path, where the library in local mode reads them; a path sent without bytes is
+//   kept as sent. There is no imaging library: GetThumbnail answers the stored thumbnail whatever size or
+//   overlay is asked, null without one, and DSNotImplementedException when asked to create one.
 // - GetFileBinaryDataStatus checks the file's path, or the path sent when no id is: DataNotFound without
 //   either, FileReadErrorFileNotFound, FileReadErrorErrorAccessingFile or FileExistsAndCanBeRead.
 // - SaveTemLinkXml saves the well-formed XML as the bytes of a file (extension from FilePath, else xml)
@@ -71,10 +72,7 @@ public sealed partial class Handlers
 
         if (bytes is { Length: > 0 })
         {
-            string folder = string.IsNullOrEmpty(options.Subfolder)
-                ? GetDefaultResultsPath_v2(null)
-                : Path.Combine(GetDefaultResultsPath_v2(null), FileMethods.CleanFilePath(options.Subfolder).TrimStart('/', '\\'));
-            string path = stored?.Filepath ?? FileMethods.GetFilePath(folder, id.Guid.ToString(), dsFile.FileExtension);
+            string path = stored?.Filepath ?? FileMethods.GetFilePath(ResultsFolder(args), id.Guid.ToString(), dsFile.FileExtension);
             Directory.CreateDirectory(Path.GetDirectoryName(path));
             File.WriteAllBytes(path, bytes);
             SetMember(dsFile, "filepath", path);
@@ -98,6 +96,7 @@ public sealed partial class Handlers
             previous?.FirstVersionID ?? id,
             newVersion ? null : previous?.MetadataID,
             false));
+        RecordSource(id, sessionHandle, args);
         DsMetadata saved = string.IsNullOrEmpty(metadata?.MetadataXML) ? null : SaveMetadataOf(dsFile, metadata.MetadataXML, cacheToDisk: true);
         return new SaveFileReturnVals { ElementID = id, MetadataID = saved?.DSID, MetadataCacheFilePath = saved?.CacheFilePath };
     }
@@ -111,7 +110,16 @@ public sealed partial class Handlers
         DsFile file = FindFile(thumbnailForFileID) ?? throw new DSDataNotFoundException($"There is no file {thumbnailForFileID} to save a thumbnail for.");
         dsThumbnail.AssociatedFileDSID = file.DSID;
         dsThumbnail.DSID = FindThumbnail(dsThumbnail.DSID)?.DSID ?? _store.NewDSID(dsThumbnail.DSID);
+        if (dsThumbnail.BinaryData is { Length: > 0 } bytes)
+        {
+            string path = FileMethods.GetFilePath(ResultsFolder(args), file.DSID.Guid + "_tn", dsThumbnail.FileExtension);
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            File.WriteAllBytes(path, bytes);
+            SetMember(dsThumbnail, "FilePath", path);
+            dsThumbnail.BinaryData = null;
+        }
         _store.Rows<DsThumbnail>().Replace(t => t.AssociatedFileDSID == file.DSID || t.DSID == dsThumbnail.DSID, dsThumbnail);
+        RecordSource(dsThumbnail.DSID, sessionHandle, args);
         return dsThumbnail.DSID;
     }
 
@@ -312,6 +320,10 @@ public sealed partial class Handlers
         reply.BinaryData ??= ReadBytes((string)Member(reply, "FilePath"));
         return reply;
     }
+
+    private string ResultsFolder(MethodArgs args) => (args as SaveFileMethodArgs)?.Subfolder is { Length: > 0 } subfolder
+        ? Path.Combine(GetDefaultResultsPath_v2(null), FileMethods.CleanFilePath(subfolder).TrimStart('/', '\\'))
+        : GetDefaultResultsPath_v2(null);
 
     private DsFile FindFile(DSID id) => _store.Rows<DsFile>().Where(f => Same(f.DSID, id)).FirstOrDefault();
 

@@ -29,7 +29,7 @@ public sealed partial class Handlers
         {
             throw new DSArgumentException("SaveInstrument needs an instrument.");
         }
-        return SaveSystemElement(instrument, i => SameText(i.InstrumentID, instrument.InstrumentID));
+        return SaveSystemElement(instrument, i => SameText(i.InstrumentID, instrument.InstrumentID), sessionHandle, args);
     }
 
     public bool UpdateInstrument(DSID instrumentID, MethodArgs args)
@@ -140,14 +140,15 @@ public sealed partial class Handlers
 
     /// <summary>
     /// Saves <paramref name="row"/> in place of the stored row with its DSID, else of the one that
-    /// <paramref name="sameKey"/> picks, else as a new row; returns its DSID.
+    /// <paramref name="sameKey"/> picks, else as a new row, and records its source; returns its DSID.
     /// </summary>
-    private DSID SaveSystemElement<T>(T row, Func<T, bool> sameKey) where T : Element
+    private DSID SaveSystemElement<T>(T row, Func<T, bool> sameKey, SessionHandle sessionHandle, MethodArgs args) where T : Element
     {
         T stored = _store.Rows<T>().Where(r => Same(r.DSID, row.DSID)).FirstOrDefault()
             ?? _store.Rows<T>().Where(sameKey).FirstOrDefault();
         row.DSID = stored?.DSID ?? _store.NewDSID(row.DSID);
         _store.Rows<T>().Replace(r => r.DSID == row.DSID, row);
+        RecordSource(row.DSID, sessionHandle, args);
         return row.DSID;
     }
 

@@ -35,6 +35,7 @@ public sealed partial class Handlers
             var link = new StoredItemExecution(item.DSID, executionID);
             _store.Rows<StoredItemExecution>().Replace(l => l == link, link);
         }
+        RecordSource(item.DSID, sessionHandle, args);
         return item.DSID;
     }
 

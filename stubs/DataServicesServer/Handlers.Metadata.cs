@@ -21,7 +21,9 @@ public sealed partial class Handlers
         }
         DsFile image = DSID.IsNullOrEmpty(imageId) ? null
             : FindFile(imageId) ?? throw new DSDataNotFoundException($"There is no image {imageId} to save metadata for.");
-        return SaveMetadataOf(image, metadataXml, cacheToDisk);
+        DsMetadata metadata = SaveMetadataOf(image, metadataXml, cacheToDisk);
+        RecordSource(metadata.DSID, sessionHandle, args);
+        return metadata;
     }
 
     public DsMetadata GetMetadata(DSID metadataID, MethodArgs args) => FindMetadata(metadataID) ?? new DsMetadata();

@@ -121,7 +121,7 @@ public sealed partial class Handlers
             RecipeActivityExecNodeName = lineage.FirstOrDefault(e => ActivityTypeIDOf(ActivityOf(e)) == (int)ActivityReportingRole.Recipe)?.NodeName,
             LotID = Label(IdentifierType.LotID),
             WaferID = Label(IdentifierType.WaferID),
-            ElementProperties = (ElementPropertyCollection)Member<Element>(site, "_elementProperties"),
+            ElementProperties = GetElementProperties(site.DSID, null),
         };
         if (site.Locations?.Values.FirstOrDefault()?.LocProps is LocatorProperties location)
         {

@@ -35,6 +35,7 @@ public sealed partial class Handlers
             throw new DSUniquenessViolationException($"There is already an agent with the login name {agent.LoginName}.");
         }
         agents.Replace(a => a.DSID == agent.DSID, agent);
+        RecordSource(agent.DSID, sessionHandle, args);
         return agent.DSID;
     }
 

@@ -11,9 +11,10 @@
 // offset's IEEE 754 bits, DBNull likewise), TrackingID, WaferID, LotID (String, labels of the execution or
 // its Item; for GetSites_ByTrackingID those of the execution that matched). GetSiteImages_ByRootActivity-
 // ExecutionID ("SiteImages") adds FileID, ThumbnailID (Int64, DBNull without one) and FileExtension
-// (String): one row per stored DsFile whose ParentDSID is the site, DsThumbnail by AssociatedFileDSID;
-// SelectedTags match the file's tags (UpdateElementTags). GetSites_ByTrackingID filters on the labels and
-// SelectedDbids, and GroupByTool / GroupByWaferLot order the rows by DBID / by WaferID and LotID.
+// (String): one row per stored DsFile saved with the site as its execution (SaveFile_v2's activityExecID),
+// DsThumbnail by AssociatedFileDSID; SelectedTags match the file's tags (UpdateElementTags).
+// GetSites_ByTrackingID filters on the labels and SelectedDbids, and GroupByTool / GroupByWaferLot order
+// the rows by DBID / by WaferID and LotID.
 // An agent filter on the site tables is ignored: executions keep no owner here.
 
 using System.Data;
@@ -84,7 +85,7 @@ public sealed partial class Handlers
         table.Columns.Add("FileExtension", typeof(string));
         foreach (ActivityExecution site in sites)
         {
-            foreach (DsFile file in elements.OfType<DsFile>().Where(f => f.ParentDSID == site.DSID))
+            foreach (DsFile file in elements.OfType<DsFile>().Where(f => Same(FileLinksOf(f.DSID)?.ExecutionID, site.DSID)))
             {
                 List<string> tags = TagsOf(file.DSID);
                 bool tagged = search.MatchAllTags ? selected.All(t => tags.Contains(t, StringComparer.OrdinalIgnoreCase))

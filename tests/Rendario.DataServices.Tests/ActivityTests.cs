@@ -78,6 +78,13 @@ public class ActivityTests(StandInFixture standIn)
         Assert.Equal("batch 1", Activities.GetActivityExecution_ByIdentifier(Lot(lot), false).NodeName);
         Assert.Equal(new[] { child.DSID, session.DSID }, Activities.GetActivityExecutions_ByParentActivityExec(parent).Select(e => e.DSID));
         Assert.Null(Activities.GetActivityExecution(parent.DSID, false, new DSID(long.MaxValue)));
+
+        var user = new DsUser { LoginName = Unique("a3") };
+        standIn.Service.SecurityMethods.SaveAgent(user);
+        var userService = new Service(standIn.Address, ServiceBindingType.Http);
+        userService.SessionMethods.BeginSession(user.LoginName.ToUpperInvariant(), "Engineer");
+        userService.ActivityMethods.SaveActivityExecution(Execution(version, "owned", parent: parent));
+        Assert.Equal("owned", Assert.Single(Activities.GetActivityExecutions_ByParentActivityExec(parent, user.DSID)).NodeName);
     }
 
     [Fact]

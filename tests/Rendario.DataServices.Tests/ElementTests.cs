@@ -125,6 +125,7 @@ public class ElementTests(StandInFixture standIn)
             var execution = new ActivityExecution { NodeName = site, ParentActivityExecution = root };
             execution.Locations.Add(new LocationSiteWithOffset(0, 0, null, null, null, null, site, 1.5, 2.5));
             activities.SaveActivityExecution(execution);
+            standIn.Service.FileMethods.SaveFile(new DsFile(Guid.NewGuid().ToByteArray(), "tif"), execution);
         }
 
         DataTable sites = Elements.GetSites_ByRootActivityExecutionID(root.DSID);
@@ -132,7 +133,7 @@ public class ElementTests(StandInFixture standIn)
         string binaryX = (string)sites.Rows[1]["BinaryOffsetX"];
         Assert.Single(Elements.GetSites_ByRootActivityExecutionIDSiteName(root.DSID, "S2", binaryX, null).Rows);
         Assert.Equal(2, Elements.GetSites_ByTrackingID(tracking, null, null, null, false, true).Rows.Count);
-        Assert.Empty(Elements.GetSiteImages_ByRootActivityExecutionID(root.DSID, "S1", null, null, null, null).Rows);
+        Assert.Single(Elements.GetSiteImages_ByRootActivityExecutionID(root.DSID, "S1", null, null, null, null).Rows);
     }
 
     [Fact]
@@ -170,6 +171,11 @@ public class ElementTests(StandInFixture standIn)
         Assert.Equal("W7", Assert.IsType<WaferLamellaWorkflowCustomSection>(read[0]).WaferID);
         Assert.Equal("Other", Assert.IsType<GenericCustomSection>(read[1]).ScopeName);
         Assert.Equal("element-tests", Assert.Single(Elements.GetSourceInformation(list.DSID).Rows.Cast<DataRow>())["AgentUserName"]);
+        var (item, execution, file) = (new Item(), new ActivityExecution(), new DsFile(Guid.NewGuid().ToByteArray(), "tif"));
+        standIn.Service.ItemMethods.SaveItem(item);
+        standIn.Service.ActivityMethods.SaveActivityExecution(execution);
+        standIn.Service.FileMethods.SaveFile(file);
+        Assert.All(new[] { item.DSID, execution.DSID, file.DSID }, id => Assert.Single(Elements.GetSourceInformation(id).Rows));
 
         var labelled = new SiteList { Name = "labelled" };
         labelled.Labels.Add(new Identifier(IdentifierType.LotID, "L9"));

@@ -97,6 +97,7 @@ public class FileTests(StandInFixture standIn)
             new DsMetadata { MetadataXML = "<Image><PixelSize><X>0.25</X><Y>0.5</Y></PixelSize></Image>" }, file);
 
         Assert.Equal(Png, Files.GetThumbnail(file.DSID).BinaryData);
+        Assert.Equal(Png, new Service("localhost", ServiceBindingType.Http).FileMethods.GetFileBinaryData(Files.GetThumbnail(file.DSID)));
         Assert.Equal(thumbnail.DSID, Files.GetThumbnail(file.DSID, false, null, 256, includeMetrology: true).DSID);
         Files.DeleteThumbnail(thumbnail);
         Assert.Null(Files.GetThumbnail(file.DSID));

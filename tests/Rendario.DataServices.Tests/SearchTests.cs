@@ -110,8 +110,11 @@ public class SearchTests(StandInFixture standIn)
         standIn.Service.ActivityMethods.SaveActivityExecution(recipe);
         var a1 = new ActivityExecution { ActivityVersion = site, NodeName = "A1", StartedDtm = Day.AddHours(1), ParentActivityExecution = recipe };
         a1.Location = new LocationSite(1, 2, null, null, null, null, "A1");
+        a1.ElementProperties.Add("CD_nm", 41.0);
         standIn.Service.ActivityMethods.SaveActivityExecution(a1);
-        Saved(site, "B1", 2, recipe);
+        var b1 = new ElementPropertyCollection(null, Saved(site, "B1", 2, recipe).DSID);
+        b1.Add("CD_nm", 39.75);
+        standIn.Service.ElementMethods.SaveElementProperties(b1, false);
         Saved(site, "late", 48, recipe);
         List<string> sites = [site.ParentActivity.UniqueName];
 
@@ -119,6 +122,8 @@ public class SearchTests(StandInFixture standIn)
         Assert.Equal(["A1", "B1"], spear.Select(s => s.ActivityExecNodeName));
         Assert.All(spear, s => Assert.Equal(("recipe", "L1", "W1"), (s.RecipeActivityExecNodeName, s.LotID, s.WaferID)));
         Assert.Equal((a1.DSID, "A1", Day.AddHours(1)), (spear[0].ActivityExecID, spear[0].LocationName, spear[0].RowInsDtm));
+        Assert.Equal(new object[] { 41.0, 39.75 }, spear.Select(s => s.ElementProperties["CD_nm"].Value));
+        Assert.Equal(41.0, standIn.Service.ElementMethods.GetElementProperties(a1.DSID)["CD_nm"].Value);
         Assert.Empty(standIn.Service.QueryMethods.GetSpearData(Day, Day.AddDays(1), [2], sites, null));
     }
 
