@@ -15,7 +15,7 @@
 // DsThumbnail by AssociatedFileDSID; SelectedTags match the file's tags (UpdateElementTags).
 // GetSites_ByTrackingID filters on the labels and SelectedDbids, and GroupByTool / GroupByWaferLot order
 // the rows by DBID / by WaferID and LotID.
-// An agent filter on the site tables is ignored: executions keep no owner here.
+// An agent filter on the site tables is ignored.
 
 using System.Data;
 using Rendario.DataServices.Types;
