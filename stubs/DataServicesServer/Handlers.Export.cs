@@ -10,7 +10,8 @@
 //   included) of diagnostic use cases and modules started in the range; a date left at MinValue is no bound.
 //   An execution's activity is the one Rows<Activity> keeps for its version in Rows<ActivityVersion>, else
 //   the one the execution carries.
-// - SysConfig is not exported.
+// - SysConfig: "SystemConfigStates", the rows GetSystemConfigDateRange (Handlers.SystemConfig.cs) gives for
+//   the range, of all instruments. The inverted Validate of the export args is not used.
 // GetToolReadinessFailures: "ToolReadinessFailures", the diagnostic-module executions started in
 // [start, end] whose status is Aborted, CompletedWithErrors, FailedManuallyRecoverable,
 // FailedAutomaticallyRecoverable or SampleLost, of the DBIDs in the comma-separated list (none: all).
@@ -21,8 +22,9 @@
 // content type is set to what the package holds: one ContentType, or Multiple with one Content entry a
 // table, whose Schema is the entry's name. Each table is the entry "<ContentType>/<TableName>.xml",
 // written by DataTable.WriteXml with its schema: EventParms tables are InstrumentEvents, EventProperty
-// tables Events, ErrorNotification tables Alarms. GetExportFile writes the GetExportData tables to
-// exportPath/exportFileName, or to exportPath when no name is given, and returns that path.
+// tables Events, ErrorNotification tables Alarms, DiagnosticActivities and SysConfig tables their namesakes.
+// GetExportFile writes the GetExportData tables to exportPath/exportFileName, or to exportPath when no name
+// is given, and returns that path.
 
 using System.Data;
 using System.IO.Compression;
@@ -78,6 +80,7 @@ public sealed partial class Handlers
                 GetErrorNotifications(new GetErrorNotificationsMethodArgs { InstrumentIDs = a.InstrumentIDs, StartDate = a.StartDate, EndDate = a.EndDate })),
             DiagnosticActivitiesExportArg a => (ContentInfo.ContentType.DiagnosticActivities, ExecutionsTable("DiagnosticActivities",
                 DiagnosticExecutions(a.StartDate, a.EndDate, ActivityReportingRole.DiagnosticUseCase, ActivityReportingRole.DiagnosticModule))),
+            SysConfigExportArgs a => (ContentInfo.ContentType.SysConfig, GetSystemConfigDateRange(a.StartDate, a.EndDate, null)),
             var other => throw new DSNotImplementedException($"The stand-in does not export {other?.GetType().Name ?? "an export without DataExportArgs"}."),
         };
         if (item.DataExportArgs.SchemaOnly)

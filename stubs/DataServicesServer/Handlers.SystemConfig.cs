@@ -9,7 +9,8 @@
 // (DatabaseInsert) and replaced (DatabaseUpdate); Errors is empty.
 // GetSystemConfig returns, of each scope, the state that covers the date, as a SystemConfig; none, an empty one.
 // GetSystemConfigDateRange returns the table "SystemConfigStates", one row per state that overlaps the range:
-// ScopeID (Int64), InstrumentID (String), StartDateTime and EndDateTime (DateTimeOffset; DBNull while current).
+// ScopeID (Int64), InstrumentID (String), StartDateTime and EndDateTime (DateTimeOffset; DBNull while current),
+// Configuration (String, the DataContract XML of the state's SystemConfigInstrument).
 // Both read the states of the filter instrument's InstrumentID only, when one is sent, and of scopes of that
 // DBID only, when it is not 0.
 // DeleteSystemConfigScope deletes the states that start exactly at StartDateTime, within ScopeID when it is sent;
@@ -36,16 +37,11 @@ public sealed partial class Handlers
         }
 
         var counts = new Dictionary<DataOperationType, int> { [DataOperationType.DatabaseInsert] = 0, [DataOperationType.DatabaseUpdate] = 0 };
-        var states = _store.Rows<SystemConfigState>();
         foreach (SystemConfigInstrument instrument in instruments)
         {
-            DSID scope = states.Where(s => SameText(s.Instrument.InstrumentID, instrument.InstrumentID)).FirstOrDefault()?.ScopeID
-                ?? _store.NewDSID();
             DateTimeOffset start = (instrument.Computers ?? []).SelectMany(c => c.Items ?? [])
                 .Select(i => (DateTimeOffset?)i.LastModifiedDateTime).Max() ?? DateTimeOffset.Now;
-            bool replaced = states.Where(s => s.ScopeID == scope && s.Start == start).Count > 0;
-            states.Replace(s => s.ScopeID == scope && s.Start == start, new SystemConfigState(scope, start, instrument));
-            counts[replaced ? DataOperationType.DatabaseUpdate : DataOperationType.DatabaseInsert]++;
+            counts[SaveSystemConfigState(instrument, start) ? DataOperationType.DatabaseUpdate : DataOperationType.DatabaseInsert]++;
         }
         string lastID = instruments.LastOrDefault()?.InstrumentID;
         return new SaveSystemConfigResult
@@ -75,10 +71,11 @@ public sealed partial class Handlers
         table.Columns.Add("InstrumentID", typeof(string));
         table.Columns.Add("StartDateTime", typeof(DateTimeOffset));
         table.Columns.Add("EndDateTime", typeof(DateTimeOffset));
+        table.Columns.Add("Configuration", typeof(string));
         foreach (var (state, end) in SystemConfigStates(query.Instrument, query.DBID)
             .Where(s => s.State.Start <= endDtm && (s.End == null || startDtm < s.End)))
         {
-            table.Rows.Add(state.ScopeID.IntValue, state.Instrument.InstrumentID, state.Start, end ?? (object)DBNull.Value);
+            table.Rows.Add(state.ScopeID.IntValue, state.Instrument.InstrumentID, state.Start, end ?? (object)DBNull.Value, WriteDataContract(state.Instrument));
         }
         return table;
     }
@@ -91,6 +88,20 @@ public sealed partial class Handlers
             RowsAffected = _store.Rows<SystemConfigState>().RemoveAll(s => s.Start == query.StartDateTime
                 && (DSID.IsNullOrEmpty(query.ScopeID) || Same(s.ScopeID, query.ScopeID))),
         };
+    }
+
+    /// <summary>
+    /// Stores the instrument's state starting at <paramref name="start"/> in the instrument's scope, in place of one
+    /// with the same start; whether it replaced one.
+    /// </summary>
+    private bool SaveSystemConfigState(SystemConfigInstrument instrument, DateTimeOffset start)
+    {
+        var states = _store.Rows<SystemConfigState>();
+        DSID scope = states.Where(s => SameText(s.Instrument.InstrumentID, instrument.InstrumentID)).FirstOrDefault()?.ScopeID
+            ?? _store.NewDSID();
+        bool replaced = states.Where(s => s.ScopeID == scope && s.Start == start).Count > 0;
+        states.Replace(s => s.ScopeID == scope && s.Start == start, new SystemConfigState(scope, start, instrument));
+        return replaced;
     }
 
     /// <summary>

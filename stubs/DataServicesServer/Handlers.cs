@@ -39,4 +39,17 @@ public sealed partial class Handlers
             throw new DSArgumentException(refusal + e.Message);
         }
     }
+
+    /// <summary>
+    /// The DataContract XML of <paramref name="value"/>, as ReadDataContract reads it.
+    /// </summary>
+    private static string WriteDataContract<T>(T value)
+    {
+        var xml = new StringWriter();
+        using (var writer = XmlWriter.Create(xml))
+        {
+            new DataContractSerializer(typeof(T)).WriteObject(writer, value);
+        }
+        return xml.ToString();
+    }
 }

@@ -1,6 +1,8 @@
 using System.Data;
 using System.Runtime.Serialization;
 using System.Text;
+using DataServicesServer;
+using Microsoft.AspNetCore.Builder;
 using Rendario.DataServices.Types;
 using Xunit;
 
@@ -81,38 +83,56 @@ public class LoggingTests(StandInFixture standIn)
     {
         DSID instrument = NewInstrument();
         standIn.Service.LoggingMethods.SaveEvents(Events(instrument, Event(Day, 1), Event(Day.AddDays(1), 2), Event(Day.AddDays(5), 3)));
+        string configured = "E1-" + Guid.NewGuid();
+        standIn.Service.SystemMethods.SaveSystemConfig(SystemTests.Config(configured, Day, "1.0"));
+        standIn.Service.SystemMethods.SaveSystemConfig(SystemTests.Config(configured, Day.AddDays(1), "2.0"));
 
         DataSet data = standIn.Service.DataExportMethods.GetExportData([
             Export("Pressures", new EventParmsExportArgs { InstrumentID = instrument, StartDate = Day, EndDate = Day.AddDays(2) }),
             Export("Types", new EventPropertyExportArgs { InstrumentID = instrument }),
-            Export("Schema", new EventParmsExportArgs { InstrumentID = instrument, SchemaOnly = true })]);
+            Export("Schema", new EventParmsExportArgs { InstrumentID = instrument, SchemaOnly = true }),
+            Export("Configs", new SysConfigExportArgs { StartDate = Day, EndDate = Day.AddDays(2) })]);
 
         Assert.Equal(2, data.Tables["Pressures"].Rows.Count);
         Assert.Equal("Pressure", Assert.Single(data.Tables["Types"].Rows.Cast<DataRow>())["ParmName"]);
         Assert.True(data.Tables["Schema"].Columns.Contains("Value"));
         Assert.Empty(data.Tables["Schema"].Rows);
+        Assert.Equal([Day, Day.AddDays(1)], data.Tables["Configs"].Rows.Cast<DataRow>()
+            .Where(r => (string)r["InstrumentID"] == configured).Select(r => (DateTimeOffset)r["StartDateTime"]));
     }
 
     [Fact]
-    public void E1_H1_B2_an_export_file_of_events_and_alarms_is_imported_and_its_working_copy_then_deleted_by_the_queue()
+    public async Task E1_H1_B2_an_export_file_of_every_content_is_imported_into_a_fresh_stand_in_and_its_working_copy_then_deleted_by_the_queue()
     {
-        var alarms = standIn.Service.AlarmMethods;
         var logging = standIn.Service.LoggingMethods;
-        DSID instrument = NewInstrument();
+        DSID instrument = NewInstrument(), typed = NewInstrument();
         DateTimeOffset day = Day.AddYears(1);
+        string configured = "H1-" + Guid.NewGuid();
         logging.SaveEvents(Events(instrument, Event(day, 7)));
-        alarms.SaveErrorNotifications([new ErrorNotification { ErrorDateTime = day, Message = "m", ErrorIdentifier = new ErrorSubsystemDeviceIdentifier(77, 1, 2, 3) }]);
+        logging.SaveEvents(Events(typed, Event(day, 8)));
+        standIn.Service.AlarmMethods.SaveErrorNotifications([new ErrorNotification { ErrorDateTime = day, Message = "m", ErrorIdentifier = new ErrorSubsystemDeviceIdentifier(77, 1, 2, 3) }]);
+        var module = new DiagnosticModule { Description = "pump", DiagnosticSettings = [] };
+        standIn.Service.InstrumentDiagnosticMethods.SaveDiagnosticModule(SoftwareType.Unknown, configured, module);
+        standIn.Service.ActivityMethods.SaveActivityExecution(new ActivityExecution { ActivityVersion = module, StartedDtm = day, Status = new(ActivityExecStatus.Aborted, day) });
+        standIn.Service.SystemMethods.SaveSystemConfig(SystemTests.Config(configured, day, "1.0"));
         string path = standIn.Service.DataExportMethods.GetExportFile(new DSPackageInfo(), [
             Export("Events", new EventParmsExportArgs { InstrumentID = instrument }),
-            Export("Alarms", new ErrorNotificationExportArgs { StartDate = day, EndDate = day })], PackageFolder(), "all.zip", null);
+            Export("Alarms", new ErrorNotificationExportArgs { StartDate = day, EndDate = day }),
+            Export("Types", new EventPropertyExportArgs { InstrumentID = typed }),
+            Export("Diagnostics", new DiagnosticActivitiesExportArg { StartDate = day, EndDate = day }),
+            Export("Configs", new SysConfigExportArgs { StartDate = day, EndDate = day })], PackageFolder(), "all.zip", null);
 
-        logging.DeleteAllInstrumentEventsAndConfigs();
-        standIn.Service.ImportDsPackageMethods.ImportDsPackage(path);
+        await using WebApplication server = await StandIn.StartAsync("http://127.0.0.1:0");
+        var fresh = new Service("localhost:" + new Uri(server.Urls.First()).Port, ServiceBindingType.Http);
+        fresh.ImportDsPackageMethods.ImportDsPackage(path);
 
-        Assert.Equal(["7"], Values(logging.GetEventParmsByDate(ParmIDs(instrument), day, day)));
-        Assert.Equal([77, 77], alarms.GetErrorNotificationsByDate(day, day, null).Rows.Cast<DataRow>().Select(r => (int)r["ErrorCodeID"]));
+        Assert.Equal(["7"], Values(fresh.LoggingMethods.GetEventParmsByDate(ParmIDs(instrument, fresh), day, day)));
+        Assert.Equal([77], fresh.AlarmMethods.GetErrorNotificationsByDate(day, day, null).Rows.Cast<DataRow>().Select(r => (int)r["ErrorCodeID"]));
+        Assert.Equal("Pressure", Assert.Single(fresh.LoggingMethods.GetEventParmsDefinitions(typed).Rows.Cast<DataRow>())["ParmName"]);
+        Assert.Equal(nameof(ActivityExecStatus.Aborted), Assert.Single(fresh.DataExportMethods.GetToolReadinessFailures(day, day, "").Rows.Cast<DataRow>())["Status"]);
+        Assert.Equal("1.0", Assert.Single(fresh.SystemMethods.GetSystemConfig(day, new Instrument { InstrumentID = configured }).Instruments).Computers[0].Items[0].Version);
         Assert.True(File.Exists(path));
-        Assert.True(standIn.Service.AdminMethods.ExecuteDeleteFileQueue(null) >= 1);
+        Assert.Equal(1, fresh.AdminMethods.ExecuteDeleteFileQueue(null));
         Assert.False(File.Exists(path));
     }
 
@@ -159,8 +179,8 @@ public class LoggingTests(StandInFixture standIn)
     internal static InstrumentEvents Events(DSID instrument, params InstrumentEvent[] events) =>
         new() { InstrumentID = instrument, Events = [.. events] };
 
-    internal static List<DSID> ParmIDs(DSID instrument) =>
-        DSInstance.Service.LoggingMethods.GetEventParmsDefinitions(instrument).Rows.Cast<DataRow>().Select(r => new DSID((long)r["ParmTypeID"])).ToList();
+    internal static List<DSID> ParmIDs(DSID instrument, Service service = null) =>
+        (service ?? DSInstance.Service).LoggingMethods.GetEventParmsDefinitions(instrument).Rows.Cast<DataRow>().Select(r => new DSID((long)r["ParmTypeID"])).ToList();
 
     internal static string[] Values(DataSet events) => events.Tables[1].Rows.Cast<DataRow>().Select(r => (string)r["Value"]).ToArray();
 

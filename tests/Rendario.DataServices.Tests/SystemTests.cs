@@ -175,7 +175,7 @@ public class SystemTests(StandInFixture standIn)
 
     private static string Settings(string scope, string settings) => $"<Settings><Scope Name=\"{scope}\">{settings}</Scope></Settings>";
 
-    private static string Config(string instrumentID, DateTimeOffset modified, string version)
+    internal static string Config(string instrumentID, DateTimeOffset modified, string version)
     {
         var item = new SystemConfigItem { Name = "Firmware", Version = version, LastModifiedDateTime = modified };
         var config = new SystemConfig { Instruments = [new() { InstrumentID = instrumentID, Computers = [new() { NetworkName = "pc", Items = [item] }] }] };
