@@ -7,19 +7,29 @@
 // ActivityVersionID, ActivityID, ActivityName (the activity's UniqueName), ApplicationScopeID,
 // ActivityTypeID (the activity's ActivityType, or its ReportingRole when that is Unknown), NodeName,
 // DBID, FilterAgentID (the agent the execution was saved under), RootActivityExecID (itself or an
-// execution above it); a search of executions adds CreatedDatetime (StartedDtm) and ParentID. The five
-// execution query types search alike; IncludeLocationCollection false leaves Locations out.
+// execution above it); a search of executions adds CreatedDatetime (StartedDtm), ParentID,
+// CustomUniqueIdentifier and JobNumberIdentifier (its CustomUniqueID and TrackingID labels: IdentifierType
+// has no job number), InputElementID (the A elements of its AIsInputToB links), ReportingRoleID (the
+// activity's ReportingRole), StatusIsTerminal (Aborted, Stopped, Cancelled, the three Completed,
+// SampleLost, Skipped; a recoverable or waiting execution may still run) and UserName (the AgentUserName
+// of the session the row was first saved under, as GetSourceInformation gives it); TopN (Equal) keeps
+// the first that many found, in store order. The five execution query types search alike;
+// IncludeLocationCollection false leaves Locations out.
 // Versions: ActivityGuid, ActivityID, ActivityName, ActivityTypeID, ActivityVersionGuid, ActivityVersionID,
 // ApplicationScopeID, DBID, IsActive (the activity's; unset is active), VisibilityProfileTypeID. EndDtm
 // and RecipeActivityExecID (Equal) filter nothing: each version found comes back with
 // LatestActivityExecID, its latest execution (greatest StartedDtm, then id) started no later than EndDtm
 // and under the recipe execution (itself or below it), of the agent FilterByAgentID names if any.
+// CreatedDatetime is when a version was first saved under a session; LatestOnly holds for the highest
+// VersionNbr of its activity (IsFalse keeps the older ones).
 // Files (not soft-deleted): BaseFileName (the file name of Filepath), CreatedDatetime, FileTypeID,
-// ParentID (ParentDSID), and the fields of the execution the file was saved with; the ByActivityExecution
-// types find only files saved with a stored execution, the IncludeThumbnails types add the thumbnail.
+// ParentID (ParentDSID), UserName (of the file's first save, as for executions), and the fields of the
+// execution the file was saved with; the ByActivityExecution types find only files saved with a stored
+// execution, the IncludeThumbnails types add the thumbnail.
 // Items are those saved with an execution or set as an execution's Item, found by that execution's
 // fields. Results are an ItemResult for each such item and an ImageResult for each file saved with an
-// execution, found by the execution's fields and Item_CustomUniqueID (the item's CustomUniqueID label).
+// execution, found by the execution's fields, its JobNumberIdentifier and UserName, and Item_CustomUniqueID
+// (the item's CustomUniqueID label).
 // FilterByAgentID keeps the executions saved under that agent and what is found by them; a search of
 // plain files with it is a DSNotImplementedException.
 // ExecuteQueryForThumbnails gives the table "<QueryType>" of the files found, their fields as columns,
@@ -43,15 +53,23 @@ public sealed partial class Handlers
 {
     private const string StandInDatabase = "Data Services stand-in";
 
+    private static readonly ActivityExecStatus[] TerminalStatuses =
+    [
+        ActivityExecStatus.Aborted, ActivityExecStatus.Stopped, ActivityExecStatus.Cancelled, ActivityExecStatus.CompletedWithWarnings,
+        ActivityExecStatus.CompletedWithErrors, ActivityExecStatus.Completed, ActivityExecStatus.SampleLost, ActivityExecStatus.Skipped,
+    ];
+
     private sealed record Hit<T>(T Value, ActivityExecution Execution);
 
     public List<ActivityExecution> SearchActivityExecutions(Query query, MethodArgs args)
     {
         bool locations = (args as SearchActivityExecutionsMethodArgs)?.IncludeLocationCollection ?? true;
+        int topN = Variable(query, "TopN") is string top ? Parse(top, "TopN", v => int.Parse(v, CultureInfo.InvariantCulture)) : int.MaxValue;
         return Found(query, ExecutionSearchFields, _store.Rows<ActivityExecution>().All(), QueryType.SearchActivityExecutions, QueryType.SearchActivityExecutionsForMetrology,
                 QueryType.SearchActivityExecutionsIncludeChildren, QueryType.SearchActivityExecutionSubtree, QueryType.SearchActivityExecutionsWithItem)
             .Select(e => ExecutionAsRead(e, false, args))
             .Where(e => e != null)
+            .Take(topN)
             .Select(e => { e.Locations = locations ? e.Locations : new LocationCollection(); return e; })
             .ToList();
     }
@@ -155,6 +173,8 @@ public sealed partial class Handlers
         return Found(query, Merged(Through(ExecutionFields, (Hit<ResultBase> r) => r.Execution), new()
         {
             ["Item_CustomUniqueID"] = r => (r.Value as ItemResult)?.Item.Labels?[IdentifierType.CustomUniqueID]?.Value,
+            ["JobNumberIdentifier"] = r => ExecutionSearchFields["JobNumberIdentifier"](r.Execution),
+            ["UserName"] = r => ExecutionSearchFields["UserName"](r.Execution),
         }), items.Concat(images), QueryType.SearchResultsByActivityExecution);
     }
 
@@ -169,8 +189,17 @@ public sealed partial class Handlers
 
     private Hit<DsFile> FileHit(DsFile file) => new(file, ActivityRow<ActivityExecution>(FileLinksOf(file.DSID)?.ExecutionID));
 
-    private Fields<ActivityExecution> ExecutionSearchFields =>
-        Merged(ExecutionFields, new() { ["CreatedDatetime"] = e => e.StartedDtm, ["ParentID"] = e => e.ParentActivityExecution?.DSID });
+    private Fields<ActivityExecution> ExecutionSearchFields => Merged(ExecutionFields, new()
+    {
+        ["CreatedDatetime"] = e => e.StartedDtm,
+        ["ParentID"] = e => e.ParentActivityExecution?.DSID,
+        ["CustomUniqueIdentifier"] = e => e.Labels?[IdentifierType.CustomUniqueID]?.Value,
+        ["InputElementID"] = e => GetElementLinks(null, e.DSID, ElementLinkType.AIsInputToB, null).Select(l => l.AElementID),
+        ["JobNumberIdentifier"] = e => e.Labels?[IdentifierType.TrackingID]?.Value,
+        ["ReportingRoleID"] = e => ActivityOf(e)?.ReportingRole,
+        ["StatusIsTerminal"] = e => TerminalStatuses.Contains(e.Status.ActivityExecStatus),
+        ["UserName"] = e => UserNameOf(e.DSID),
+    });
 
     private Fields<ActivityExecution> ExecutionFields => new()
     {
@@ -201,6 +230,8 @@ public sealed partial class Handlers
         ["DBID"] = v => v.DSID.DBID,
         ["IsActive"] = v => v.ParentActivity?.IsActive ?? true,
         ["VisibilityProfileTypeID"] = v => v.ParentActivity?.VisibilityProfileType,
+        ["CreatedDatetime"] = v => SourceOf(v.DSID)?.CreatedDtm,
+        ["LatestOnly"] = v => Same(LatestVersionOf(v.ParentActivity)?.DSID, v.DSID),
     };
 
     private Fields<Hit<DsFile>> FileFields => Merged(new()
@@ -210,9 +241,15 @@ public sealed partial class Handlers
         ["CreatedDatetime"] = f => f.Value.CreatedDatetime,
         ["FileTypeID"] = f => f.Value.FileType,
         ["ParentID"] = f => f.Value.ParentDSID,
+        ["UserName"] = f => UserNameOf(f.Value.DSID),
     }, Through(ExecutionFields, (Hit<DsFile> f) => f.Execution));
 
     private ActivityVersion VersionOf(ActivityExecution execution) => ActivityRow<ActivityVersion>(ExecutionVersionID(execution));
+
+    private StoredElementSource SourceOf(DSID elementID) => _store.Rows<StoredElementSource>().Where(s => s.ElementID == elementID).FirstOrDefault();
+
+    private string UserNameOf(DSID elementID) => SourceOf(elementID) is StoredElementSource source
+        ? _store.Rows<StoredSession>().Where(s => s.Id == source.SessionID).FirstOrDefault()?.Session.AgentUserName : null;
 
     private IEnumerable<ActivityExecution> Lineage(ActivityExecution execution)
     {

@@ -11,8 +11,8 @@
 // does; NotEqual, NotInList and NotLike hold when Equal, InList and Like do not; Null holds for no value.
 // Agents: AgentID, AgentTypeID (1 user, 2 role), FirstName, LastName, IsActive, IsSystem, LoginName,
 // and RoleID, RoleName of the roles the agent is a member of.
-// Securables: SecurableID, IsActive, and AgentID, AgentTypeID, LoginName of the agents given the
-// securable, RoleID and RoleName of those that are roles.
+// Securables: SecurableID, IsActive, and AgentID, AgentTypeID, IsSystem, LoginName of the agents given
+// the securable, RoleID and RoleName of those that are roles.
 // FilterByAgentID keeps that agent, and the securables given to it.
 // ExecuteQuery_Adhoc runs the search of the query's type and returns the table "<QueryType>": one row
 // per object found, one column per field of the kind (DSIDs as DSID text, enums as Int64, several
@@ -91,6 +91,7 @@ public sealed partial class Handlers
         ["IsActive"] = s => s.IsActive,
         ["AgentID"] = s => AgentsOf(s).Select(a => a.DSID),
         ["AgentTypeID"] = s => AgentsOf(s).Select(a => AgentFields["AgentTypeID"](a)),
+        ["IsSystem"] = s => AgentsOf(s).Select(a => a.IsSystemAgent),
         ["LoginName"] = s => AgentsOf(s).Select(a => a.LoginName),
         ["RoleID"] = s => AgentsOf(s).OfType<DsRole>().Select(r => r.DSID),
         ["RoleName"] = s => AgentsOf(s).OfType<DsRole>().Select(r => r.LoginName),

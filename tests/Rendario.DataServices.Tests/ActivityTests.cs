@@ -184,7 +184,7 @@ public class ActivityTests(StandInFixture standIn)
         Assert.DoesNotContain(found, v => v.DSID == retired.DSID);
         Assert.Contains(Diagnostics.GetDiagnosticUseCases(SoftwareType.Unknown, null, true), v => v.DSID == retired.DSID);
         var unevaluated = new Query(QueryType.SearchActivityVersions);
-        unevaluated.AddArgument(SearchActivityVersionsQueryParameters.LatestOnly, Operator.IsTrue);
+        unevaluated.AddArgument(SearchActivityVersionsQueryParameters.EndDtm, Operator.LessThan, Day);
         Assert.Throws<DSNotImplementedException>(() => standIn.Service.QueryMethods.SearchActivityVersions(unevaluated));
     }
 

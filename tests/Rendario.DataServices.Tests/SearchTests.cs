@@ -1,4 +1,5 @@
 using System.Data;
+using System.Reflection;
 using Rendario.DataServices.Types;
 using Rendario.DataServices.Types.QueryTypes;
 using Xunit;
@@ -76,6 +77,72 @@ public class SearchTests(StandInFixture standIn)
         var files = new Query(QueryType.SearchDsFilesByActivityExecution);
         files.AddArgument(SearchDsFilesByActivityExecutionQueryParameters.ActivityID, Operator.Equal, site.ParentActivity.DSID);
         Assert.Equal(image.File.DSID, Assert.Single(queries.SearchDsFiles(files)).DSID);
+    }
+
+    [Fact]
+    public void M1_each_parameter_the_query_types_declare_filters_the_rows()
+    {
+        var queries = standIn.Service.QueryMethods;
+        string name = Unique("m1");
+        var owner = new Service(standIn.Address, ServiceBindingType.Http);
+        owner.SessionMethods.BeginSession(name, "Engineer");
+        var older = new ActivityVersion { Description = "1", ParentActivity = new Activity { UniqueName = name, ReportingRole = ActivityReportingRole.Recipe } };
+        owner.ActivityMethods.SaveActivity(older.ParentActivity);
+        owner.ActivityMethods.SaveActivityVersion(older);
+        DateTimeOffset between = DateTimeOffset.Now;
+        var latest = new ActivityVersion { Description = "2", ParentActivity = older.ParentActivity };
+        owner.ActivityMethods.SaveActivityVersion(latest);
+        var kept = new ImageResult { ActivityExecution = new() { ActivityVersion = latest, Status = new(ActivityExecStatus.Completed, Day) }, File = new DsFile([1], "png") };
+        kept.ActivityExecution.Labels.AddRange([new Identifier(IdentifierType.CustomUniqueID, name), new Identifier(IdentifierType.TrackingID, name)]);
+        owner.ResultMethods.SaveResult(kept);
+        var left = new ImageResult { ActivityExecution = new() { ActivityVersion = SavedVersion(name + "-site", ActivityReportingRole.SiteProcess) }, File = new DsFile([2], "png") };
+        standIn.Service.ResultMethods.SaveResult(left);
+        standIn.Service.ElementMethods.SaveElementLink(kept.ActivityExecution, left.ActivityExecution, ElementLinkType.AIsInputToB);
+
+        var executions = new Action<Query>[]
+        {
+            q => q.AddArgument(SearchActivityExecutionsQueryParameters.CustomUniqueIdentifier, Operator.Equal, name),
+            q => q.AddArgument(SearchActivityExecutionsQueryParameters.InputElementID, Operator.Equal, left.ActivityExecution.DSID),
+            q => q.AddArgument(SearchActivityExecutionsQueryParameters.JobNumberIdentifier, Operator.Equal, name),
+            q => q.AddArgument(SearchActivityExecutionsQueryParameters.ReportingRoleID, Operator.Equal, (int)ActivityReportingRole.Recipe),
+            q => q.AddArgument(SearchActivityExecutionsQueryParameters.StatusIsTerminal, Operator.IsTrue),
+            q => q.AddArgument(SearchActivityExecutionsQueryParameters.TopN, Operator.Equal, 1),
+            q => q.AddArgument(SearchActivityExecutionsQueryParameters.UserName, Operator.Equal, name),
+        };
+        Assert.All(executions, add =>
+        {
+            var query = new Query(QueryType.SearchActivityExecutions, SearchActivityExecutionsQueryParameters.ActivityName, Operator.Like, name + "%");
+            add(query);
+            Assert.Equal(kept.ActivityExecution.DSID, Assert.Single(queries.SearchActivityExecutions(query)).DSID);
+        });
+        Assert.All(new Parameter[] { SearchResultsByActivityExecutionQueryParameters.JobNumberIdentifier, SearchResultsByActivityExecutionQueryParameters.UserName }, parameter =>
+        {
+            var query = new Query(QueryType.SearchResultsByActivityExecution, SearchResultsByActivityExecutionQueryParameters.ActivityName, Operator.Like, name + "%");
+            query.AddArgument(parameter, Operator.Equal, name);
+            Assert.Equal(kept.ActivityExecution.DSID, Assert.Single(queries.SearchResults(query)).ActivityExecution.DSID);
+        });
+        var files = new Query(QueryType.SearchDsFiles, SearchDsFilesQueryParameters.UserName, Operator.Equal, name);
+        Assert.Equal(kept.File.DSID, Assert.Single(queries.SearchDsFiles(files)).DSID);
+        var created = new Query(QueryType.SearchActivityVersions, SearchActivityVersionsQueryParameters.ActivityName, Operator.Equal, name);
+        created.AddArgument(SearchActivityVersionsQueryParameters.CreatedDatetime, Operator.GreaterThan, between);
+        var newest = new Query(QueryType.SearchActivityVersions, SearchActivityVersionsQueryParameters.ActivityName, Operator.Equal, name);
+        newest.AddArgument(SearchActivityVersionsQueryParameters.LatestOnly, Operator.IsTrue);
+        Assert.All(new[] { created, newest }, query => Assert.Equal(latest.DSID, Assert.Single(queries.SearchActivityVersions(query)).DSID));
+
+        var system = new DsUser { LoginName = name + "-system" };
+        typeof(Element).GetProperty("IsSystem", BindingFlags.NonPublic | BindingFlags.Instance)!.SetValue(system, true);
+        var plain = new DsUser { LoginName = name + "-plain" };
+        var (core, extra) = (new Securable { IdentifyingName = name + "-core" }, new Securable { IdentifyingName = name + "-extra" });
+        foreach (var (securable, agent) in new[] { (core, system), (extra, plain) })
+        {
+            standIn.Service.SecurityMethods.SaveAgent(agent);
+            standIn.Service.SecurityMethods.SaveSecurable(securable);
+            standIn.Service.SecurityMethods.SaveSecurableAgents(securable, [agent], null);
+        }
+        var granted = new Query(QueryType.SearchSecurables);
+        granted.AddArgument(SearchSecurablesQueryParameters.SecurableID, Operator.InList, new CompareValuesCollection { $"{core.SecurableID}", $"{extra.SecurableID}" });
+        granted.AddArgument(SearchSecurablesQueryParameters.IsSystem, Operator.IsTrue);
+        Assert.Equal(core.SecurableID, Assert.Single(queries.SearchSecurables(granted)).SecurableID);
     }
 
     [Fact]
