@@ -299,7 +299,7 @@ public sealed partial class Handlers
 
     private void RecordSource(DSID elementID, SessionHandle sessionHandle, MethodArgs args)
     {
-        if (sessionHandle != null && _store.Rows<StoredElementSource>().Where(s => s.ElementID == elementID).Count == 0)
+        if (sessionHandle != null && SourceOf(elementID) == null)
         {
             string entryAssembly = args?.EntryAssemblyName ?? sessionHandle.EntryAssemblyName;
             _store.Rows<StoredElementSource>().Add(new StoredElementSource(elementID, sessionHandle.Value, entryAssembly, DateTimeOffset.Now));
