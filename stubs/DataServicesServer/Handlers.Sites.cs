@@ -11,8 +11,8 @@
 // offset's IEEE 754 bits, DBNull likewise), TrackingID, WaferID, LotID (String, labels of the execution or
 // its Item; for GetSites_ByTrackingID those of the execution that matched). GetSiteImages_ByRootActivity-
 // ExecutionID ("SiteImages") adds FileID, ThumbnailID (Int64, DBNull without one) and FileExtension
-// (String): one row per stored DsFile saved with the site as its execution (SaveFile_v2's activityExecID),
-// DsThumbnail by AssociatedFileDSID; SelectedTags match the file's tags (UpdateElementTags).
+// (String): one row per stored DsFile saved with the site as its execution (SaveFile_v2's activityExecID)
+// and not soft-deleted, DsThumbnail by AssociatedFileDSID; SelectedTags match the file's tags (UpdateElementTags).
 // GetSites_ByTrackingID filters on the labels and SelectedDbids, and GroupByTool / GroupByWaferLot order
 // the rows by DBID / by WaferID and LotID.
 // An agent filter on the site tables is ignored.
@@ -85,7 +85,7 @@ public sealed partial class Handlers
         table.Columns.Add("FileExtension", typeof(string));
         foreach (ActivityExecution site in sites)
         {
-            foreach (DsFile file in elements.OfType<DsFile>().Where(f => Same(FileLinksOf(f.DSID)?.ExecutionID, site.DSID)))
+            foreach (DsFile file in elements.OfType<DsFile>().Where(f => FileLinksOf(f.DSID) is { SoftDeleted: false } links && Same(links.ExecutionID, site.DSID)))
             {
                 List<string> tags = TagsOf(file.DSID);
                 bool tagged = search.MatchAllTags ? selected.All(t => tags.Contains(t, StringComparer.OrdinalIgnoreCase))

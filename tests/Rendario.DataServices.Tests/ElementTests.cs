@@ -126,6 +126,9 @@ public class ElementTests(StandInFixture standIn)
             execution.Locations.Add(new LocationSiteWithOffset(0, 0, null, null, null, null, site, 1.5, 2.5));
             activities.SaveActivityExecution(execution);
             standIn.Service.FileMethods.SaveFile(new DsFile(Guid.NewGuid().ToByteArray(), "tif"), execution);
+            var deleted = new DsFile(Guid.NewGuid().ToByteArray(), "tif");
+            standIn.Service.FileMethods.SaveFile(deleted, execution);
+            standIn.Service.FileMethods.DeleteFile(deleted, false, false);
         }
 
         DataTable sites = Elements.GetSites_ByRootActivityExecutionID(root.DSID);
