@@ -1,5 +1,5 @@
-// Stand-in for the Data Services server: raw SQL, database maintenance and traces, handed to a local
-// PostgreSQL server (jobs M2, B3), and the UEC database import, which it cannot do (job C3).
+// Stand-in for the Data Services server: raw SQL, database maintenance, traces and the UEC database import,
+// handed to a local PostgreSQL server (jobs M2, B3, C3).
 //
 // The connection string is the environment variable DATASERVICES_POSTGRES, read when the stand-in first
 // talks to PostgreSQL; by default Host=localhost;Username=dataservices;Password=dataservices;
@@ -21,6 +21,10 @@
 // maxFiles files in all, and then stops; it also stops after durationInMinutes (0: no limit) or StopTrace.
 // StartTrace returns the trace's id; GetRunningTraceFilepaths lists the file each running trace writes
 // (a null name: every trace).
+// ImportUecDatabase: the UEC database is the stand-in table uec_notification (uec_notification.sql) in the
+// same database. Each row is stored as an ErrorNotification unless one with the same software instance,
+// identifier, time and message is stored already; TotalCount counts the rows read, IgnoredCount those
+// skipped, Source is the table and Target the database.
 
 using System.Data;
 using System.Globalization;
@@ -163,9 +167,52 @@ public sealed partial class Handlers
     public void StopTrace(string baseTraceName, MethodArgs args) =>
         _store.Rows<DatabaseTrace>().RemoveAll(t => baseTraceName == null || NameOf(t, baseTraceName));
 
-    public DataOperationActivityExecution ImportUecDatabase(SessionHandle sessionHandle, MethodArgs args) =>
-        throw new DSNotImplementedException(
-            "ImportUecDatabase reads an external UEC database; the stand-in has none, and no package here can read one.");
+    public DataOperationActivityExecution ImportUecDatabase(SessionHandle sessionHandle, MethodArgs args)
+    {
+        const string table = "uec_notification";
+        var (read, database) = OnPostgres($"SELECT software_instance_id, error_code_id, subsystem_id, device_type_id, device_instance_id, error_dtm, message FROM {table}", c =>
+        {
+            using NpgsqlDataReader reader = c.ExecuteReader();
+            var rows = new List<ErrorNotification>();
+            while (reader.Read())
+            {
+                rows.Add(new ErrorNotification
+                {
+                    SoftwareInstanceID = reader.IsDBNull(0) ? null : new DSID(reader.GetInt64(0)),
+                    ErrorIdentifier = new ErrorSubsystemDeviceIdentifier(reader.GetInt32(1), reader.GetInt32(2), reader.GetInt32(3), reader.GetInt32(4)),
+                    ErrorDateTime = reader.GetFieldValue<DateTimeOffset>(5),
+                    Message = reader.IsDBNull(6) ? null : reader.GetString(6),
+                });
+            }
+            return (rows, c.Connection.Database);
+        });
+
+        int ignored = 0;
+        foreach (ErrorNotification notification in read)
+        {
+            var id = (ErrorSubsystemDeviceIdentifier)notification.ErrorIdentifier;
+            bool stored = _store.Rows<ErrorNotification>().Where(n => n.SoftwareInstanceID?.IntValue == notification.SoftwareInstanceID?.IntValue
+                && n.ErrorIdentifier is ErrorSubsystemDeviceIdentifier s
+                && (s.ErrorCodeID, s.SubsystemID, s.DeviceTypeID, s.DeviceInstanceID) == (id.ErrorCodeID, id.SubsystemID, id.DeviceTypeID, id.DeviceInstanceID)
+                && n.ErrorDateTime == notification.ErrorDateTime && n.Message == notification.Message).Count > 0;
+            if (stored)
+            {
+                ignored++;
+            }
+            else
+            {
+                _store.Rows<ErrorNotification>().Add(notification);
+            }
+        }
+        return new DataOperationActivityExecution
+        {
+            DataOperationType = DataOperationType.UecNotificationsImport,
+            TotalCount = read.Count,
+            IgnoredCount = ignored,
+            Source = table,
+            Target = database,
+        };
+    }
 
     private static object Cell(object value) => value switch
     {

@@ -69,10 +69,23 @@ public class DatabaseTests(StandInFixture standIn)
     }
 
     [Fact]
-    public void C3_the_uec_database_import_is_refused_as_not_implemented()
+    public void C3_the_uec_database_import_stores_the_logged_notifications_once()
     {
-        var refused = Assert.Throws<DSNotImplementedException>(() => standIn.Service.AlarmMethods.ImportUecDatabase());
-        Assert.Contains("UEC database", refused.Message);
+        var alarms = standIn.Service.AlarmMethods;
+        var day = new DateTimeOffset(1999, 5, 6, 0, 0, 0, TimeSpan.Zero);
+        Sql(Query.ExecutePostgresSql, "DELETE FROM uec_notification");
+        Sql(Query.ExecutePostgresSql, "INSERT INTO uec_notification VALUES (41, 2, 3, 4, 301, '1999-05-06 01:00+00', 'door open'),"
+            + " (42, 2, 3, 4, 302, '1999-05-06 02:00+00', 'vacuum lost')");
+
+        DataOperationActivityExecution import = alarms.ImportUecDatabase();
+        Assert.Equal((DataOperationType.UecNotificationsImport, 2, 0), (import.DataOperationType, import.TotalCount, import.IgnoredCount));
+        DataTable read = alarms.GetErrorNotificationsByDate(day, day.AddDays(1), null);
+        Assert.Equal(new[] { (302, "vacuum lost", 42L), (301, "door open", 41L) },
+            read.Rows.Cast<DataRow>().Select(r => ((int)r["ErrorCodeID"], (string)r["Message"], (long)r["SoftwareInstanceID"])));
+
+        import = alarms.ImportUecDatabase();
+        Assert.Equal((2, 2), (import.TotalCount, import.IgnoredCount));
+        Assert.Equal(2, alarms.GetErrorNotificationsByDate(day, day.AddDays(1), null).Rows.Count);
     }
 
     [Fact]
