@@ -16,8 +16,10 @@
 // - Thumbnails are Rows<DsThumbnail>, one a file (a new one replaces the old). Bytes sent with one are
 //   written to <results>[/Subfolder]/<file Guid>_tn.<extension>, the name the library gives them, and
 //   FilePath keeps that path, where the library in local mode reads them; a path sent without bytes is
-//   kept as sent. There is no imaging library: GetThumbnail answers the stored thumbnail whatever size or
-//   overlay is asked, null without one, and DSNotImplementedException when asked to create one.
+//   kept as sent. GetThumbnail answers the stored thumbnail whatever size or overlay is asked, null without
+//   one. Asked to create a missing one, it scales the file's image (ImageSharp) to ThumbnailSize on its
+//   longer side and saves it as a PNG thumbnail; a file that is no image it can read gets null. Metrology
+//   and annotation overlays are not drawn.
 // - GetFileBinaryDataStatus checks the file's path, or the path sent when no id is: DataNotFound without
 //   either, FileReadErrorFileNotFound, FileReadErrorErrorAccessingFile or FileExistsAndCanBeRead.
 // - SaveTemLinkXml saves the well-formed XML as the bytes of a file (extension from FilePath, else xml)
@@ -40,6 +42,8 @@ using System.Text;
 using System.Xml;
 using Rendario.DataServices;
 using Rendario.DataServices.Types;
+using SixLabors.ImageSharp;
+using SixLabors.ImageSharp.Processing;
 using static DataServicesServer.FileRecords;
 
 namespace DataServicesServer;
@@ -126,11 +130,24 @@ public sealed partial class Handlers
     public DsThumbnail GetThumbnail(DSID fileID, bool createIfMissing, SessionHandle sessionHandle, MethodArgs args)
     {
         DsThumbnail thumbnail = ThumbnailOf(fileID);
-        if (thumbnail == null && createIfMissing && FindFile(fileID) != null)
+        if (thumbnail != null || !createIfMissing || FindFile(fileID) is not DsFile file)
         {
-            throw new DSNotImplementedException("The stand-in has no imaging library to create a thumbnail.");
+            return thumbnail;
         }
-        return thumbnail;
+        try
+        {
+            using Image image = Image.Load(ReadBytes(file.Filepath) ?? throw new DSIOException($"The bytes of file {fileID} are not at {file.Filepath}."));
+            int size = ((ThumbnailMethodArgs)args).ThumbnailSize;
+            image.Mutate(i => i.Resize(new ResizeOptions { Size = new Size(size, size), Mode = ResizeMode.Max }));
+            var png = new MemoryStream();
+            image.SaveAsPng(png);
+            SaveThumbnail(new DsThumbnail(png), file.DSID, sessionHandle, args);
+        }
+        catch (ImageFormatException)
+        {
+            return null;
+        }
+        return ThumbnailOf(file.DSID);
     }
 
     public DsFile GetFile(DSID fileID, bool includeThumbnail, bool latestVersion, bool excludeBinaryData, MethodArgs args)

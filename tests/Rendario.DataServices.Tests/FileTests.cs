@@ -1,6 +1,8 @@
 using System.Security.Cryptography;
 using System.Text;
 using Rendario.DataServices.Types;
+using SixLabors.ImageSharp;
+using SixLabors.ImageSharp.PixelFormats;
 using Xunit;
 
 namespace Rendario.DataServices.Tests;
@@ -88,7 +90,7 @@ public class FileTests(StandInFixture standIn)
     }
 
     [Fact]
-    public void G5_a_thumbnail_is_saved_for_a_file_read_with_a_metrology_overlay_and_deleted()
+    public void G5_a_thumbnail_is_saved_for_a_file_read_with_a_metrology_overlay_deleted_and_created_from_an_image()
     {
         DsFile file = Saved();
         var thumbnail = new DsThumbnail(Png) { AssociatedFileDSID = file.DSID };
@@ -101,6 +103,18 @@ public class FileTests(StandInFixture standIn)
         Assert.Equal(thumbnail.DSID, Files.GetThumbnail(file.DSID, false, null, 256, includeMetrology: true).DSID);
         Files.DeleteThumbnail(thumbnail);
         Assert.Null(Files.GetThumbnail(file.DSID));
+
+        var picture = new MemoryStream();
+        new Image<Rgba32>(300, 150).SaveAsPng(picture);
+        var image = new DsFile(picture.ToArray(), "png");
+        Files.SaveFile(image);
+        DsThumbnail created = Files.GetThumbnail(image.DSID, true);
+        using (Image read = Image.Load(created.BinaryData))
+        {
+            Assert.Equal((128, 64), (read.Width, read.Height));
+        }
+        Assert.Equal(created.DSID, Files.GetThumbnail(image.DSID).DSID);
+        Assert.Null(Files.GetThumbnail(file.DSID, true));
     }
 
     [Fact]
