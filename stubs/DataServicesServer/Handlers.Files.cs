@@ -136,7 +136,7 @@ public sealed partial class Handlers
         }
         try
         {
-            using Image image = Image.Load(ReadBytes(file.Filepath) ?? throw new DSIOException($"The bytes of file {fileID} are not at {file.Filepath}."));
+            using Image image = Image.Load(GetFileBinaryData(file.DSID, args));
             int size = ((ThumbnailMethodArgs)args).ThumbnailSize;
             image.Mutate(i => i.Resize(new ResizeOptions { Size = new Size(size, size), Mode = ResizeMode.Max }));
             var png = new MemoryStream();
