@@ -143,7 +143,7 @@ public sealed partial class Handlers
             image.SaveAsPng(png);
             SaveThumbnail(new DsThumbnail(png), file.DSID, sessionHandle, args);
         }
-        catch (ImageFormatException)
+        catch (Exception e) when (e is ImageFormatException or NotSupportedException)
         {
             return null;
         }

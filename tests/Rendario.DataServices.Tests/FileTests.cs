@@ -115,6 +115,14 @@ public class FileTests(StandInFixture standIn)
         }
         Assert.Equal(created.DSID, Files.GetThumbnail(image.DSID).DSID);
         Assert.Null(Files.GetThumbnail(file.DSID, true));
+
+        var tiff = new MemoryStream();
+        new Image<Rgba32>(30, 20).SaveAsTiff(tiff);
+        byte[] unreadable = tiff.ToArray();
+        unreadable[unreadable.AsSpan().IndexOf(new byte[] { 3, 1, 3, 0, 1, 0, 0, 0 }) + 8] = 99; // Compression tag: 1 -> 99
+        var unsupported = new DsFile(unreadable, "tif");
+        Files.SaveFile(unsupported);
+        Assert.Null(Files.GetThumbnail(unsupported.DSID, true));
     }
 
     [Fact]
