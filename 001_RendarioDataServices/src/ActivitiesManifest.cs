@@ -154,10 +154,9 @@ namespace Rendario.DataServices
             // child nodes to this ActivityVersionNode
             if (activityVersionNode.ChildNodes.Count > 0)
             {
-                // The ".//" query returns descendants at every depth, and
-                // addChildNodeToActivityVersion also recurses into children. A nested node can
-                // therefore be added both at the top level and under its parent.
-                var nodeList = activityVersionNode.SelectNodes(".//ActivityVersionNode");
+                // Only the outermost ActivityVersionNode elements are taken here, because
+                // addChildNodeToActivityVersion recurses into their children.
+                var nodeList = activityVersionNode.SelectNodes(".//ActivityVersionNode[not(ancestor::ActivityVersionNode)]");
                 // go through each ActivityVersionNode ('childNode') found below this activity version node...
                 foreach (XmlNode versionNode in nodeList)
                 {
@@ -231,9 +230,11 @@ namespace Rendario.DataServices
             {
                 var childNodeList = nodeNode.ChildNodes;
                 // ChildNodes also includes text and comment nodes, which have no attributes and
-                // will fail here.
+                // are skipped here.
                 foreach (XmlNode childNode in childNodeList)
                 {
+                    if (childNode.NodeType != XmlNodeType.Element)
+                        continue;
                     activityVersionNode.Nodes.Add(addChildNodeToActivityVersion(service, childNode, args));
                 }
             }

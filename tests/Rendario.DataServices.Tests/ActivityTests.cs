@@ -26,7 +26,10 @@ public class ActivityTests(StandInFixture standIn)
               <Activity UniqueName="{step}-recipe" Description="recipe" Guid="{recipe}" ReportingRole="JobOrRecipe">
                 <ActivityVersion Description="recipe v">
                   <ActivityVersionNode Label="first" ActivityVersionGuid="{stepVersion}"/>
-                  <ActivityVersionNode Label="second" ActivityVersionGuid="{stepVersion}"/>
+                  <ActivityVersionNode Label="second" ActivityVersionGuid="{stepVersion}">
+                    <!-- a node under a node -->
+                    <ActivityVersionNode Label="inner" ActivityVersionGuid="{stepVersion}"/>
+                  </ActivityVersionNode>
                 </ActivityVersion>
               </Activity>
             </Activities>
@@ -37,6 +40,7 @@ public class ActivityTests(StandInFixture standIn)
 
         Assert.Equal((stepVersion, step), (registered[0].DSID.Guid, registered[0].ParentActivity.DSID.Guid));
         Assert.Equal(new[] { ("/1/", registered[0].DSID), ("/2/", registered[0].DSID) }, registered[1].Nodes.Select(n => (n.NodePath, n.ActivityVersion.DSID)));
+        Assert.Equal("/2/1/", Assert.Single(registered[1].Nodes[1].Nodes).NodePath);
         Assert.Equal(registered.Select(v => v.DSID), new[] { again[0].DSID, again[1].DSID });
         RegisteredActivityVersions read = Activities.GetRegisteredActivityVersions();
         Assert.Equal(90, read[step].RetentionPolicy.CdsRetainDays);
