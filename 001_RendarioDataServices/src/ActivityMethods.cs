@@ -229,17 +229,25 @@ namespace Rendario.DataServices
 								args.FilterByAgentID = filterByAgentID.Value;
 						}
 
-						// This is the caller's own object, not a copy, so clearing
-						// ChildActivityExecutions empties the caller's list before the request is
-						// sent.
+						// This is the caller's own object, not a copy, so its
+						// ChildActivityExecutions is swapped for an empty list while the request is
+						// sent and put back afterwards.
 						var parentWithNoChildren = parentActivityExecution;
-						parentWithNoChildren.ChildActivityExecutions.Clear();
+						var tempChildActExecs = parentWithNoChildren.ChildActivityExecutions;
+						parentWithNoChildren.ChildActivityExecutions = new List<ActivityExecution>();
 
-						return (List<ActivityExecution>)
-									 ServiceHelper.ExecServiceMethodWithReturnVal(() =>
+						try
 						{
-								return _service.ServiceProxy.GetActivityExecutions_ByParentActivityExec_v2(parentWithNoChildren, args);
-						}, _service);
+								return (List<ActivityExecution>)
+											 ServiceHelper.ExecServiceMethodWithReturnVal(() =>
+								{
+										return _service.ServiceProxy.GetActivityExecutions_ByParentActivityExec_v2(parentWithNoChildren, args);
+								}, _service);
+						}
+						finally
+						{
+								parentWithNoChildren.ChildActivityExecutions = tempChildActExecs;
+						}
 				}
 
 				public List<ActivityExecution> GetActivityExecutions_ByParentActivityExec(DSID parentActivityExecution)
@@ -301,7 +309,7 @@ namespace Rendario.DataServices
 										actVerNode.ActivityVersion = new ActivityVersion()
 										{
 												DSID = tempactVersionNode.ActivityVersion.DSID,
-												ParentActivity = new Activity
+												ParentActivity = tempactVersionNode.ActivityVersion.ParentActivity == null ? null : new Activity
 												{
 														DSID = tempactVersionNode.ActivityVersion.ParentActivity.DSID
 												}
@@ -313,7 +321,7 @@ namespace Rendario.DataServices
 										actVerNode.RootActivityVersion = new ActivityVersion()
 										{
 												DSID = tempactVersionNode.RootActivityVersion.DSID,
-												ParentActivity = new Activity
+												ParentActivity = tempactVersionNode.RootActivityVersion.ParentActivity == null ? null : new Activity
 												{
 														DSID = tempactVersionNode.RootActivityVersion.ParentActivity.DSID
 												}
@@ -365,13 +373,26 @@ namespace Rendario.DataServices
 								activityExecution.ChildActivityExecutions = new List<ActivityExecution>();
 						}
 
-						var saveReturnVal =
-								(SaveActivityExecutionReturnVals)ServiceHelper.ExecServiceMethodWithReturnVal(() =>
-								{
-										return _service.ServiceProxy.SaveActivityExecution_v2(activityExecution,
-													_service.SessionHandle,
-													args);
-								}, _service);
+						SaveActivityExecutionReturnVals saveReturnVal;
+						try
+						{
+								saveReturnVal =
+										(SaveActivityExecutionReturnVals)ServiceHelper.ExecServiceMethodWithReturnVal(() =>
+										{
+												return _service.ServiceProxy.SaveActivityExecution_v2(activityExecution,
+															_service.SessionHandle,
+															args);
+										}, _service);
+						}
+						finally
+						{
+								// The caller's references are put back whether or not the service
+								// call throws.
+								activityExecution.ParentActivityExecution = tempParentActExec;
+								activityExecution.ActivityVersion = tempactVersion;
+								activityExecution.ActivityVersionNode = tempactVersionNode;
+								activityExecution.ChildActivityExecutions = tempChildActExecs;
+						}
 
 						var savedDSID = saveReturnVal.ElementID;
 						var savedMetadataDSID = saveReturnVal.MetadataID;
@@ -395,13 +416,6 @@ namespace Rendario.DataServices
 								if (actExecWithPatt != null)
 										actExecWithPatt.ApplicationFileData.DSID = propSetDSID;
 						}
-
-						// If the service call throws, these lines are not reached and the
-						// execution keeps the stubs set above.
-						activityExecution.ParentActivityExecution = tempParentActExec;
-						activityExecution.ActivityVersion = tempactVersion;
-						activityExecution.ActivityVersionNode = tempactVersionNode;
-						activityExecution.ChildActivityExecutions = tempChildActExecs;
 
 						// After the restore, the saved execution is added to its parent's
 						// in-memory ChildActivityExecutions.

@@ -81,6 +81,7 @@ public class ActivityTests(StandInFixture standIn)
         Assert.IsType<MetrologySessionActivityExecution>(Activities.GetActivityExecution_ByActivityVersion(version, false));
         Assert.Equal("batch 1", Activities.GetActivityExecution_ByIdentifier(Lot(lot), false).NodeName);
         Assert.Equal(new[] { child.DSID, session.DSID }, Activities.GetActivityExecutions_ByParentActivityExec(parent).Select(e => e.DSID));
+        Assert.Equal(new ActivityExecution[] { child, session }, parent.ChildActivityExecutions);
         Assert.Null(Activities.GetActivityExecution(parent.DSID, false, new DSID(long.MaxValue)));
 
         var user = new DsUser { LoginName = Unique("a3") };
