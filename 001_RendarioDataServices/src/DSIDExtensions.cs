@@ -17,7 +17,7 @@ public static class DSIDExtensions
     public class DSIDMember
     {
         [XmlAttribute("DBID")]
-        public int DBID { get; set; }
+        public int DBID { get; set; } = DSID.DefaultDbid;
 
         [EditorBrowsable(EditorBrowsableState.Never)]
         public bool ShouldSerializeDBID()
@@ -26,7 +26,7 @@ public static class DSIDExtensions
         }
 
         [XmlAttribute("Value")]
-        public long Value { get; set; }
+        public long Value { get; set; } = -1;
 
         [EditorBrowsable(EditorBrowsableState.Never)]
         public bool ShouldSerializeValue()
@@ -58,7 +58,7 @@ public static class DSIDExtensions
 
     public static IEnumerable<DSID> Union(this IEnumerable<DSID> lhs, string xml)
     {
-        if (xml is null)
+        if (string.IsNullOrWhiteSpace(xml))
             return lhs;
         if (lhs is null)
             return null;
