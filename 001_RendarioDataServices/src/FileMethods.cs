@@ -408,11 +408,10 @@ namespace Rendario.DataServices
                     return service.ServiceProxy.GetFile(fileID, includeThumbnail, latestVersion, excludeBinaryData, args);
                 }, service);
             // In local mode the service does not send thumbnail bytes, so they are read from disk
-            // here. This assumes the returned file has a thumbnail whenever includeThumbnail is
-            // set.
+            // here when the returned file has a thumbnail.
             if (service.IsLocal)
             {
-                if (includeThumbnail)
+                if (includeThumbnail && dsFile != null && dsFile._dsThumbnail != null)
                 {
                     dsFile._dsThumbnail.GetFileFromDisk();
                 }
