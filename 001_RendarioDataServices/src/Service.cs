@@ -306,6 +306,9 @@ namespace Rendario.DataServices
                 case "http":
                     ret = ServiceBindingType.Http;
                     break;
+                case "automatic":
+                    ret = ServiceBindingType.Automatic;
+                    break;
             }
 
             return ret;
