@@ -194,8 +194,8 @@ namespace Rendario.DataServices.Types
             }
             set
             {
-                // Allowed while Locations has 0 or 1 entries. Setting a value appends rather than
-                // replaces, so the getter still returns the first entry.
+                // Allowed while Locations has 0 or 1 entries. Setting a value replaces any existing
+                // entry, so the getter returns the new value.
                 if (Locations != null && Locations.Count > 1 && value != null)
                     throw new InvalidOperationException(LocationConflictMessage);
 
@@ -208,7 +208,10 @@ namespace Rendario.DataServices.Types
                 if (Locations != null)
                 {
                     if (value != null)
+                    {
+                        Locations.Clear();
                         Locations.Add(loc as LocationBase);
+                    }
                     else
                         Locations.Clear();
                 }
