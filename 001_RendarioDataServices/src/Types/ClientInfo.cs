@@ -102,9 +102,7 @@ namespace Rendario.DataServices.Types
 			// a null member adds 0.
 			unchecked
 			{
-				int hashCode = (SoftwareType != null ? SoftwareType.GetHashCode() : 0);
-				hashCode = (hashCode * 397) ^ (Version != null ? Version.GetHashCode() : 0);
-				hashCode = (hashCode * 397) ^ (DSALVersion != null ? DSALVersion.GetHashCode() : 0);
+				int hashCode = (DSALVersion != null ? DSALVersion.GetHashCode() : 0);
 				hashCode = (hashCode * 397) ^ (ServerConnection != null ? ServerConnection.GetHashCode() : 0);
 				hashCode = (hashCode * 397) ^ (Computer != null ? Computer.GetHashCode() : 0);
 
