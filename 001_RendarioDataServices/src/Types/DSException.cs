@@ -302,9 +302,9 @@ namespace Rendario.DataServices.Types
 			{
 				using ( XmlDictionaryWriter xmlWriter = XmlDictionaryWriter.CreateTextWriter ( memStream ) )
 				{
-					// The serializer is typed to the base class, so subclasses are written with
+					// The serializer is typed to the runtime class, so subclasses are written with
 					// their own root element name. TryDeserialize relies on that name.
-					DataContractSerializer dataContractSerializer = new DataContractSerializer ( typeof ( DSException ) );
+					DataContractSerializer dataContractSerializer = new DataContractSerializer ( this.GetType ( ) );
 					dataContractSerializer.WriteObject ( xmlWriter, this );
 					// The writer must be flushed before rewinding, or the reader sees a truncated
 					// or empty stream.
