@@ -317,6 +317,7 @@ namespace Rendario.DataServices.Types
                         return true;
                     else
                     {
+                        result._value = DefaultValue;
                         var guidStringIsValid = Guid.TryParse(sValues[0], out result._guidValue);
                         if (guidStringIsValid)
                             return true;
@@ -342,6 +343,7 @@ namespace Rendario.DataServices.Types
                         return true;
                     else
                     {
+                        result._value = DefaultValue;
                         var guidStringIsValid = Guid.TryParse(sValues[1], out result._guidValue);
                         if (guidStringIsValid)
                             return true;
@@ -406,7 +408,7 @@ namespace Rendario.DataServices.Types
         {
             DSID lhs = this;
             // Null and empty both sort before every saved id; for ids that are not equal, the
-            // order is by dbid and then by value, with the GUID ignored.
+            // order is by dbid, then by value, and then by GUID.
             if (Equals(lhs, rhs))
                 return 0;
             if (IsNullOrEmpty(lhs))
@@ -417,7 +419,7 @@ namespace Rendario.DataServices.Types
                 return -1;
             if (lhs.DBID > rhs.DBID || (lhs.DBID == rhs.DBID && lhs.IntValue > rhs.IntValue))
                 return 1;
-            return 0;
+            return lhs.Guid.CompareTo(rhs.Guid);
         }
     }
 }
