@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;
+using Rendario.DataServices.Utils;
 
 namespace Rendario.DataServices.Types
 {
@@ -110,7 +111,7 @@ namespace Rendario.DataServices.Types
             // Unknown and the obsolete Uknown count as the same content type.
             if (Type == compareTo.Type || (Type == 0 && compareTo.Type == DSPackageContentType.Uknown) || (Type == DSPackageContentType.Uknown && compareTo.Type == 0))
             {
-                return ReferenceEquals(ContentList, compareTo.ContentList) && ReferenceEquals(ParameterList, compareTo.ParameterList);
+                return TypeUtils.ListEquals(ContentList, compareTo.ContentList) && TypeUtils.ListEquals(ParameterList, compareTo.ParameterList);
             }
 
             return false;
@@ -138,8 +139,8 @@ namespace Rendario.DataServices.Types
             unchecked
             {
                 var hashCode = Type.GetHashCode();
-                hashCode = (hashCode*397) ^ (ContentList.Count > 0 ? ContentList.GetHashCode() : 0);
-                hashCode = (hashCode * 397) ^ (ParameterList.Count > 0 ? ParameterList.GetHashCode() : 0);
+                hashCode = (hashCode*397) ^ ContentList.Count;
+                hashCode = (hashCode * 397) ^ ParameterList.Count;
                 return hashCode;
             }
         }
