@@ -67,7 +67,7 @@ namespace Rendario.DataServices.Types
 
         public override int GetHashCode()
         {
-            return ((Version != null ? Version.GetHashCode() : 0) * 397 ^ (DefaultStorageDirectory != null ? DefaultStorageDirectory.GetHashCode() : 0)) * 397 ^ (WebService != null ? WebService.GetHashCode() : 0);
+            return (Version != null ? Version.GetHashCode() : 0) * 397 ^ (DefaultStorageDirectory != null ? DefaultStorageDirectory.GetHashCode() : 0);
         }
 
         /// <summary>
