@@ -5,13 +5,12 @@
 // - EventParms: "EventParms" rows of Handlers.Logging.cs, chosen as GetEventParms chooses them.
 // - EventProperty: "EventParmTypes" rows of the instruments and parameter ids given.
 // - ErrorNotification: "ErrorNotifications" rows of Handlers.Alarms.cs, of the instruments and dates given.
-//   The inverted Validate of the export args is not used.
 // - DiagnosticActivities: "DiagnosticActivities", the executions in Rows<ActivityExecution> (children
 //   included) of diagnostic use cases and modules started in the range; a date left at MinValue is no bound.
 //   An execution's activity is the one Rows<Activity> keeps for its version in Rows<ActivityVersion>, else
 //   the one the execution carries.
 // - SysConfig: "SystemConfigStates", the rows GetSystemConfigDateRange (Handlers.SystemConfig.cs) gives for
-//   the range, of all instruments. The inverted Validate of the export args is not used.
+//   the range, of all instruments.
 // GetToolReadinessFailures: "ToolReadinessFailures", the diagnostic-module executions started in
 // [start, end] whose status is Aborted, CompletedWithErrors, FailedManuallyRecoverable,
 // FailedAutomaticallyRecoverable or SampleLost, of the DBIDs in the comma-separated list (none: all).

@@ -87,9 +87,9 @@ namespace Rendario.DataServices.Types
 
         public void Validate()
         {
-            if (EndDate < StartDate)
+            if (EndDate != System.DateTimeOffset.MinValue && EndDate < StartDate)
                 throw new DSArgumentException("EndDate should be later than StartDate.");
-            if (EndDate != System.DateTimeOffset.MinValue || StartDate != System.DateTimeOffset.MinValue)
+            if (EndDate == System.DateTimeOffset.MinValue && StartDate == System.DateTimeOffset.MinValue)
                 throw new DSArgumentException("Either use start or end date.");
         }
     }
@@ -153,9 +153,9 @@ namespace Rendario.DataServices.Types
         /// </summary>
         public void Validate()
         {
-            if (EndDate < StartDate)
+            if (EndDate != System.DateTimeOffset.MinValue && EndDate < StartDate)
                 throw new DSArgumentException("EndDate should be later than StartDate.");
-            if (EndDate != System.DateTimeOffset.MinValue || StartDate != System.DateTimeOffset.MinValue)
+            if (EndDate == System.DateTimeOffset.MinValue && StartDate == System.DateTimeOffset.MinValue)
                 throw new DSArgumentException("Either use start or end date.");
         }
     }
@@ -183,9 +183,9 @@ namespace Rendario.DataServices.Types
         /// </summary>
         public void Validate()
         {
-            if (EndDate < StartDate)
+            if (EndDate != System.DateTimeOffset.MinValue && EndDate < StartDate)
                 throw new DSArgumentException("EndDate should be later than StartDate.");
-            if (EndDate != System.DateTimeOffset.MinValue || StartDate != System.DateTimeOffset.MinValue)
+            if (EndDate == System.DateTimeOffset.MinValue && StartDate == System.DateTimeOffset.MinValue)
                 throw new DSArgumentException("Either use start or end date.");
         }
     }
