@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;
+using Rendario.DataServices.Utils;
 
 namespace Rendario.DataServices.Types
 {
@@ -53,7 +54,7 @@ namespace Rendario.DataServices.Types
         {
             if (compareTo == null) return false;
             if (ReferenceEquals(this, compareTo)) return true;
-            return ReferenceEquals(DatabaseList, compareTo.DatabaseList) &&
+            return TypeUtils.ListEquals(DatabaseList, compareTo.DatabaseList) &&
                    Directory == compareTo.Directory && 
                    VolumeFreeSpaceMb == compareTo.VolumeFreeSpaceMb &&
                    DBGuid == compareTo.DBGuid;
@@ -80,7 +81,7 @@ namespace Rendario.DataServices.Types
         {
             unchecked
             {
-                return ((Directory != null ? Directory.GetHashCode() : 0)*397) ^ (DatabaseList != null ? DatabaseList.GetHashCode() : 0);
+                return ((Directory != null ? Directory.GetHashCode() : 0)*397) ^ (DatabaseList != null ? DatabaseList.Count : 0);
             }
         }
 
