@@ -30,6 +30,13 @@ public class FileTests(StandInFixture standIn)
         Assert.Equal(Png, read.Thumbnail.BinaryData);
         string results = standIn.Service.SystemMethods.GetDefaultResultsPath();
         Assert.Equal(Path.Combine(results, "run-g1"), Path.GetDirectoryName(read.Filepath));
+
+        byte[] other = Bytes();
+        var written = new MemoryStream();
+        written.Write(other);
+        var streamed = new DsFile(written, "tif");
+        Files.SaveFile(streamed);
+        Assert.Equal(other, Files.GetFile(streamed.DSID).BinaryData);
     }
 
     [Fact]

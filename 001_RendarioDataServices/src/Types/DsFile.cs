@@ -80,8 +80,7 @@ namespace Rendario.DataServices.Types
         {
             initialize();
             // Reading Length requires a seekable stream. The buffer is sized to the full Length.
-            BinaryData = new byte[stream.Length];
-            stream.Read(BinaryData, 0, BinaryData.Length);
+            BinaryData = readAllBytes(stream);
         }
 
         public DsFile(byte[] binaryData, FileType fileType)
@@ -109,8 +108,7 @@ namespace Rendario.DataServices.Types
         public DsFile(Stream stream, string extension)
         {
             initialize();
-            BinaryData = new byte[stream.Length];
-            stream.Read(BinaryData, 0, BinaryData.Length);
+            BinaryData = readAllBytes(stream);
             FileExtension = extension;
         }
 
@@ -405,6 +403,23 @@ namespace Rendario.DataServices.Types
             return extensionToClean.Replace(".", String.Empty);
         }
 
+        private static byte[] readAllBytes(Stream stream)
+        {
+            var data = new byte[stream.Length];
+            stream.Position = 0;
+            int offset = 0;
+            while (offset < data.Length)
+            {
+                int read = stream.Read(data, offset, data.Length - offset);
+                if (read <= 0)
+                {
+                    break;
+                }
+                offset += read;
+            }
+            return data;
+        }
+
         public FileProtocolType GetFileProtocolType()
         {
             return getFileProtocolType(filepath);
@@ -425,7 +440,7 @@ namespace Rendario.DataServices.Types
                 return FileProtocolType.Unknown;
             }
             //treat filepath format such as "C:\Dir" or "C:/Dir" (remove any excess leading directory slash slash if finds)
-            if (new Regex("([a-zA-Z]:)(.*)").Matches(filepathString).Count > 0)
+            if (new Regex("^[\\\\/]*([a-zA-Z]:)(.*)").Matches(filepathString).Count > 0)
             {
                 return FileProtocolType.LocalVolume;
             }
