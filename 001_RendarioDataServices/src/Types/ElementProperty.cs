@@ -92,8 +92,9 @@ namespace Rendario.DataServices.Types
             {
                 if (value != _value)
                 {
-                    switch (Type.GetTypeCode(value.GetType()))
+                    switch (Type.GetTypeCode(value == null ? null : value.GetType()))
                     {
+                        case TypeCode.Empty:
                         case TypeCode.Boolean:
                         case TypeCode.String:
                         case TypeCode.Int16:
@@ -146,13 +147,13 @@ namespace Rendario.DataServices.Types
             if (prop.Value is DateTime)
             {
                 pt = ParameterType.Datetime;
-                prop.Value = ((DateTime)prop.Value).ToString("yyyy-MM-dd hh:mm:ss.ff");
+                prop.Value = ((DateTime)prop.Value).ToString("yyyy-MM-dd HH:mm:ss.ff");
             }
             else
                 if (prop.Value is DateTimeOffset)
                 {
                     pt = ParameterType.Datetime;
-                    prop.Value = ((DateTimeOffset)prop.Value).ToString("yyyy-MM-dd hh:mm:ss.ff");
+                    prop.Value = ((DateTimeOffset)prop.Value).ToString("yyyy-MM-dd HH:mm:ss.ff");
                 }
                 else
                     switch (Type.GetTypeCode(prop.Value.GetType()))
