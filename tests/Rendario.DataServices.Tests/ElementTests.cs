@@ -147,8 +147,12 @@ public class ElementTests(StandInFixture standIn)
 
         var set = new PropertySet { ApplicationScope = SoftwareType.UnidentifiedDSClient };
         set.ElementProperties.Add("Voltage", "Voltage", Guid.NewGuid().ToString());
+        set.ElementProperties.Add("Measured", "Measured", new DateTime(2002, 3, 4, 15, 30, 0));
+        set.ElementProperties.Add("Note", "Note", null);
         Elements.SavePropertySet(set);
-        Assert.Equal(set.DSID, Elements.GetPropertySet(set.DSID, null, SoftwareType.Unknown).DSID);
+        PropertySet stored = Elements.GetPropertySet(set.DSID, null, SoftwareType.Unknown);
+        Assert.Equal(set.DSID, stored.DSID);
+        Assert.Equal("2002-03-04 15:30:00.00", stored.ElementProperties["Measured"].Value);
         Assert.Equal(set.DSID, PropertySet.GetPropertySet(set.Md5Checksum, SoftwareType.UnidentifiedDSClient).DSID);
         Assert.Null(PropertySet.GetPropertySet(set.Md5Checksum, SoftwareType.Unknown));
 

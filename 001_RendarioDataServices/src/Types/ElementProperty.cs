@@ -156,8 +156,11 @@ namespace Rendario.DataServices.Types
                     prop.Value = ((DateTimeOffset)prop.Value).ToString("yyyy-MM-dd HH:mm:ss.ff");
                 }
                 else
-                    switch (Type.GetTypeCode(prop.Value.GetType()))
+                    switch (Type.GetTypeCode(prop.Value == null ? null : prop.Value.GetType()))
                     {
+                        case TypeCode.Empty:
+                            pt = ParameterType.Unknown;
+                            break;
                         case TypeCode.Boolean:
                             pt = ParameterType.Boolean;
                             break;

@@ -261,7 +261,7 @@ namespace Rendario.DataServices.Types
                 }
                 else
                 {
-                    strVal = prop.Value.ToString();
+                    strVal = prop.Value != null ? prop.Value.ToString() : string.Empty;
                 }
                 //added this inner if condition to avoid the exception thrown when a float value is null
                 if (paramTypeId == ParameterType.Float)
