@@ -26,8 +26,8 @@ namespace Rendario.DataServices.Types
             get { return _name; }
             set
             {
-                // A null value throws NullReferenceException here rather than ArgumentException.
-                if (value.Length > 100)
+                // A null value is accepted, as for an event whose name was never set.
+                if (value != null && value.Length > 100)
                     throw new System.ArgumentException("Value must be no more than 100 characters.", "value");
                 _name = value;
             }
