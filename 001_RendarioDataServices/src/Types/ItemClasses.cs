@@ -856,10 +856,11 @@ namespace Rendario.DataServices.Types
         /// <summary>
         /// Chains to the base site constructor, whose own this() call sets LocatorType to Site.
         /// Because the parameterless constructor of this class is never invoked on this path, the
-        /// locator type stays Site rather than SiteWithOffset.
+        /// locator type is set to SiteWithOffset here.
         /// </summary>
         public LocationSiteWithOffset(double? x, double? y, double? z, double? rotation, double? tiltAlpha, double? tiltBeta, string name, double? offsetX, double? offsetY) : base(x, y, z, rotation, tiltAlpha, tiltBeta, name)
         {
+            LocatorType = LocatorType.SiteWithOffset;
             if(offsetX != null)
             {
                 OffsetX = offsetX.Value;
