@@ -48,6 +48,15 @@ public class ItemTests(StandInFixture standIn)
         Assert.Equal(a.DSID, contents["A3"].DSID);
         Assert.Equal(b.DSID, contents["A2"].DSID);
         Assert.Equal(0, items.GetItemContents(other.DSID).Count);
+
+        Item slotted = Saved(ItemType.Unknown);
+        items.PlaceItem(slotted.DSID, other.DSID, new LocationIndexed(1));
+        var slots = new List<DSID>();
+        foreach (Item item in items.GetItemContents(other.DSID))
+        {
+            slots.Add(item.DSID);
+        }
+        Assert.Equal([slotted.DSID], slots);
     }
 
     private Item Saved(ItemType type, params Identifier[] labels)

@@ -470,11 +470,14 @@ namespace Rendario.DataServices.Types
         {
             this.itemDictionary = itemDictionary;
 
-            // Indexed needs no snapshot, because the position itself is used as the key. That
-            // assumes the index keys run from 0 to Count-1 with no gaps; any other key set throws
-            // KeyNotFoundException during enumeration.
+            // Every locator type snapshots its keys, so the position selects a key from the
+            // snapshot whatever values the keys hold.
             switch (itemDictionary.LocatorType)
             {
+                case LocatorType.Indexed:
+                    indexes = new int[itemDictionary.Count];
+                    ((Dictionary<int, Item>.KeyCollection)itemDictionary.GetKeys()).CopyTo(indexes, 0);
+                    break;
                 case LocatorType.XY:
                     points = new Point[itemDictionary.Count];
                     ((Dictionary<Point, Item>.KeyCollection)itemDictionary.GetKeys()).CopyTo(points, 0);
@@ -522,7 +525,7 @@ namespace Rendario.DataServices.Types
                     case LocatorType.XY:
                         return itemDictionary[points[index]];
                     case LocatorType.Indexed:
-                        return itemDictionary[index];
+                        return itemDictionary[indexes[index]];
                     case LocatorType.Enumerated:
                         return itemDictionary[locationNames[index]];
                     case LocatorType.RowColumn:
@@ -535,6 +538,7 @@ namespace Rendario.DataServices.Types
         #region fields
         ItemDictionary itemDictionary;
 
+        int[] indexes;
         Point[] points;
         string[] locationNames;
         DsTuple<int, int>[] locationRowCol;
