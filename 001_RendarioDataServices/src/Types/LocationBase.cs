@@ -31,6 +31,7 @@ namespace Rendario.DataServices.Types
         {
             CoordinateSystemType = coordinateSystemType;
             LocationRole = locationRole;
+            LocProps = new LocatorProperties();
         }
 
         [System.Runtime.Serialization.DataMember]
@@ -109,15 +110,9 @@ namespace Rendario.DataServices.Types
                 var hashCode = this.LocatorType.GetHashCode();
                 hashCode = (hashCode * 397) ^ this.LocationRole.GetHashCode();
                 hashCode = (hashCode * 397) ^ this.CoordinateSystemType.GetHashCode();
-                // OffsetX and OffsetY are compared in Equals but left out of the hash. A hash may
-                // use fewer fields than Equals, never more.
+                // The double fields are compared within a tolerance in Equals, so they are left out
+                // of the hash. A hash may use fewer fields than Equals, never more.
                 hashCode = (hashCode * 397) ^ LocProps.Index;
-                hashCode = (hashCode * 397) ^ LocProps.X.GetHashCode();
-                hashCode = (hashCode * 397) ^ LocProps.Y.GetHashCode();
-                hashCode = (hashCode * 397) ^ LocProps.Z.GetHashCode();
-                hashCode = (hashCode * 397) ^ LocProps.Rotation.GetHashCode();
-                hashCode = (hashCode * 397) ^ LocProps.TiltAlpha.GetHashCode();
-                hashCode = (hashCode * 397) ^ LocProps.TiltBeta.GetHashCode();
                 hashCode = (hashCode * 397) ^ (LocProps.EnumerationName != null ? LocProps.EnumerationName.GetHashCode() : 0);
                 hashCode = (hashCode * 397) ^ LocProps.Row;
                 hashCode = (hashCode * 397) ^ LocProps.Column;
