@@ -67,12 +67,8 @@ namespace Rendario.DataServices.Types
         public DateTimeOffset EndDate { get; set; }
 
         public void Validate() {
-            // With both dates unset they compare equal, which is the only combination that gets
-            // past the next check.
-            if( EndDate < StartDate ) { throw new DSArgumentException( "EndDate should be later than StartDate." ); }
-            // Any set date, start or end, throws, so only a request with both dates left at
-            // DateTimeOffset.MinValue passes this method.
-            if( EndDate != DateTimeOffset.MinValue || StartDate != DateTimeOffset.MinValue ) {
+            if( EndDate != DateTimeOffset.MinValue && EndDate < StartDate ) { throw new DSArgumentException( "EndDate should be later than StartDate." ); }
+            if( EndDate == DateTimeOffset.MinValue && StartDate == DateTimeOffset.MinValue ) {
                 throw new DSArgumentException( "Either use start or end date." );
             }
         }
