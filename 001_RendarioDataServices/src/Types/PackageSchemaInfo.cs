@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;
+using Rendario.DataServices.Utils;
 
 namespace Rendario.DataServices.Types
 {
@@ -37,7 +38,7 @@ namespace Rendario.DataServices.Types
             // ReSharper disable once ConvertIfStatementToReturnStatement
             if (ReferenceEquals(this, compareTo)) { return true; };
 
-            return ReferenceEquals(SchemaList, compareTo.SchemaList);
+            return TypeUtils.ListEquals(SchemaList, compareTo.SchemaList);
         }
 
         public static bool IsNullOrEmpty(PackageSchemaInfo PackageSchemaInfo)
@@ -58,7 +59,7 @@ namespace Rendario.DataServices.Types
         public override int GetHashCode()
         {
             // A null list hashes to 0.
-            return SchemaList != null ? SchemaList.GetHashCode() : 0;
+            return SchemaList != null ? SchemaList.Count : 0;
         }
 
 #region Getters/Setters
