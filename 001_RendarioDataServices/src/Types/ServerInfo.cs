@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;
+using Rendario.DataServices.Utils;
 
 namespace Rendario.DataServices.Types
 {
@@ -50,7 +51,7 @@ namespace Rendario.DataServices.Types
             // Computer, Databases, DSService and DSFeatureInfo compare through their own ==
             // operators. For DSService that is value equality.
             return Computer == compareTo.Computer
-                && ReferenceEquals(DBServices, compareTo.DBServices)
+                && TypeUtils.ListEquals(DBServices, compareTo.DBServices)
                 && Databases == compareTo.Databases
                 && DSService == compareTo.DSService
                 && DSFeatureInfo == compareTo.DSFeatureInfo;
@@ -76,7 +77,7 @@ namespace Rendario.DataServices.Types
             // Each step multiplies the running hash by 397, then XORs in the next field's hash. A
             // null field contributes 0.
             return ((((Computer != null ? Computer.GetHashCode() : 0) * 397
-                    ^ (DBServices != null ? DBServices.GetHashCode() : 0)) * 397
+                    ^ (DBServices != null ? DBServices.Count : 0)) * 397
                     ^ (Databases != null ? Databases.GetHashCode() : 0)) * 397
                     ^ (DSService != null ? DSService.GetHashCode() : 0)) * 397
                     ^ (DSFeatureInfo != null ? DSFeatureInfo.GetHashCode() : 0);
