@@ -81,9 +81,9 @@ namespace Rendario.DataServices.Types
 
         public override int GetHashCode()
         {
-            // The hash also takes in the role and is case-sensitive, so two types that are Equal
-            // can hash differently; keep this in mind before using them as dictionary keys.
-            return $"{StructureTypeRole}|{Description}".GetHashCode();
+            // The hash uses the description ignoring case, with null treated as empty, so it
+            // matches Equals.
+            return StringComparer.InvariantCultureIgnoreCase.GetHashCode(Description ?? string.Empty);
         }
     }
 }
