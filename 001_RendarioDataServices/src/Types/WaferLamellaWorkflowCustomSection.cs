@@ -364,10 +364,10 @@ namespace Rendario.DataServices.Types
             set
             {
                 // Do not allow this property to be modified once it is set.
-                if (imageDsid != value)
+                if (this.ImageDSID != value)
                 {
-                    // The check uses the cached field, so a value that exists only in the XML and
-                    // has not yet been read through the getter does not block a new value.
+                    // The check uses the cached field, which the getter above fills from the XML,
+                    // so a value that exists only in the XML also blocks a new value.
                     if (imageDsid != default(DSID))
                         throw new DSArgumentException(string.Format("cannot change the ImageDsid to a new value. current value {0}, proposed value {1}", this.ImageDSID, value));
                     imageDsid = value;
