@@ -64,8 +64,8 @@ namespace Rendario.DataServices.Types
         {
             get { return _xml; }
             // Any cached version belongs to the old document, so replacing the XML drops it; the
-            // activity and file caches are not dropped.
-            set { _xml = value; _xmlVersion = null; }
+            // activity and file caches are dropped too.
+            set { _xml = value; _xmlVersion = null; _workflowActivities = null; _relatedFiles = null; }
         }
 
         /// <summary>
