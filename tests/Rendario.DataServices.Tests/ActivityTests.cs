@@ -14,7 +14,7 @@ public class ActivityTests(StandInFixture standIn)
     private InstrumentDiagnosticMethods Diagnostics => standIn.Service.InstrumentDiagnosticMethods;
 
     [Fact]
-    public void A1_a_manifest_registers_activities_versions_and_nodes_and_again_gives_the_same_ids()
+    public void A_manifest_registers_activities_versions_and_nodes_and_again_gives_the_same_ids()
     {
         Guid step = Guid.NewGuid(), stepVersion = Guid.NewGuid(), recipe = Guid.NewGuid();
         string path = Path.Combine(Path.GetTempPath(), $"A1-{step}.xml");
@@ -48,7 +48,7 @@ public class ActivityTests(StandInFixture standIn)
     }
 
     [Fact]
-    public void A2_activities_and_versions_are_read_by_id_or_unique_name()
+    public void Activities_and_versions_are_read_by_id_or_unique_name()
     {
         var activity = new Activity { UniqueName = Unique("A2"), Description = "measure" };
         Activities.SaveActivity(activity);
@@ -65,7 +65,7 @@ public class ActivityTests(StandInFixture standIn)
     }
 
     [Fact]
-    public void A3_executions_are_read_by_id_version_label_and_parent()
+    public void Executions_are_read_by_id_version_label_and_parent()
     {
         ActivityVersion version = SavedVersion("A3", ActivityReportingRole.Recipe);
         var parent = Saved(Execution(version, "parent"));
@@ -93,7 +93,7 @@ public class ActivityTests(StandInFixture standIn)
     }
 
     [Fact]
-    public void A4_status_and_visibility_are_updated()
+    public void Status_and_visibility_are_updated()
     {
         var session = Saved(new MetrologySessionActivityExecution { ActivityVersion = SavedVersion("A4", ActivityReportingRole.MetrologySession), Status = new(ActivityExecStatus.Started, Day) });
         var done = new ActivityExecutionStatus(ActivityExecStatus.Completed, Day.AddHours(1));
@@ -108,7 +108,7 @@ public class ActivityTests(StandInFixture standIn)
     }
 
     [Fact]
-    public void A5_dispositions_are_read_newest_first_within_dates_and_count()
+    public void Dispositions_are_read_newest_first_within_dates_and_count()
     {
         DSID version = SavedVersion("A5", ActivityReportingRole.Recipe).DSID;
         foreach (int days in new[] { 1, 2, 3 })
@@ -122,7 +122,7 @@ public class ActivityTests(StandInFixture standIn)
     }
 
     [Fact]
-    public void A6_the_latest_recipe_is_found_by_its_own_or_its_items_labels()
+    public void The_latest_recipe_is_found_by_its_own_or_its_items_labels()
     {
         ActivityVersion recipe = SavedVersion("A6", ActivityReportingRole.Recipe);
         string wafer = Unique("wafer");
@@ -138,7 +138,7 @@ public class ActivityTests(StandInFixture standIn)
     }
 
     [Fact]
-    public void A7_deletes_take_children_only_when_asked()
+    public void Deletes_take_children_only_when_asked()
     {
         ActivityVersion version = SavedVersion("A7", ActivityReportingRole.Recipe);
         var parent = Saved(Execution(version, "parent"));
@@ -156,7 +156,7 @@ public class ActivityTests(StandInFixture standIn)
     }
 
     [Fact]
-    public void I1_I2_use_cases_are_saved_once_and_module_settings_replaced()
+    public void Use_cases_are_saved_once_and_module_settings_replaced()
     {
         string name = Unique("I2");
         ActivityVersion useCase = Diagnostics.SaveDiagnosticUseCase(SoftwareType.Unknown, name);
@@ -173,7 +173,7 @@ public class ActivityTests(StandInFixture standIn)
     }
 
     [Fact]
-    public void I3_active_use_cases_are_found_with_their_latest_execution_under_a_recipe()
+    public void Active_use_cases_are_found_with_their_latest_execution_under_a_recipe()
     {
         ActivityVersion active = Diagnostics.SaveDiagnosticUseCase(SoftwareType.Unknown, Unique("I3"));
         string retiredName = Unique("I3");
@@ -194,7 +194,7 @@ public class ActivityTests(StandInFixture standIn)
     }
 
     [Fact]
-    public void N1_a_result_is_saved_with_its_execution_and_file_or_item()
+    public void A_result_is_saved_with_its_execution_and_file_or_item()
     {
         var execution = Execution(SavedVersion("N1", ActivityReportingRole.Recipe), "result");
         var image = new ImageResult { ActivityExecution = execution, File = new DsFile([1, 2, 3], "png") };

@@ -8,7 +8,7 @@ namespace Rendario.DataServices.Tests;
 public class AdminTests(StandInFixture standIn)
 {
     [Fact]
-    public void B1_the_purge_service_is_started_set_to_auto_start_and_stopped()
+    public void The_purge_service_is_started_set_to_auto_start_and_stopped()
     {
         var admin = standIn.Service.AdminMethods;
         admin.StartDataPurgeService();
@@ -22,7 +22,7 @@ public class AdminTests(StandInFixture standIn)
     }
 
     [Fact]
-    public void B2_a_purge_removes_the_events_older_than_the_retain_days_of_their_subject_area()
+    public void A_purge_removes_the_events_older_than_the_retain_days_of_their_subject_area()
     {
         var admin = standIn.Service.AdminMethods;
         var logging = standIn.Service.LoggingMethods;
@@ -39,7 +39,7 @@ public class AdminTests(StandInFixture standIn)
     }
 
     [Fact]
-    public void B2_all_user_data_of_a_software_type_is_deleted_and_that_of_others_kept()
+    public void All_user_data_of_a_software_type_is_deleted_and_that_of_others_kept()
     {
         var alarms = standIn.Service.AlarmMethods;
         var client = new SoftwareInstance { SoftwareName = "Client", SoftwareType = SoftwareType.UnidentifiedDSClient };
@@ -54,7 +54,7 @@ public class AdminTests(StandInFixture standIn)
     }
 
     [Fact]
-    public void B4_the_registered_web_host_is_the_web_server_name()
+    public void The_registered_web_host_is_the_web_server_name()
     {
         string host = "web-" + Guid.NewGuid().ToString("N");
         standIn.Service.AdminMethods.RegisterWebHost(host);

@@ -8,7 +8,7 @@ namespace Rendario.DataServices.Tests;
 public class AlarmTests(StandInFixture standIn)
 {
     [Fact]
-    public void C1_error_notifications_are_read_back_by_date_newest_first_and_paged()
+    public void Error_notifications_are_read_back_by_date_newest_first_and_paged()
     {
         var alarms = standIn.Service.AlarmMethods;
         var day = new DateTimeOffset(2001, 2, 3, 0, 0, 0, TimeSpan.Zero);
@@ -25,7 +25,7 @@ public class AlarmTests(StandInFixture standIn)
     }
 
     [Fact]
-    public void C2_the_error_configuration_is_stored_and_malformed_xml_is_refused()
+    public void The_error_configuration_is_stored_and_malformed_xml_is_refused()
     {
         var alarms = standIn.Service.AlarmMethods;
         const string config = "<ErrorConfig><Error Code=\"101\" Severity=\"High\" /></ErrorConfig>";

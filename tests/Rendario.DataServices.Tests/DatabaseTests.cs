@@ -10,7 +10,7 @@ public class DatabaseTests(StandInFixture standIn)
     private QueryMethods Query => standIn.Service.QueryMethods;
 
     [Fact]
-    public void M2_raw_sql_creates_a_table_fills_it_and_reads_it_back_as_a_datatable_and_as_json()
+    public void Raw_sql_creates_a_table_fills_it_and_reads_it_back_as_a_datatable_and_as_json()
     {
         string table = "m2_" + Guid.NewGuid().ToString("N");
         Sql(Query.ExecutePostgresSql, $"CREATE TABLE {table} (id int, name text)");
@@ -29,7 +29,7 @@ public class DatabaseTests(StandInFixture standIn)
     }
 
     [Fact]
-    public void B3_checkpoint_writes_a_new_checkpoint()
+    public void Checkpoint_writes_a_new_checkpoint()
     {
         const string lsn = "SELECT checkpoint_lsn FROM pg_control_checkpoint()";
         object before = Query.ExecutePostgresSqlDataTable(lsn, lsn.GetHashCode()).Rows[0][0];
@@ -40,7 +40,7 @@ public class DatabaseTests(StandInFixture standIn)
     }
 
     [Fact]
-    public void B3_recompile_succeeds_for_an_object_the_database_holds_and_faults_for_a_missing_one()
+    public void Recompile_succeeds_for_an_object_the_database_holds_and_faults_for_a_missing_one()
     {
         var admin = standIn.Service.AdminMethods;
 
@@ -49,7 +49,7 @@ public class DatabaseTests(StandInFixture standIn)
     }
 
     [Fact]
-    public void B3_a_trace_records_the_statements_sent_until_it_is_stopped()
+    public void A_trace_records_the_statements_sent_until_it_is_stopped()
     {
         var admin = standIn.Service.AdminMethods;
         string name = "trace-" + Guid.NewGuid().ToString("N");
@@ -69,7 +69,7 @@ public class DatabaseTests(StandInFixture standIn)
     }
 
     [Fact]
-    public void C3_the_uec_database_import_stores_the_logged_notifications_once()
+    public void The_uec_database_import_stores_the_logged_notifications_once()
     {
         var alarms = standIn.Service.AlarmMethods;
         var day = new DateTimeOffset(1999, 5, 6, 0, 0, 0, TimeSpan.Zero);
@@ -89,7 +89,7 @@ public class DatabaseTests(StandInFixture standIn)
     }
 
     [Fact]
-    public void M2_a_wrong_hash_is_refused_before_any_call()
+    public void A_wrong_hash_is_refused_before_any_call()
     {
         var query = new Service("localhost:1", ServiceBindingType.Http).QueryMethods;
         const string sql = "SELECT 1";

@@ -28,7 +28,7 @@ public class ElementTests(StandInFixture standIn)
     }
 
     [Fact]
-    public void F1_links_are_found_to_from_and_between_elements_and_deleted()
+    public void Links_are_found_to_from_and_between_elements_and_deleted()
     {
         SampleMap a = NewSampleMap(), b = NewSampleMap(), c = NewSampleMap();
         Elements.SaveElementLink(b, a, ElementLinkType.AIsInputToB);
@@ -45,7 +45,7 @@ public class ElementTests(StandInFixture standIn)
     }
 
     [Fact]
-    public void F2_F3_property_types_and_the_properties_of_an_element_are_saved_changed_and_deleted()
+    public void Property_types_and_the_properties_of_an_element_are_saved_changed_and_deleted()
     {
         SampleMap map = NewSampleMap();
         string className = "Class" + map.DSID.IntValue;
@@ -73,7 +73,7 @@ public class ElementTests(StandInFixture standIn)
     }
 
     [Fact]
-    public void F4_F5_groups_are_saved_read_replaced_and_deleted_softly_then_hard()
+    public void Groups_are_saved_read_replaced_and_deleted_softly_then_hard()
     {
         string name = Guid.NewGuid().ToString();
         var owner = new DSID(4242);
@@ -96,7 +96,7 @@ public class ElementTests(StandInFixture standIn)
     }
 
     [Fact]
-    public void F6_site_lists_are_saved_merged_found_from_an_element_and_detached()
+    public void Site_lists_are_saved_merged_found_from_an_element_and_detached()
     {
         SampleMap map = NewSampleMap();
         SiteList left = NewSiteList("A1", "A2"), right = NewSiteList("B1");
@@ -113,7 +113,7 @@ public class ElementTests(StandInFixture standIn)
     }
 
     [Fact]
-    public void F7_sites_under_a_root_execution_and_by_tracking_id_are_tabled()
+    public void Sites_under_a_root_execution_and_by_tracking_id_are_tabled()
     {
         var activities = standIn.Service.ActivityMethods;
         string tracking = Guid.NewGuid().ToString();
@@ -140,7 +140,7 @@ public class ElementTests(StandInFixture standIn)
     }
 
     [Fact]
-    public void F8_F9_F10_sample_maps_property_sets_by_checksum_and_retention_policies_are_stored()
+    public void Sample_maps_property_sets_by_checksum_and_retention_policies_are_stored()
     {
         SampleMap map = NewSampleMap();
         Assert.Equal(map.Description, Elements.GetSampleMap(map.DSID).Description);
@@ -163,7 +163,7 @@ public class ElementTests(StandInFixture standIn)
     }
 
     [Fact]
-    public void F11_F13_display_properties_comments_identifiers_source_and_custom_sections_are_kept_per_element()
+    public void Display_properties_comments_identifiers_source_and_custom_sections_are_kept_per_element()
     {
         DSInstance.BeginSession("element-tests", "Engineer");
         SiteList list = NewSiteList();
@@ -191,7 +191,7 @@ public class ElementTests(StandInFixture standIn)
     }
 
     [Fact]
-    public void F12_tags_of_elements_are_replaced_and_listed_as_catalog_and_used()
+    public void Tags_of_elements_are_replaced_and_listed_as_catalog_and_used()
     {
         SampleMap a = NewSampleMap(), b = NewSampleMap();
         string old = "old" + a.DSID.IntValue, kept = "kept" + a.DSID.IntValue, next = "next" + a.DSID.IntValue;

@@ -15,7 +15,7 @@ public class FileTests(StandInFixture standIn)
     private FileMethods Files => standIn.Service.FileMethods;
 
     [Fact]
-    public void G1_a_file_saved_as_bytes_with_a_thumbnail_lands_under_the_results_path_with_its_checksums()
+    public void A_file_saved_as_bytes_with_a_thumbnail_lands_under_the_results_path_with_its_checksums()
     {
         byte[] bytes = Bytes();
         var file = new DsFile(bytes, "tif") { Thumbnail = new DsThumbnail(Png) };
@@ -40,7 +40,7 @@ public class FileTests(StandInFixture standIn)
     }
 
     [Fact]
-    public void G2_a_file_is_read_by_id_path_and_latest_version_with_its_bytes_status_and_context()
+    public void A_file_is_read_by_id_path_and_latest_version_with_its_bytes_status_and_context()
     {
         DsFile file = Saved();
         byte[] first = file.BinaryData;
@@ -62,7 +62,7 @@ public class FileTests(StandInFixture standIn)
     }
 
     [Fact]
-    public void G3_the_files_attached_to_an_element_or_in_a_group_are_listed_without_soft_deleted_ones_unless_asked()
+    public void The_files_attached_to_an_element_or_in_a_group_are_listed_without_soft_deleted_ones_unless_asked()
     {
         DsFile source = Saved();
         DsFile kept = Saved(source.DSID), softDeleted = Saved(source.DSID), grouped = Saved();
@@ -77,7 +77,7 @@ public class FileTests(StandInFixture standIn)
     }
 
     [Fact]
-    public void G4_deleting_a_file_removes_its_record_thumbnail_and_bytes_and_a_db_only_delete_keeps_the_bytes()
+    public void Deleting_a_file_removes_its_record_thumbnail_and_bytes_and_a_db_only_delete_keeps_the_bytes()
     {
         var file = new DsFile(Bytes(), "tif") { Thumbnail = new DsThumbnail(Png) };
         Files.SaveFile(file);
@@ -97,7 +97,7 @@ public class FileTests(StandInFixture standIn)
     }
 
     [Fact]
-    public void G5_a_thumbnail_is_saved_for_a_file_read_with_a_metrology_overlay_deleted_and_created_from_an_image()
+    public void A_thumbnail_is_saved_for_a_file_read_with_a_metrology_overlay_deleted_and_created_from_an_image()
     {
         DsFile file = Saved();
         var thumbnail = new DsThumbnail(Png) { AssociatedFileDSID = file.DSID };
@@ -133,7 +133,7 @@ public class FileTests(StandInFixture standIn)
     }
 
     [Fact]
-    public void G6_a_TemLink_file_is_saved_as_a_file_with_its_xml_as_metadata()
+    public void A_TemLink_file_is_saved_as_a_file_with_its_xml_as_metadata()
     {
         string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xml");
         const string xml = "<TemLink><Image Name=\"a.tif\" /></TemLink>";
@@ -148,7 +148,7 @@ public class FileTests(StandInFixture standIn)
     }
 
     [Fact]
-    public void G7_the_metrology_sessions_saved_for_a_file_are_listed()
+    public void The_metrology_sessions_saved_for_a_file_are_listed()
     {
         DsFile file = Saved();
         var session = new MetrologySessionActivityExecution { StartedDtm = DateTimeOffset.Now };
@@ -159,7 +159,7 @@ public class FileTests(StandInFixture standIn)
     }
 
     [Fact]
-    public void G8_local_paths_replace_invalid_characters()
+    public void Local_paths_replace_invalid_characters()
     {
         Assert.Equal(Path.Combine("runs", "a_b.tif"), FileMethods.GetFilePath("runs", "a/b", ".tif"));
         Assert.Equal("a-b", FileMethods.CleanFileName("a/b", "-"));
@@ -167,7 +167,7 @@ public class FileTests(StandInFixture standIn)
     }
 
     [Fact]
-    public void L1_image_metadata_is_saved_next_to_the_image_read_by_id_or_image_and_deleted()
+    public void Image_metadata_is_saved_next_to_the_image_read_by_id_or_image_and_deleted()
     {
         var metadataMethods = standIn.Service.MetadataMethods;
         DsFile image = Saved();

@@ -7,7 +7,7 @@ namespace Rendario.DataServices.Tests;
 public class ItemTests(StandInFixture standIn)
 {
     [Fact]
-    public void J1_items_are_saved_read_by_id_labels_and_identifier_and_deleted()
+    public void Items_are_saved_read_by_id_labels_and_identifier_and_deleted()
     {
         var items = standIn.Service.ItemMethods;
         string wafer = Unique("W"), lot = Unique("L");
@@ -33,7 +33,7 @@ public class ItemTests(StandInFixture standIn)
     }
 
     [Fact]
-    public void J2_items_are_placed_and_moved_in_containers_and_the_contents_are_keyed_by_locator()
+    public void Items_are_placed_and_moved_in_containers_and_the_contents_are_keyed_by_locator()
     {
         var items = standIn.Service.ItemMethods;
         Item box = Saved(ItemType.Unknown), other = Saved(ItemType.Unknown), a = Saved(ItemType.Unknown), b = Saved(ItemType.Unknown);

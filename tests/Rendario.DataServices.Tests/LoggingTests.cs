@@ -14,7 +14,7 @@ public class LoggingTests(StandInFixture standIn)
     private static readonly DateTimeOffset Day = new(2002, 3, 4, 0, 0, 0, TimeSpan.Zero);
 
     [Fact]
-    public void K1_K2_events_saved_as_a_batch_one_by_one_or_as_xml_are_read_latest_by_date_by_execution_and_summed_up()
+    public void Events_saved_as_a_batch_one_by_one_or_as_xml_are_read_latest_by_date_by_execution_and_summed_up()
     {
         var logging = standIn.Service.LoggingMethods;
         DSID instrument = NewInstrument(), execution = NewID();
@@ -42,7 +42,7 @@ public class LoggingTests(StandInFixture standIn)
     }
 
     [Fact]
-    public void K1_a_parameter_the_instrument_s_event_configuration_does_not_declare_is_refused_or_skipped()
+    public void A_parameter_the_instrument_s_event_configuration_does_not_declare_is_refused_or_skipped()
     {
         var logging = standIn.Service.LoggingMethods;
         DSID instrument = NewInstrument();
@@ -60,7 +60,7 @@ public class LoggingTests(StandInFixture standIn)
     }
 
     [Fact]
-    public void K3_K4_K5_events_exported_by_date_come_back_after_all_are_deleted_and_go_with_their_type()
+    public void Events_exported_by_date_come_back_after_all_are_deleted_and_go_with_their_type()
     {
         var logging = standIn.Service.LoggingMethods;
         DSID instrument = NewInstrument();
@@ -79,7 +79,7 @@ public class LoggingTests(StandInFixture standIn)
     }
 
     [Fact]
-    public void E1_chosen_data_is_exported_as_tables_named_as_asked_or_as_their_schema_only()
+    public void Chosen_data_is_exported_as_tables_named_as_asked_or_as_their_schema_only()
     {
         DSID instrument = NewInstrument();
         standIn.Service.LoggingMethods.SaveEvents(Events(instrument, Event(Day, 1), Event(Day.AddDays(1), 2), Event(Day.AddDays(5), 3)));
@@ -102,7 +102,7 @@ public class LoggingTests(StandInFixture standIn)
     }
 
     [Fact]
-    public async Task E1_H1_B2_an_export_file_of_every_content_is_imported_into_a_fresh_stand_in_and_its_working_copy_then_deleted_by_the_queue()
+    public async Task An_export_file_of_every_content_is_imported_into_a_fresh_stand_in_and_its_working_copy_then_deleted_by_the_queue()
     {
         var logging = standIn.Service.LoggingMethods;
         DSID instrument = NewInstrument(), typed = NewInstrument();
@@ -137,7 +137,7 @@ public class LoggingTests(StandInFixture standIn)
     }
 
     [Fact]
-    public void E1_E2_failed_diagnostic_module_executions_in_the_range_are_tool_readiness_failures_and_all_are_exported()
+    public void Failed_diagnostic_module_executions_in_the_range_are_tool_readiness_failures_and_all_are_exported()
     {
         var export = standIn.Service.DataExportMethods;
         DateTimeOffset day = Day.AddYears(3);

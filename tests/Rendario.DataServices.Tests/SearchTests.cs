@@ -10,7 +10,7 @@ namespace Rendario.DataServices.Tests;
 public class SearchTests(StandInFixture standIn)
 {
     [Fact]
-    public void M1_agents_and_securables_are_found_by_the_query_arguments()
+    public void Agents_and_securables_are_found_by_the_query_arguments()
     {
         var security = standIn.Service.SecurityMethods;
         string prefix = Unique("m1");
@@ -48,7 +48,7 @@ public class SearchTests(StandInFixture standIn)
     }
 
     [Fact]
-    public void M1_versions_executions_items_results_and_files_are_found_by_activity_and_execution()
+    public void Versions_executions_items_results_and_files_are_found_by_activity_and_execution()
     {
         var queries = standIn.Service.QueryMethods;
         string name = Unique("m1");
@@ -80,7 +80,7 @@ public class SearchTests(StandInFixture standIn)
     }
 
     [Fact]
-    public void M1_each_parameter_the_query_types_declare_filters_the_rows()
+    public void Each_parameter_the_query_types_declare_filters_the_rows()
     {
         var queries = standIn.Service.QueryMethods;
         string name = Unique("m1");
@@ -146,7 +146,7 @@ public class SearchTests(StandInFixture standIn)
     }
 
     [Fact]
-    public void M3_ad_hoc_queries_return_a_table_of_what_the_typed_search_finds_extracts_and_cancellation()
+    public void Ad_hoc_queries_return_a_table_of_what_the_typed_search_finds_extracts_and_cancellation()
     {
         var security = standIn.Service.SecurityMethods;
         string prefix = Unique("m3");
@@ -167,7 +167,7 @@ public class SearchTests(StandInFixture standIn)
     }
 
     [Fact]
-    public void M4_spear_data_are_the_site_executions_in_the_range_with_their_recipe_lot_wafer_and_location()
+    public void Spear_data_are_the_site_executions_in_the_range_with_their_recipe_lot_wafer_and_location()
     {
         string name = Unique("m4");
         standIn.Service.SystemMethods.SaveInstrument(new Instrument { InstrumentID = name, IsActive = true }, null);

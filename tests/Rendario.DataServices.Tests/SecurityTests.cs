@@ -7,7 +7,7 @@ namespace Rendario.DataServices.Tests;
 public class SecurityTests(StandInFixture standIn)
 {
     [Fact]
-    public void O1_users_and_roles_are_authenticated_by_password_activity_and_role()
+    public void Users_and_roles_are_authenticated_by_password_activity_and_role()
     {
         var security = standIn.Service.SecurityMethods;
         var role = new DsRole { LoginName = Unique("operators") };
@@ -30,7 +30,7 @@ public class SecurityTests(StandInFixture standIn)
     }
 
     [Fact]
-    public void O2_agents_are_saved_read_with_their_roles_and_deleted()
+    public void Agents_are_saved_read_with_their_roles_and_deleted()
     {
         var security = standIn.Service.SecurityMethods;
         var role = new DsRole { LoginName = Unique("reviewers") };
@@ -52,7 +52,7 @@ public class SecurityTests(StandInFixture standIn)
     }
 
     [Fact]
-    public void O3_securables_are_saved_read_by_id_name_and_scope_given_agents_and_deleted()
+    public void Securables_are_saved_read_by_id_name_and_scope_given_agents_and_deleted()
     {
         var security = standIn.Service.SecurityMethods;
         var user = new DsUser { LoginName = Unique("dee") };

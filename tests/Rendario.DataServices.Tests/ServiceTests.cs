@@ -9,7 +9,7 @@ namespace Rendario.DataServices.Tests;
 public class ServiceTests(StandInFixture standIn)
 {
     [Fact]
-    public void S1_the_service_answers_the_connection_and_culture_probes()
+    public void The_service_answers_the_connection_and_culture_probes()
     {
         var tests = standIn.Service.TestMethods;
         tests.TestConnection(allowReconnect: false);
@@ -20,7 +20,7 @@ public class ServiceTests(StandInFixture standIn)
     }
 
     [Fact]
-    public void S2_faults_come_back_as_the_DSException_subtype_and_severity_or_as_a_plain_FaultException()
+    public void Faults_come_back_as_the_DSException_subtype_and_severity_or_as_a_plain_FaultException()
     {
         var tests = standIn.Service.TestMethods;
         var options = new ThrowDSExceptionMethodArgs { ExceptionTypeName = nameof(DSDataNotFoundException), Severity = DSExceptionSeverity.Warning };
@@ -33,7 +33,7 @@ public class ServiceTests(StandInFixture standIn)
 
 #pragma warning disable CS0612
     [Fact]
-    public void P1_Z1_each_session_begun_through_a_service_or_the_process_wide_defaults_gets_its_own_handle()
+    public void Each_session_begun_through_a_service_or_the_process_wide_defaults_gets_its_own_handle()
     {
         DSInstance.BeginSession("operator", "Engineer");
         StaticService.Initialize(standIn.Address, ServiceBindingType.Http);
@@ -48,7 +48,7 @@ public class ServiceTests(StandInFixture standIn)
 #pragma warning restore CS0612
 
     [Fact]
-    public void R1_the_service_reports_a_compatible_version_its_features_and_its_availability()
+    public void The_service_reports_a_compatible_version_its_features_and_its_availability()
     {
         var system = standIn.Service.SystemMethods;
 

@@ -7,7 +7,7 @@ namespace Rendario.DataServices.Tests;
 public class StructureTypeTests(StandInFixture standIn)
 {
     [Fact]
-    public void Q1_structure_types_are_listed_by_role_and_description_saved_and_retired()
+    public void Structure_types_are_listed_by_role_and_description_saved_and_retired()
     {
         var types = standIn.Service.StructureTypeMethods;
         string lines = "Lines " + Guid.NewGuid(), waves = "Waves " + Guid.NewGuid();

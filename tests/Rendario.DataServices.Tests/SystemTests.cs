@@ -14,7 +14,7 @@ public class SystemTests(StandInFixture standIn)
     private SystemMethods System => standIn.Service.SystemMethods;
 
     [Fact]
-    public void R2_instruments_are_saved_updated_and_listed_active_only_unless_asked()
+    public void Instruments_are_saved_updated_and_listed_active_only_unless_asked()
     {
         string tag = Unique();
         var active = new Instrument { InstrumentID = tag + "-A", InstrumentClass = tag, IsActive = true };
@@ -29,7 +29,7 @@ public class SystemTests(StandInFixture standIn)
     }
 
     [Fact]
-    public void R3_an_instrument_s_event_configuration_is_saved_in_versions_and_takes_added_event_types()
+    public void An_instrument_s_event_configuration_is_saved_in_versions_and_takes_added_event_types()
     {
         var instrument = new Instrument { InstrumentID = Unique(), IsActive = true };
         System.SaveInstrument(ref instrument, null);
@@ -51,7 +51,7 @@ public class SystemTests(StandInFixture standIn)
     }
 
     [Fact]
-    public void R5_settings_are_saved_from_a_file_and_from_a_string_and_the_web_server_restart_does_nothing_here()
+    public void Settings_are_saved_from_a_file_and_from_a_string_and_the_web_server_restart_does_nothing_here()
     {
         string name = Unique(), file = Path.GetTempFileName();
         File.WriteAllText(file, "<?xml version=\"1.0\" encoding=\"utf-8\"?>" + Settings("DSService", $"<Setting Name=\"{name}\" Value=\"1\" />"));
@@ -64,7 +64,7 @@ public class SystemTests(StandInFixture standIn)
     }
 
     [Fact]
-    public void R6_a_software_instance_saved_with_its_computer_s_id_links_its_alarms_to_the_instrument_on_that_computer()
+    public void A_software_instance_saved_with_its_computer_s_id_links_its_alarms_to_the_instrument_on_that_computer()
     {
         string name = Unique();
         var computer = new Computer(name) { MACAddress = "00AA11BB22CC" };
@@ -85,7 +85,7 @@ public class SystemTests(StandInFixture standIn)
     }
 
     [Fact]
-    public void R7_system_configuration_states_are_read_as_of_a_date_and_over_a_range_replaced_and_deleted()
+    public void System_configuration_states_are_read_as_of_a_date_and_over_a_range_replaced_and_deleted()
     {
         var instrument = new Instrument { InstrumentID = Unique() };
         var first = new DateTimeOffset(2010, 1, 1, 0, 0, 0, TimeSpan.Zero);
@@ -108,7 +108,7 @@ public class SystemTests(StandInFixture standIn)
     }
 
     [Fact]
-    public void T1_a_page_address_is_built_from_the_server_name_the_site_base_and_the_page()
+    public void A_page_address_is_built_from_the_server_name_the_site_base_and_the_page()
     {
         var ui = standIn.Service.UIMethods;
         string server = ui.GetWebServerName();
@@ -118,7 +118,7 @@ public class SystemTests(StandInFixture standIn)
     }
 
     [Fact]
-    public void T2_settings_are_read_by_scope_with_an_agent_s_own_in_place_of_the_shared_one()
+    public void Settings_are_read_by_scope_with_an_agent_s_own_in_place_of_the_shared_one()
     {
         string name = Unique();
         System.SaveSettings(Settings("RENDARIOViewer", $"<Setting Name=\"{name}\" Value=\"all\" /><Setting Name=\"{name}\" Value=\"mine\" AgentID=\"42\" />")
@@ -137,7 +137,7 @@ public class SystemTests(StandInFixture standIn)
     /// ServerAddress localhost:8733, so no protocol is probed (the failure is one of the exceptions returned).
     /// </summary>
     [Fact]
-    public void D1_the_package_info_describes_this_client_and_comes_back_with_the_server_filled_in()
+    public void The_package_info_describes_this_client_and_comes_back_with_the_server_filled_in()
     {
         var contentType = DSPackageContentInfo.DSPackageContentType.SysConfig;
         DSPackageInfo info = standIn.Service.DSEnvironmentMethods.GetDSPackageInfo(contentType, out _);
@@ -150,7 +150,7 @@ public class SystemTests(StandInFixture standIn)
     }
 
     [Fact]
-    public void D2_R4_the_server_info_names_the_service_version_features_and_the_results_directory_which_exists()
+    public void The_server_info_names_the_service_version_features_and_the_results_directory_which_exists()
     {
         ServerInfo server = standIn.Service.DSEnvironmentMethods.GetDSServerInfo();
 
