@@ -1,6 +1,6 @@
 // Stand-in for the Data Services server: activities, activity versions, executions, dispositions and
-// their deletes (jobs A1-A7; I2 and N1 go through the same operations; retention policies are in
-// Handlers.Elements.cs).
+// their deletes (diagnostic use cases and results go through the same operations; retention policies are
+// in Handlers.Elements.cs).
 //
 // Activities, versions and executions are kept as the library's types in Rows<Activity>,
 // Rows<ActivityVersion> and Rows<ActivityExecution>, as sent, with the DSID given here. A sent DSID

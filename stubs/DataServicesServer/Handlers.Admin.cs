@@ -1,5 +1,5 @@
 // Stand-in for the Data Services server: the data-purge service, retention purges and bulk deletes, and
-// the web host (jobs B1, B2, B4).
+// the web host.
 //
 // The purge service is hosted in-process, so ConnectedToWinService is true, and its state is the one
 // DataPurgeStatus kept in the store: Start enables and runs it, Stop ends both, and the last purge of

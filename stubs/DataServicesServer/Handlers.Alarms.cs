@@ -1,4 +1,4 @@
-// Stand-in for the Data Services server: error notifications and the error configuration (jobs C1, C2, C4).
+// Stand-in for the Data Services server: error notifications and the error configuration.
 //
 // GetErrorNotifications returns the table "ErrorNotifications", newest first, with the columns
 // DeviceInstanceID, DeviceTypeID, ErrorCodeID, SubsystemID (Int32, DBNull without an

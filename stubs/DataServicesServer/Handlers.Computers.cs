@@ -1,4 +1,4 @@
-// Stand-in for the Data Services server: computers and software instances (job R6).
+// Stand-in for the Data Services server: computers and software instances.
 //
 // Kept as Rows<Computer> and Rows<SoftwareInstance>. A computer save matches a stored one by DSID, else by
 // NetworkName (ignoring case); a software instance save by DSID. A software instance that names only its

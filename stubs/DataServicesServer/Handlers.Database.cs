@@ -1,5 +1,5 @@
 // Stand-in for the Data Services server: raw SQL, database maintenance, traces and the UEC database import,
-// handed to a local PostgreSQL server (jobs M2, B3, C3).
+// handed to a local PostgreSQL server.
 //
 // The connection string is the environment variable DATASERVICES_POSTGRES, read when the stand-in first
 // talks to PostgreSQL; by default Host=localhost;Username=dataservices;Password=dataservices;

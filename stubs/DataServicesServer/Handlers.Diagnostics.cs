@@ -1,4 +1,4 @@
-// Stand-in for the Data Services server: diagnostic settings and the modules of a use case (jobs I1, I3).
+// Stand-in for the Data Services server: diagnostic settings and the modules of a use case.
 //
 // Use cases and modules are activities and versions (Handlers.Activities.cs; a module is stored as the
 // DiagnosticModule the library sends), and use cases are found with SearchActivityVersions.

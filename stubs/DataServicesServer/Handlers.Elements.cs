@@ -1,5 +1,5 @@
 // Stand-in for the Data Services server: links, property types and properties, groups, deletes, retention
-// policies, display properties, comments, tags and other per-element information (jobs F1-F5, F10-F13).
+// policies, display properties, comments, tags and other per-element information.
 //
 // Saves of a kind of row keep the id that was sent when a row of that kind has it, else give a new one.
 // GetElementLinks reads its two ids as the contract names them: aElementID first, bElementID second.

@@ -1,8 +1,9 @@
-// Stand-in for the Data Services server: what it tells of itself, and the package info it swaps (jobs D1, D2).
+// Stand-in for the Data Services server: what it tells of itself, and the package info it swaps.
 //
 // ServerInfo describes this host (name, OS, architecture, processors, memory, the loopback address it listens
-// on) and the service (the version and features of R1, the results directory of R4 as DefaultStorageDirectory,
-// the endpoint path as WebService); it lists no database service and no database, as the store is in memory.
+// on) and the service (the version and features of Handlers.System.cs, the results directory of
+// Handlers.ResultsPath.cs as DefaultStorageDirectory, the endpoint path as WebService); it lists no database
+// service and no database, as the store is in memory.
 // UpdateDSPackageInfo_v2 returns the package as sent with that ServerInfo as its Server, and no exceptions.
 
 using System.Net;

@@ -1,4 +1,4 @@
-// Stand-in for the Data Services server: data export and the package files it writes (jobs E1, E2).
+// Stand-in for the Data Services server: data export and the package files it writes.
 //
 // GetExportData gives one table for each DataExport. The table is named by its first FileFormatOption's
 // TableName, or else after what it holds. SchemaOnly gives the table without rows.

@@ -1,5 +1,5 @@
 // Stand-in for the Data Services server: files, thumbnails, a file's context and metrology sessions,
-// and the type of any stored element (jobs G1-G7).
+// and the type of any stored element.
 //
 // - Bytes go under the results directory that GetDefaultResultsPath_v2 (Handlers.ResultsPath.cs) reports.
 // - Files are Rows<DsFile>; one FileLinks row a file keeps what the record has no place for: the execution

@@ -1,4 +1,5 @@
-// Stand-in for the Data Services server: package import (job H1; ImportEventParms of K4 reads the same way).
+// Stand-in for the Data Services server: package import (ImportEventParms of Handlers.Logging.cs reads the
+// same way).
 //
 // Reads the packages Handlers.Export.cs writes, from a path the stand-in can open. The manifest
 // "DSPackage.xml" must load with DSPackageInfo.Deserialize. Each entry "<ContentType>/<TableName>.xml" is

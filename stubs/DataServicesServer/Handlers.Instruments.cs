@@ -1,4 +1,4 @@
-// Stand-in for the Data Services server: instruments and their event configuration (jobs R2, R3).
+// Stand-in for the Data Services server: instruments and their event configuration.
 //
 // Instruments are kept as Rows<Instrument>; a save matches a stored one by DSID, else by InstrumentID (ignoring
 // case), and replaces it. An instrument is active as its IsActive says. The string filters of GetInstruments

@@ -1,4 +1,4 @@
-// Stand-in for the Data Services server: items and containers (jobs J1, J2).
+// Stand-in for the Data Services server: items and containers.
 //
 // Items are the library's Item in Rows<Item>. A save replaces the stored item with the same DSID (a
 // Guid-only DSID finds the item saved with that Guid) or adds it with a new id; the execution it was

@@ -1,4 +1,4 @@
-// Stand-in for the Data Services server: instrument event logging (jobs K1-K5).
+// Stand-in for the Data Services server: instrument event logging.
 //
 // An event is kept as a LoggedEvent and each of its parameter values as a LoggedParm. A parameter type is
 // the triple (instrument, event name, parameter name), kept as an EventParmType with its own id. An

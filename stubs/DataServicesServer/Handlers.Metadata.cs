@@ -1,4 +1,4 @@
-// Stand-in for the Data Services server: the metadata XML of images (job L1).
+// Stand-in for the Data Services server: the metadata XML of images.
 //
 // Metadata are Rows<DsMetadata>; a file's FileLinks row names its one metadata, which a new save
 // replaces. With cacheToDisk the XML is also written next to the file, to its path with the extension

@@ -1,4 +1,4 @@
-// Stand-in for the Data Services server: the results storage path (job R4).
+// Stand-in for the Data Services server: the results storage path.
 //
 // One directory under the system temp folder, created when asked for, so it always exists.
 

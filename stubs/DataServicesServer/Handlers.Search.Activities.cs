@@ -1,6 +1,6 @@
 // Stand-in for the Data Services server: the typed searches over activity versions, executions, files,
-// items and results (job M1, with the evaluator of Handlers.Search.cs; I3's use cases are found here), the
-// thumbnails table (M3) and SPEAR data (M4).
+// items and results (with the evaluator of Handlers.Search.cs; active diagnostic use cases are found here),
+// the thumbnails table and SPEAR data.
 //
 // Executions are the stored ones, with their stored version and activity. Fields of an execution:
 // ActivityExecID, ActivityExecDtm (StartedDtm), StatusUpdatedDatetime (StatusDtm), ActivityExecutionStatus,

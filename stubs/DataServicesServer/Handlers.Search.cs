@@ -1,5 +1,5 @@
 // Stand-in for the Data Services server: the typed searches, ad hoc queries, the data-extract catalog and
-// command cancellation (jobs M1, M3).
+// command cancellation.
 //
 // One evaluator serves every search: each kind of stored object has a set of fields named as the
 // library's query parameters, and a row is returned when every Query argument holds for the field its

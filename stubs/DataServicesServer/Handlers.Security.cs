@@ -1,4 +1,4 @@
-// Stand-in for the Data Services server: users, roles and securables (jobs O1, O2, O3).
+// Stand-in for the Data Services server: users, roles and securables.
 //
 // Agents are the library's DsUser and DsRole in Rows<Agent>, kept as sent (PasswordChecksum byte for byte,
 // IsActive); the library compares the password hash. A save replaces the agent with the same DSID or adds

@@ -1,4 +1,4 @@
-// Stand-in for the Data Services server: sessions (job P1).
+// Stand-in for the Data Services server: sessions.
 
 using Rendario.DataServices.Types;
 

@@ -1,4 +1,4 @@
-// Stand-in for the Data Services server: service settings, saved from XML and read by scope (jobs R5, T2).
+// Stand-in for the Data Services server: service settings, saved from XML and read by scope.
 //
 // The settings XML (the stand-in's format; an XML declaration may precede it):
 //   <Settings>

@@ -1,5 +1,4 @@
-// Stand-in for the Data Services server: site lists, sample maps, property sets and the site tables (jobs
-// F6-F9).
+// Stand-in for the Data Services server: site lists, sample maps, property sets and the site tables.
 //
 // SaveSiteList with MergeLocations adds the sent locations the stored list lacks (LocationBase equality).
 // GetSiteList ignores an agent filter: site lists keep no owner. SavePropertySet reuses the id of a stored

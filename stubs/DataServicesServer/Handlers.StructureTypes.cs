@@ -1,4 +1,4 @@
-// Stand-in for the Data Services server: structure types (job Q1).
+// Stand-in for the Data Services server: structure types.
 //
 // Structure types are the library's StructureType in Rows<StructureType>, IsActive kept as sent. A save
 // with a StructureTypeID that is stored replaces that type; any other save adds it with a new id. The

@@ -1,4 +1,4 @@
-// Stand-in for the Data Services server: service version, features and availability (job R1).
+// Stand-in for the Data Services server: service version, features and availability.
 
 using Rendario.DataServices.Types;
 

@@ -1,4 +1,4 @@
-// Stand-in for the Data Services server: the time-versioned system configuration (job R7).
+// Stand-in for the Data Services server: the time-versioned system configuration.
 //
 // SaveSystemConfig takes the DataContract XML of SystemConfig. Each instrument in it (keyed by InstrumentID,
 // ignoring case) has its own scope, a DSID given at its first state; each save starts a state of each of its

@@ -1,4 +1,4 @@
-// Stand-in for the Data Services server: connection probes and fault tests (jobs S1, S2).
+// Stand-in for the Data Services server: connection probes and fault tests.
 
 using System.Globalization;
 using Rendario.DataServices.Types;

@@ -1,4 +1,4 @@
-// Stand-in for the Data Services server: the web addresses of the viewer site (job T1).
+// Stand-in for the Data Services server: the web addresses of the viewer site.
 //
 // The server name is the web host registered last (RegisterWebHost_v2 keeps it as a StoredWebHost), else this
 // host's name. The site's base is "RendarioViewer". The pages: WebPageName.Unknown, the only one the library

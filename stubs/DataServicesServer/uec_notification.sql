@@ -1,4 +1,4 @@
--- Stand-in for the external UEC database that ImportUecDatabase reads (job C3): the notifications the
+-- Stand-in for the external UEC database that ImportUecDatabase reads: the notifications the
 -- instruments logged, one row each. .ci/postgres creates it in the stand-in's database; safe to run again.
 CREATE TABLE IF NOT EXISTS uec_notification (
     software_instance_id bigint,
