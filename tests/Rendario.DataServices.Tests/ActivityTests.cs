@@ -17,7 +17,7 @@ public class ActivityTests(StandInFixture standIn)
     public void A_manifest_registers_activities_versions_and_nodes_and_again_gives_the_same_ids()
     {
         Guid step = Guid.NewGuid(), stepVersion = Guid.NewGuid(), recipe = Guid.NewGuid();
-        string path = Path.Combine(Path.GetTempPath(), $"A1-{step}.xml");
+        string path = Path.Combine(Path.GetTempPath(), $"manifest-{step}.xml");
         File.WriteAllText(path, $"""
             <Activities ApplicationScope="UnidentifiedDSClient">
               <Activity UniqueName="{step}-step" Description="step" Guid="{step}">
@@ -50,7 +50,7 @@ public class ActivityTests(StandInFixture standIn)
     [Fact]
     public void Activities_and_versions_are_read_by_id_or_unique_name()
     {
-        var activity = new Activity { UniqueName = Unique("A2"), Description = "measure" };
+        var activity = new Activity { UniqueName = Unique("activity"), Description = "measure" };
         Activities.SaveActivity(activity);
         var first = new ActivityVersion { ParentActivity = activity, Description = "v1" };
         var second = new ActivityVersion { ParentActivity = activity, Description = "v2", Nodes = [new ActivityVersionNode(first, "only")] };
@@ -67,7 +67,7 @@ public class ActivityTests(StandInFixture standIn)
     [Fact]
     public void Executions_are_read_by_id_version_label_and_parent()
     {
-        ActivityVersion version = SavedVersion("A3", ActivityReportingRole.Recipe);
+        ActivityVersion version = SavedVersion("executions", ActivityReportingRole.Recipe);
         var parent = Saved(Execution(version, "parent"));
         var child = Saved(Execution(version, "child", 1, parent));
         var session = new MetrologySessionActivityExecution { ActivityVersion = version, ParentActivityExecution = parent, StartedDtm = Day.AddHours(2) };
@@ -84,7 +84,7 @@ public class ActivityTests(StandInFixture standIn)
         Assert.Equal(new ActivityExecution[] { child, session }, parent.ChildActivityExecutions);
         Assert.Null(Activities.GetActivityExecution(parent.DSID, false, new DSID(long.MaxValue)));
 
-        var user = new DsUser { LoginName = Unique("a3") };
+        var user = new DsUser { LoginName = Unique("owner") };
         standIn.Service.SecurityMethods.SaveAgent(user);
         var userService = new Service(standIn.Address, ServiceBindingType.Http);
         userService.SessionMethods.BeginSession(user.LoginName.ToUpperInvariant(), "Engineer");
@@ -95,7 +95,7 @@ public class ActivityTests(StandInFixture standIn)
     [Fact]
     public void Status_and_visibility_are_updated()
     {
-        var session = Saved(new MetrologySessionActivityExecution { ActivityVersion = SavedVersion("A4", ActivityReportingRole.MetrologySession), Status = new(ActivityExecStatus.Started, Day) });
+        var session = Saved(new MetrologySessionActivityExecution { ActivityVersion = SavedVersion("status", ActivityReportingRole.MetrologySession), Status = new(ActivityExecStatus.Started, Day) });
         var done = new ActivityExecutionStatus(ActivityExecStatus.Completed, Day.AddHours(1));
 
         Activities.UpdateActivityExecutionStatus(session, done);
@@ -110,7 +110,7 @@ public class ActivityTests(StandInFixture standIn)
     [Fact]
     public void Dispositions_are_read_newest_first_within_dates_and_count()
     {
-        DSID version = SavedVersion("A5", ActivityReportingRole.Recipe).DSID;
+        DSID version = SavedVersion("dispositions", ActivityReportingRole.Recipe).DSID;
         foreach (int days in new[] { 1, 2, 3 })
         {
             Activities.SaveActivityDisposition(new() { ActivityVersionID = version, DispositionDtm = Day.AddDays(days), DispositionType = ActivityDispositionType.Caution });
@@ -124,14 +124,14 @@ public class ActivityTests(StandInFixture standIn)
     [Fact]
     public void The_latest_recipe_is_found_by_its_own_or_its_items_labels()
     {
-        ActivityVersion recipe = SavedVersion("A6", ActivityReportingRole.Recipe);
+        ActivityVersion recipe = SavedVersion("recipe", ActivityReportingRole.Recipe);
         string wafer = Unique("wafer");
         Identifier[] labels = [new(IdentifierType.WaferID, wafer), Lot("lot 1")];
         Saved(Execution(recipe, "older", labels: labels));
         var newer = Execution(recipe, "newer", 1);
         newer.Item = new Item { Labels = [.. labels] };
         Saved(newer);
-        Saved(Execution(SavedVersion("A6", ActivityReportingRole.SiteProcess), "site", 2, labels: labels));
+        Saved(Execution(SavedVersion("site", ActivityReportingRole.SiteProcess), "site", 2, labels: labels));
 
         Assert.Equal(newer.DSID, Activities.GetLatestRecipeDSID_ByItemLabels(wafer, "lot 1", null));
         Assert.Null(Activities.GetLatestRecipeDSID_ByItemLabels(wafer, "lot 2", null));
@@ -140,7 +140,7 @@ public class ActivityTests(StandInFixture standIn)
     [Fact]
     public void Deletes_take_children_only_when_asked()
     {
-        ActivityVersion version = SavedVersion("A7", ActivityReportingRole.Recipe);
+        ActivityVersion version = SavedVersion("deletes", ActivityReportingRole.Recipe);
         var parent = Saved(Execution(version, "parent"));
         var child = Saved(Execution(version, "child", 0, parent));
         var other = new ActivityVersion { ParentActivity = version.ParentActivity, Description = "other" };
@@ -158,11 +158,11 @@ public class ActivityTests(StandInFixture standIn)
     [Fact]
     public void Use_cases_are_saved_once_and_module_settings_replaced()
     {
-        string name = Unique("I2");
+        string name = Unique("use-case");
         ActivityVersion useCase = Diagnostics.SaveDiagnosticUseCase(SoftwareType.Unknown, name);
         Assert.Equal(useCase.DSID, Diagnostics.SaveDiagnosticUseCase(SoftwareType.Unknown, name).DSID);
         var module = new DiagnosticModule { Description = "vacuum", DiagnosticSettings = [Setting(useCase, 1), Setting(useCase, 2)] };
-        Diagnostics.SaveDiagnosticModule(SoftwareType.Unknown, Unique("I2m"), module, new DSID(7));
+        Diagnostics.SaveDiagnosticModule(SoftwareType.Unknown, Unique("module"), module, new DSID(7));
         Assert.All(module.DiagnosticSettings, s => Assert.Equal((module.DSID, new DSID(7)), (s.ModuleActivityVersionID, s.EventPropertyTypeIdentifier.InstrumentID)));
 
         Diagnostics.SaveDiagnosticSettings(module.DiagnosticSettings);
@@ -175,11 +175,11 @@ public class ActivityTests(StandInFixture standIn)
     [Fact]
     public void Active_use_cases_are_found_with_their_latest_execution_under_a_recipe()
     {
-        ActivityVersion active = Diagnostics.SaveDiagnosticUseCase(SoftwareType.Unknown, Unique("I3"));
-        string retiredName = Unique("I3");
+        ActivityVersion active = Diagnostics.SaveDiagnosticUseCase(SoftwareType.Unknown, Unique("active"));
+        string retiredName = Unique("retired");
         ActivityVersion retired = Diagnostics.SaveDiagnosticUseCase(SoftwareType.Unknown, retiredName);
         Activities.SaveActivity(new Activity { UniqueName = retiredName, ReportingRole = ActivityReportingRole.DiagnosticUseCase, IsActive = false });
-        var recipe = Saved(Execution(SavedVersion("I3", ActivityReportingRole.Recipe), "recipe"));
+        var recipe = Saved(Execution(SavedVersion("recipe", ActivityReportingRole.Recipe), "recipe"));
         var run = Saved(Execution(active, "run", 0, recipe));
         Saved(Execution(active, "elsewhere", 1));
         Saved(Execution(active, "later", 2, recipe));
@@ -196,7 +196,7 @@ public class ActivityTests(StandInFixture standIn)
     [Fact]
     public void A_result_is_saved_with_its_execution_and_file_or_item()
     {
-        var execution = Execution(SavedVersion("N1", ActivityReportingRole.Recipe), "result");
+        var execution = Execution(SavedVersion("result", ActivityReportingRole.Recipe), "result");
         var image = new ImageResult { ActivityExecution = execution, File = new DsFile([1, 2, 3], "png") };
         var item = new ItemResult { ActivityExecution = execution, Item = new Item(ItemType.UnspecifiedInstrument) };
 

@@ -12,7 +12,7 @@ public class DatabaseTests(StandInFixture standIn)
     [Fact]
     public void Raw_sql_creates_a_table_fills_it_and_reads_it_back_as_a_datatable_and_as_json()
     {
-        string table = "m2_" + Guid.NewGuid().ToString("N");
+        string table = "raw_sql_" + Guid.NewGuid().ToString("N");
         Sql(Query.ExecutePostgresSql, $"CREATE TABLE {table} (id int, name text)");
         Sql(Query.ExecuteSql, $"INSERT INTO {table} VALUES (1, 'one'), (2, 'two')");
         string select = $"SELECT id, name FROM {table} ORDER BY id";

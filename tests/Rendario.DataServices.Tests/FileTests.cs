@@ -19,7 +19,7 @@ public class FileTests(StandInFixture standIn)
     {
         byte[] bytes = Bytes();
         var file = new DsFile(bytes, "tif") { Thumbnail = new DsThumbnail(Png) };
-        Files.SaveFile(file, null, null, false, "run-g1");
+        Files.SaveFile(file, null, null, false, "run");
 
         Assert.True(file.DSID.IntValue > 0);
         Assert.True(file.Thumbnail.DSID.IntValue > 0);
@@ -29,7 +29,7 @@ public class FileTests(StandInFixture standIn)
         Assert.Equal(SHA1.HashData(bytes), read.Sha1Checksum);
         Assert.Equal(Png, read.Thumbnail.BinaryData);
         string results = standIn.Service.SystemMethods.GetDefaultResultsPath();
-        Assert.Equal(Path.Combine(results, "run-g1"), Path.GetDirectoryName(read.Filepath));
+        Assert.Equal(Path.Combine(results, "run"), Path.GetDirectoryName(read.Filepath));
 
         byte[] other = Bytes();
         var written = new MemoryStream();

@@ -83,7 +83,7 @@ public class LoggingTests(StandInFixture standIn)
     {
         DSID instrument = NewInstrument();
         standIn.Service.LoggingMethods.SaveEvents(Events(instrument, Event(Day, 1), Event(Day.AddDays(1), 2), Event(Day.AddDays(5), 3)));
-        string configured = "E1-" + Guid.NewGuid();
+        string configured = "export-" + Guid.NewGuid();
         standIn.Service.SystemMethods.SaveSystemConfig(SystemTests.Config(configured, Day, "1.0"));
         standIn.Service.SystemMethods.SaveSystemConfig(SystemTests.Config(configured, Day.AddDays(1), "2.0"));
 
@@ -107,7 +107,7 @@ public class LoggingTests(StandInFixture standIn)
         var logging = standIn.Service.LoggingMethods;
         DSID instrument = NewInstrument(), typed = NewInstrument();
         DateTimeOffset day = Day.AddYears(1);
-        string configured = "H1-" + Guid.NewGuid();
+        string configured = "import-" + Guid.NewGuid();
         logging.SaveEvents(Events(instrument, Event(day, 7)));
         logging.SaveEvents(Events(typed, Event(day, 8)));
         standIn.Service.AlarmMethods.SaveErrorNotifications([new ErrorNotification { ErrorDateTime = day, Message = "m", ErrorIdentifier = new ErrorSubsystemDeviceIdentifier(77, 1, 2, 3) }]);
@@ -142,7 +142,7 @@ public class LoggingTests(StandInFixture standIn)
         var export = standIn.Service.DataExportMethods;
         DateTimeOffset day = Day.AddYears(3);
         var module = new DiagnosticModule { Description = "vacuum", DiagnosticSettings = [] };
-        standIn.Service.InstrumentDiagnosticMethods.SaveDiagnosticModule(SoftwareType.Unknown, "E2-" + Guid.NewGuid(), module);
+        standIn.Service.InstrumentDiagnosticMethods.SaveDiagnosticModule(SoftwareType.Unknown, "readiness-" + Guid.NewGuid(), module);
         foreach (var (hours, status) in new[] { (1, ActivityExecStatus.FailedAutomaticallyRecoverable), (2, ActivityExecStatus.Completed), (30, ActivityExecStatus.Aborted) })
         {
             standIn.Service.ActivityMethods.SaveActivityExecution(new ActivityExecution { ActivityVersion = module, StartedDtm = day.AddHours(hours), Status = new(status, day) });

@@ -13,7 +13,7 @@ public class SearchTests(StandInFixture standIn)
     public void Agents_and_securables_are_found_by_the_query_arguments()
     {
         var security = standIn.Service.SecurityMethods;
-        string prefix = Unique("m1");
+        string prefix = Unique("search");
         var role = new DsRole { LoginName = prefix + "-role" };
         var ann = new DsUser { LoginName = prefix + "-ann", LastName = "Ames" };
         var bob = new DsUser { LoginName = prefix + "-bob", LastName = "Best", IsActive = false };
@@ -51,7 +51,7 @@ public class SearchTests(StandInFixture standIn)
     public void Versions_executions_items_results_and_files_are_found_by_activity_and_execution()
     {
         var queries = standIn.Service.QueryMethods;
-        string name = Unique("m1");
+        string name = Unique("search");
         ActivityVersion recipe = SavedVersion(name + "-recipe", ActivityReportingRole.Recipe);
         ActivityVersion site = SavedVersion(name + "-site", ActivityReportingRole.SiteProcess);
         ActivityExecution run = Saved(recipe, "run", 0, null);
@@ -83,7 +83,7 @@ public class SearchTests(StandInFixture standIn)
     public void Each_parameter_the_query_types_declare_filters_the_rows()
     {
         var queries = standIn.Service.QueryMethods;
-        string name = Unique("m1");
+        string name = Unique("search");
         var owner = new Service(standIn.Address, ServiceBindingType.Http);
         owner.SessionMethods.BeginSession(name, "Engineer");
         var older = new ActivityVersion { Description = "1", ParentActivity = new Activity { UniqueName = name, ReportingRole = ActivityReportingRole.Recipe } };
@@ -149,7 +149,7 @@ public class SearchTests(StandInFixture standIn)
     public void Ad_hoc_queries_return_a_table_of_what_the_typed_search_finds_extracts_and_cancellation()
     {
         var security = standIn.Service.SecurityMethods;
-        string prefix = Unique("m3");
+        string prefix = Unique("adhoc");
         var ann = new DsUser { LoginName = prefix + "-ann", FirstName = "Ann" };
         var bob = new DsUser { LoginName = prefix + "-bob", FirstName = "Bob" };
         security.SaveAgent(ann);
@@ -169,7 +169,7 @@ public class SearchTests(StandInFixture standIn)
     [Fact]
     public void Spear_data_are_the_site_executions_in_the_range_with_their_recipe_lot_wafer_and_location()
     {
-        string name = Unique("m4");
+        string name = Unique("spear");
         standIn.Service.SystemMethods.SaveInstrument(new Instrument { InstrumentID = name, IsActive = true }, null);
         ActivityVersion site = SavedVersion(name + "-site", ActivityReportingRole.SiteProcess);
         var recipe = new ActivityExecution { ActivityVersion = SavedVersion(name + "-recipe", ActivityReportingRole.Recipe), NodeName = "recipe", StartedDtm = Day };
