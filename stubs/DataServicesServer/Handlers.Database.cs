@@ -165,7 +165,7 @@ public sealed partial class Handlers
         RunningTraces(baseTraceName).Select(t => t.FilePath).ToList();
 
     public void StopTrace(string baseTraceName, MethodArgs args) =>
-        _store.Rows<DatabaseTrace>().RemoveAll(t => baseTraceName == null || NameOf(t, baseTraceName));
+        _store.Rows<DatabaseTrace>().RemoveAll(t => baseTraceName == null || HasBaseName(t, baseTraceName));
 
     public DataOperationActivityExecution ImportUecDatabase(SessionHandle sessionHandle, MethodArgs args)
     {
@@ -223,13 +223,13 @@ public sealed partial class Handlers
         _ => Convert.ToString(value, CultureInfo.InvariantCulture),
     };
 
-    private static bool NameOf(DatabaseTrace trace, string name) =>
+    private static bool HasBaseName(DatabaseTrace trace, string name) =>
         string.Equals(trace.BaseName, name, StringComparison.OrdinalIgnoreCase);
 
     private List<DatabaseTrace> RunningTraces(string baseTraceName)
     {
         _store.Rows<DatabaseTrace>().RemoveAll(t => t.Ends < DateTimeOffset.Now);
-        return _store.Rows<DatabaseTrace>().Where(t => baseTraceName == null || NameOf(t, baseTraceName));
+        return _store.Rows<DatabaseTrace>().Where(t => baseTraceName == null || HasBaseName(t, baseTraceName));
     }
 
     /// <summary>
