@@ -216,7 +216,7 @@ namespace Rendario.DataServices
 
 			try
 			{
-				dsPackageInfo.Client.Computer.PhysicalMemoryMb = SystemInfoHelper.GetPhysicalMemeorySizeinMB();
+				dsPackageInfo.Client.Computer.PhysicalMemoryMb = SystemInfoHelper.GetPhysicalMemorySizeInMB();
 			}
 			catch (Exception ex)
 			{

@@ -46,11 +46,11 @@ namespace Rendario.DataServices
 
 				// Sorting makes the choice stable across calls, since interface enumeration order
 				// is not guaranteed; the lowest address string wins, not the first adapter.
-				List<string> addressess = nics.ToList();
-				addressess.Sort();
+				List<string> sortedAddresses = nics.ToList();
+				sortedAddresses.Sort();
 				// Null when no interface is up and non-loopback; the null-conditional below then
 				// keeps it null.
-				address = addressess.FirstOrDefault();
+				address = sortedAddresses.FirstOrDefault();
 
 				//Reference:  http://en.wikipedia.org/wiki/MAC_address#Presentation
 				address = address?.Replace(":", string.Empty).Replace("-", string.Empty);
@@ -495,7 +495,7 @@ namespace Rendario.DataServices
 				&& (version.Minor > 0);
 		}
 
-		public static int GetPhysicalMemeorySizeinMB()
+		public static int GetPhysicalMemorySizeInMB()
 		{
 			int physicalMemorySize = -1;
 

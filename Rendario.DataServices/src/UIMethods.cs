@@ -7,7 +7,7 @@ namespace Rendario.DataServices
     public class UIMethods
     {
         private readonly Service service;
-        private string _webServerAddress;
+        private string _webServerName;
         private string _webSiteBaseAddress;
         private readonly Dictionary<WebPageName, string> _webPageAddress = new Dictionary<WebPageName, string>();
 
@@ -20,7 +20,7 @@ namespace Rendario.DataServices
         {
             // The server name is fetched once and kept for the life of this instance. A null
             // result is not cached, so the next call asks the server again.
-            return _webServerAddress ?? (_webServerAddress = (string)ServiceHelper.ExecServiceMethodWithReturnVal(() => service.ServiceProxy.GetWebServerName_v2(service.GetMethodArgsWithEntryAssembly()), service));
+            return _webServerName ?? (_webServerName = (string)ServiceHelper.ExecServiceMethodWithReturnVal(() => service.ServiceProxy.GetWebServerName_v2(service.GetMethodArgsWithEntryAssembly()), service));
         }
 
         public string GetWebSiteBaseAddress()

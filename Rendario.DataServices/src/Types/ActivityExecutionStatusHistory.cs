@@ -48,7 +48,7 @@ namespace Rendario.DataServices.Types
                 // Parsed with the current culture. The writer uses an invariant-style format with
                 // an offset, for example 2020-01-02T03:04:05.06+01:00.
                 DateTimeOffset execStatusDateTime = DateTimeOffset.Parse(statusNode.Attributes.GetNamedItem(AttributeNames.datetime).Value);
-                ActivityExecutionStatus activity = new ActivityExecutionStatus()
+                ActivityExecutionStatus status = new ActivityExecutionStatus()
                 {
                     ActivityExecStatus = execStatus,
                     ActivityExecDateTime = execStatusDateTime,
@@ -58,14 +58,14 @@ namespace Rendario.DataServices.Types
                 XmlNode statusMessageAttribute = statusNode.Attributes.GetNamedItem(AttributeNames.Message);
                 if (statusMessageAttribute != null)
                 {
-                    activity.StatusMessage = statusMessageAttribute.Value;
+                    status.StatusMessage = statusMessageAttribute.Value;
                 }
                 //Read agent type if present
                 if (statusNode.Attributes.GetNamedItem(AttributeNames.UpdAgentType) != null)
                 {
-                    activity.AgentType =(ActivityExecutionAgentType)Int32.Parse(statusNode.Attributes.GetNamedItem(AttributeNames.UpdAgentType).Value);
+                    status.AgentType =(ActivityExecutionAgentType)Int32.Parse(statusNode.Attributes.GetNamedItem(AttributeNames.UpdAgentType).Value);
                 }
-                Add(activity);
+                Add(status);
             }
             return this;
         }

@@ -62,14 +62,14 @@ namespace Rendario.DataServices.Types
                    Schema == compareTo.Schema;
         }
 
-        public static bool IsNullOrEmpty(ContentInfo clientInfo)
+        public static bool IsNullOrEmpty(ContentInfo contentInfo)
         {
-            if (clientInfo == null)
+            if (contentInfo == null)
                 return true;
 
             // A new instance has Type Unknown and a null Schema. An instance whose Schema is "" is
             // therefore not empty.
-            return clientInfo == new ContentInfo();
+            return contentInfo == new ContentInfo();
         }
 
         public override bool Equals(object obj)

@@ -197,7 +197,7 @@ namespace Rendario.DataServices.Types
         }
 
         [OnDeserialized]
-        internal void OnDeserialed(StreamingContext c)
+        internal void OnDeserialized(StreamingContext c)
         {
             // Brings a missing or too-small serialized dbid up to 1, matching the DbidValue
             // setter.

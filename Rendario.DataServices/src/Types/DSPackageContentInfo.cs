@@ -201,7 +201,7 @@ namespace Rendario.DataServices.Types
         /// read. ContentList needs no fix because its getter covers null.
         /// </summary>
         [OnDeserialized]
-        internal void OnDeserialed(StreamingContext c)
+        internal void OnDeserialized(StreamingContext c)
         {
             if (ParameterList == null)
             {

@@ -870,9 +870,9 @@ namespace Rendario.DataServices.Types
                     // LocationName is used when present, and SiteName otherwise. String.Join
                     // writes nulls as empty, so the result always has ten fields separated by nine
                     // bars, keeping each field's position fixed.
-                    var uknownData = new[] { LocationName ?? SiteName, TrackingID, LotID, WaferID, DieID, SampleID, ActivityExecNodeName, DbFriendlyName, DbToolType, combinedOffset};
+                    var headerFields = new[] { LocationName ?? SiteName, TrackingID, LotID, WaferID, DieID, SampleID, ActivityExecNodeName, DbFriendlyName, DbToolType, combinedOffset};
                     
-                    return String.Join("|", uknownData);
+                    return String.Join("|", headerFields);
                 }
             }
 
