@@ -102,11 +102,11 @@ namespace Rendario.DataServices.Types
         /// The key is looked up among parent Activity GUIDs, not ActivityVersion GUIDs. A missing
         /// key throws KeyNotFoundException.
         /// </summary>
-        public ActivityVersion this[Guid activityVersionGuid]
+        public ActivityVersion this[Guid activityGuid]
         {
             get
             {
-                return _activityVersionsByGuid[activityVersionGuid];
+                return _activityVersionsByGuid[activityGuid];
             }
         }
 

@@ -132,18 +132,18 @@ namespace Rendario.DataServices.Types
         {
             // Descendants searches the whole document, not only direct children of
             // RendarioWorkflow.
-            XElement activities = this.Xml.Descendants(nodeName).FirstOrDefault();
-            if (activities == null)
+            XElement childElement = this.Xml.Descendants(nodeName).FirstOrDefault();
+            if (childElement == null)
             {
-                activities = this.CreateWorkflowChildElement(nodeName);
+                childElement = this.CreateWorkflowChildElement(nodeName);
             }
 
-            if (activities == null)
+            if (childElement == null)
             {
                 throw new Exception(string.Format("Unable to add {0} node as expected", nodeName));
             }
 
-            return activities;
+            return childElement;
         }
 
         /// <summary>
@@ -197,15 +197,15 @@ namespace Rendario.DataServices.Types
 
                 _relatedFiles = new List<CustomSectionRelatedFile>();
                 // Only File elements under a RelatedFiles parent are read, at any depth.
-                IEnumerable<XElement> activities = this.Xml.XPathSelectElements(RelatedFilesPath);
+                IEnumerable<XElement> fileElements = this.Xml.XPathSelectElements(RelatedFilesPath);
 
                 XmlSerializer ser = new XmlSerializer(typeof(CustomSectionRelatedFile));
-                foreach (XElement relatedFile in activities)
+                foreach (XElement fileElement in fileElements)
                 {
-                    using (XmlReader r = relatedFile.CreateReader())
+                    using (XmlReader r = fileElement.CreateReader())
                     {
-                        CustomSectionRelatedFile workflowActivity = (CustomSectionRelatedFile)ser.Deserialize(r);
-                        this._relatedFiles.Add(workflowActivity);
+                        CustomSectionRelatedFile relatedFile = (CustomSectionRelatedFile)ser.Deserialize(r);
+                        this._relatedFiles.Add(relatedFile);
                     }
                 }
 
