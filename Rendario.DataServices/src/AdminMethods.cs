@@ -27,10 +27,8 @@ namespace Rendario.DataServices
 		{
 			// The service result comes back as an object and is unboxed to int; a non-int result
 			// throws InvalidCastException.
-			object retVal = ServiceHelper.ExecServiceMethodWithReturnVal(
+			return (int)ServiceHelper.ExecServiceMethodWithReturnVal(
 				() => service.ServiceProxy.ExecuteDataPurge_v2( service.GetMethodArgsWithEntryAssembly() ), service );
-
-			return (int) retVal;
 		}
 
 		public int ExecuteDeleteFileQueue( MethodArgs args )
@@ -38,9 +36,7 @@ namespace Rendario.DataServices
 			// Fills in the entry assembly on the caller's args, passed by ref, before the call.
 			service.GetEntryAssembly( ref args );
 
-			object retVal = ServiceHelper.ExecServiceMethodWithReturnVal( () => service.ServiceProxy.ExecuteDeleteFileQueue( args ), service );
-
-			return (int)retVal;
+			return (int)ServiceHelper.ExecServiceMethodWithReturnVal( () => service.ServiceProxy.ExecuteDeleteFileQueue( args ), service );
 		}
 		
 		public List<DataPurgeSubjectArea> GetDataPurgeSubjectArea( DataPurgeSubjectArea dataPurgeSubjectArea )

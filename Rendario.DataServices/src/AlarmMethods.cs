@@ -33,13 +33,11 @@ namespace Rendario.DataServices
 
 						args.Validate();
 
-						var dt = (DataTable)
+						return (DataTable)
 									 ServiceHelper.ExecServiceMethodWithReturnVal(() =>
 						{
 								return _service.ServiceProxy.GetErrorNotifications(args);
 						}, _service);
-
-						return dt;
 				}
 
 				public DataTable GetErrorNotificationsByDate(List<DSID> instrumentIDs, DateTimeOffset startDate, DateTimeOffset endDate, List<int> errorDefinitionIDs, int? topN, int? skipN)

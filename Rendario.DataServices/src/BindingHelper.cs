@@ -95,8 +95,7 @@ namespace Rendario.DataServices
         internal override string GetServiceAddress(string serverAddress)
         {
             serverAddress = (serverAddress == "local") ? "localhost" : serverAddress;
-            string serviceAddress = @"net.tcp://" + serverAddress + ":59659/DataServices/Service/v1";
-            return serviceAddress;
+            return @"net.tcp://" + serverAddress + ":59659/DataServices/Service/v1";
         }
 
         internal override Binding CreateBinding()

@@ -946,11 +946,11 @@ namespace Rendario.DataServices
             {
                 if (genericResult != null && genericResult.ScopeName == "RendarioWaferLamellaWorkflow")
                 {
-                    result.Add((IElementCustomSection)(WaferLamellaWorkflowCustomSection)genericResult);
+                    result.Add((WaferLamellaWorkflowCustomSection)genericResult);
                 }
                 else
                 {
-                    result.Add((IElementCustomSection)genericResult);
+                    result.Add(genericResult);
                 }
             }
 

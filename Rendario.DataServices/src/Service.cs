@@ -410,8 +410,7 @@ namespace Rendario.DataServices
             foreach (OperationDescription operation in endpoint.Contract.Operations)
             {
                 DataContractSerializerOperationBehavior serializer =
-                    operation.Behaviors.Find<DataContractSerializerOperationBehavior>() as
-                    DataContractSerializerOperationBehavior;
+                    operation.Behaviors.Find<DataContractSerializerOperationBehavior>();
                 if (serializer != null)
                 {
                     serializer.MaxItemsInObjectGraph = int.MaxValue;
@@ -421,8 +420,6 @@ namespace Rendario.DataServices
 
         private string getAvailableProtocols()
         {
-            string ret = "";
-
             // serverAddress is the configured setting for a remote Data Services privider
             // it can also contain "local", or "." to indicate a valid local connection
             var ipAddress = this.getIpFromAddress(DSSettingsConfigSection.Instance.ServerAddress);
@@ -432,9 +429,7 @@ namespace Rendario.DataServices
             checkAndAppendAvailableProtocol(ipAddress, sb, ServiceBindingType.Tcp, "tcp");
             checkAndAppendAvailableProtocol(ipAddress, sb, ServiceBindingType.Http, "http");
 
-            ret = sb.ToString();
-
-            return ret;
+            return sb.ToString();
         }
 
         private static void checkAndAppendAvailableProtocol(IPAddress ipAddress, StringBuilder protocolList, 

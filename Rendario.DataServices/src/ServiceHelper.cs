@@ -87,8 +87,7 @@ namespace Rendario.DataServices
             catch { }
             // The fallback returns the assembly's full display name, not a module file name, or
             // null when there is no entry assembly.
-            Assembly assembly1 = Assembly.GetEntryAssembly();
-            return assembly1?.FullName;
+            return Assembly.GetEntryAssembly()?.FullName;
         }
 
         internal delegate void ServiceMethodDelegate();

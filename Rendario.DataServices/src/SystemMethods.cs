@@ -100,9 +100,7 @@ namespace Rendario.DataServices
         {
             // The returned DSID is not written back to the instrument; use the ref overload for
             // that.
-            DSID id = (DSID)ServiceHelper.ExecServiceMethodWithReturnVal(() => _service.ServiceProxy.SaveInstrument(instrument, sessionHandle, _service.GetMethodArgsWithEntryAssembly()), _service);
-
-            return id;
+            return (DSID)ServiceHelper.ExecServiceMethodWithReturnVal(() => _service.ServiceProxy.SaveInstrument(instrument, sessionHandle, _service.GetMethodArgsWithEntryAssembly()), _service);
         }
 
         ///<summary>
@@ -457,8 +455,7 @@ namespace Rendario.DataServices
             if (string.IsNullOrEmpty(config))
                 throw new DSArgumentException(config);
 
-            var results = ((SaveSystemConfigResult)ServiceHelper.ExecServiceMethodWithReturnVal(() => _service.ServiceProxy.SaveSystemConfig(config, args), _service));
-            return results;
+            return (SaveSystemConfigResult)ServiceHelper.ExecServiceMethodWithReturnVal(() => _service.ServiceProxy.SaveSystemConfig(config, args), _service);
         }
 
         /// <summary>
@@ -567,9 +564,7 @@ namespace Rendario.DataServices
             if (string.IsNullOrWhiteSpace(args.EntryAssemblyName))
                 args.EntryAssemblyName = this._service.EntryAssemblyName;
 
-            DeleteSystemConfigScopeResult rslt = (DeleteSystemConfigScopeResult)ServiceHelper.ExecServiceMethodWithReturnVal(() => _service.ServiceProxy.DeleteSystemConfigScope(args), _service);
-
-            return rslt;
+            return (DeleteSystemConfigScopeResult)ServiceHelper.ExecServiceMethodWithReturnVal(() => _service.ServiceProxy.DeleteSystemConfigScope(args), _service);
         }
 
         public DeleteSystemConfigScopeResult DeleteSystemConfigScope(DateTimeOffset startDateTime)
@@ -581,8 +576,7 @@ namespace Rendario.DataServices
                 EntryAssemblyName = this._service.EntryAssemblyName
             };
 
-            DeleteSystemConfigScopeResult rslt = this.DeleteSystemConfigScope(args);
-            return rslt;
+            return this.DeleteSystemConfigScope(args);
         }
 
         public DeleteSystemConfigScopeResult DeleteSystemConfigScope(DSID scopeID, DateTimeOffset startDateTime)
@@ -595,8 +589,7 @@ namespace Rendario.DataServices
                 EntryAssemblyName = this._service.EntryAssemblyName
             };
 
-            DeleteSystemConfigScopeResult rslt = this.DeleteSystemConfigScope(args);
-            return rslt;
+            return this.DeleteSystemConfigScope(args);
         }
 
 

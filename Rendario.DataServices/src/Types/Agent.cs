@@ -173,8 +173,7 @@ namespace Rendario.DataServices.Types
             if (string.IsNullOrEmpty(pwdClearText)) return null;
             using (SHA256Managed pwCrypt = new SHA256Managed())
             {
-                byte[] pwdHash = pwCrypt.ComputeHash(Encoding.UTF8.GetBytes(pwdClearText + Salt));
-                return pwdHash;
+                return pwCrypt.ComputeHash(Encoding.UTF8.GetBytes(pwdClearText + Salt));
             }
         }
 

@@ -86,7 +86,6 @@ namespace Rendario.DataServices.Types
             }
             foreach (string outerPropertyName in _propertiesToDelete)
             {
-                string outerPropertyName1 = outerPropertyName;
             
                 //from http://stackoverflow.com/questions/36674879/regex-for-xml-starttag-value-endtag/36675857#36675857
                 //This may not be an exhaustive regex for an XML NamePattern.
@@ -95,10 +94,10 @@ namespace Rendario.DataServices.Types
                 //but not much beyond that), a value (WebSettings supports string now, so you could
                 //have spaces, but it's pretty unlikely we'll have spaces and special characters),
                 //or a single whitespace element.
-                string propertyRegexPattern = $"(<{outerPropertyName1}[^>]*>[^<]*</{outerPropertyName1}>)|(<{outerPropertyName1}[^/]*/>)|(<{outerPropertyName1}[^>]*>(\\s*<[^>]*>[^<]*</[^>]*>\\s*)*</{outerPropertyName1}>)";
+                string propertyRegexPattern = $"(<{outerPropertyName}[^>]*>[^<]*</{outerPropertyName}>)|(<{outerPropertyName}[^/]*/>)|(<{outerPropertyName}[^>]*>(\\s*<[^>]*>[^<]*</[^>]*>\\s*)*</{outerPropertyName}>)";
                 // The name goes into the pattern without escaping, so it should be a plain XML
                 // element name.
-                string replaceWith = $"<{outerPropertyName1} delete=\"true\" />";
+                string replaceWith = $"<{outerPropertyName} delete=\"true\" />";
                 Regex reg = new Regex(propertyRegexPattern);
                 xml = reg.Replace(xml, replaceWith);
             }

@@ -60,9 +60,7 @@ namespace Rendario.DataServices.Types
         public DsThumbnail(Stream stream)
         {
             // Only a MemoryStream is accepted here, and any other stream type fails the cast.
-            MemoryStream ms = (MemoryStream)stream;
-            byte[] bdata = ms.ToArray();
-            this.BinaryData = bdata;
+            this.BinaryData = ((MemoryStream)stream).ToArray();
         }
 
         #endregion

@@ -125,8 +125,7 @@ namespace Rendario.DataServices.Types
             // loaded them yet, so the existing members are sent back rather than an empty list.
             // The returned DSID is taken as this group's identity, which is how a new group gets
             // one.
-            var dsid = DSInstance.Service.ElementMethods.SaveElementGroup(ElementGroupElements, this.DSID, Name, OwnerAgentID);
-            this.DSID = dsid;
+            this.DSID = DSInstance.Service.ElementMethods.SaveElementGroup(ElementGroupElements, this.DSID, Name, OwnerAgentID);
         }
 
         /// <summary>

@@ -171,12 +171,12 @@ namespace Rendario.DataServices.Types
                             if (prop.ParameterType == ParameterType.Xml)
                             {
                                 pt = ParameterType.Xml;
-                                prop.Value = SecurityElement.Escape((string)prop.Value.ToString());
+                                prop.Value = SecurityElement.Escape(prop.Value.ToString());
                             }
                             else
                             {
                                 pt = ParameterType.String;
-                                prop.Value = SecurityElement.Escape((string)prop.Value.ToString());
+                                prop.Value = SecurityElement.Escape(prop.Value.ToString());
                             }
                             break;
                         case TypeCode.DateTime:

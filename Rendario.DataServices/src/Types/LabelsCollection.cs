@@ -127,9 +127,8 @@ namespace Rendario.DataServices.Types
         {
             var node = xmlDoc.CreateNode(XmlNodeType.Element, AttributeNames.Label, string.Empty);
             var typeId = xmlDoc.CreateNode(XmlNodeType.Attribute, AttributeNames.typeID, string.Empty);
-            var intval = (int)identifier.TypeID;
             // The type is written as its integer code, formatted with DSCultureInfo.
-            typeId.Value = intval.ToString(DSConstants.DSCultureInfo);
+            typeId.Value = ((int)identifier.TypeID).ToString(DSConstants.DSCultureInfo);
             node.Attributes.SetNamedItem(typeId);
 
             var value = xmlDoc.CreateNode(XmlNodeType.Attribute, AttributeNames.value, string.Empty);

@@ -111,8 +111,7 @@ namespace Rendario.DataServices.Types
                 throw new DSArgumentException("The Operator must be of type IsTrue, IsFalse, Equal, NotEqual, Null, or NotNull if no value is specified");
             }
 
-            var a = new Argument { Parameter = parameter, QueryOperator = op };
-            Arguments.Add(a);
+            Arguments.Add(new Argument { Parameter = parameter, QueryOperator = op });
         }
 
         /// <summary>
@@ -212,8 +211,7 @@ namespace Rendario.DataServices.Types
         {
             // The given collection becomes the argument's compare value as it is, for IN-style
             // lists, so later changes to it show up in the argument.
-            var a = new Argument { Parameter = parameter, QueryOperator = op, CompareValue = value};
-            Arguments.Add(a);
+            Arguments.Add(new Argument { Parameter = parameter, QueryOperator = op, CompareValue = value});
         }
     }
 

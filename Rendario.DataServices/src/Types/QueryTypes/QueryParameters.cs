@@ -23,12 +23,12 @@ namespace Rendario.DataServices.Types.QueryTypes
         public IEnumerator<Parameter> GetEnumerator()
         {
             // Hands out the list's own enumerator, so changing the list while enumerating throws.
-            return (IEnumerator<Parameter>)_paramsList.GetEnumerator();
+            return _paramsList.GetEnumerator();
         }
 
         IEnumerator IEnumerable.GetEnumerator()
         {
-            return (IEnumerator)GetEnumerator();
+            return GetEnumerator();
         }
 
         /// <summary>
