@@ -22,7 +22,7 @@ public static class DSIDExtensions
         [EditorBrowsable(EditorBrowsableState.Never)]
         public bool ShouldSerializeDBID()
         {
-            return this.DBID > 1;
+            return this.DBID > DSID.DefaultDbid;
         }
 
         [XmlAttribute("Value")]

@@ -944,7 +944,7 @@ namespace Rendario.DataServices
 
             foreach (var genericResult in uncastResult)
             {
-                if (genericResult != null && genericResult.ScopeName == "RendarioWaferLamellaWorkflow")
+                if (genericResult != null && genericResult.ScopeName == ElementCustomSectionScopes.RendarioWaferLamellaWorkflow)
                 {
                     result.Add((WaferLamellaWorkflowCustomSection)genericResult);
                 }

@@ -1117,7 +1117,7 @@ namespace Rendario.DataServices
         {
             // The default is a 128 thumbnail with no metrology or annotations, so no pixel size is
             // needed and 0 is passed for both.
-            return GetThumbnail(fileID, createIfMissing, filterByAgentID, 128, false, false, 0, 0);
+            return GetThumbnail(fileID, createIfMissing, filterByAgentID, DsFile.DefaultThumbnailSize, false, false, 0, 0);
         }
 
         /// <summary>

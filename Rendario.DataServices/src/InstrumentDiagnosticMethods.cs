@@ -86,7 +86,7 @@ namespace Rendario.DataServices
 		{
 			Query q = new Query(QueryTypes.QueryType.SearchActivityVersions);
 			// The use case filter is by this activity type ID.
-			q.AddArgument(QueryTypes.SearchActivityVersionsQueryParameters.ActivityTypeID, QueryTypes.Operator.Equal, 17);
+			q.AddArgument(QueryTypes.SearchActivityVersionsQueryParameters.ActivityTypeID, QueryTypes.Operator.Equal, (int)ActivityType.DiagnosticUseCase);
 			q.AddArgument(QueryTypes.SearchActivityVersionsQueryParameters.ApplicationScopeID, QueryTypes.Operator.Equal, (int) softwareScope);
 			if (endDtm.HasValue)
 			{

@@ -189,7 +189,7 @@ namespace Rendario.DataServices
             var retlist = new List<long>();
             foreach (var dsid in dsidList)
             {
-                if (dsid.DBID > 1)
+                if (dsid.DBID > DSID.DefaultDbid)
                     throw new DSException($"Not Supported, Server version must be at least {KnownVersion.VersionLegacyDbidSupport}");
                 retlist.Add(dsid.IntValue);
             }

@@ -212,7 +212,7 @@ namespace Rendario.DataServices
         /// a machine name, Tcp is tried first. If that connection fails, or the server address is a qualified
         /// name, the protocol will be set to Http.
         /// </summary>
-        public Service(string serverAddress) : this(serverAddress, 0)
+        public Service(string serverAddress) : this(serverAddress, ServiceBindingType.Unknown)
         {
         }
 
@@ -223,8 +223,8 @@ namespace Rendario.DataServices
 
             this._serverAddress = string.IsNullOrEmpty(serverAddress) ? this._configuredServerAddress : serverAddress;
 
-            this._bindingType = (int)bindingType == 0 ? this._configuredBindingType : bindingType;
-            if ((int)this._bindingType == 0)
+            this._bindingType = bindingType == ServiceBindingType.Unknown ? this._configuredBindingType : bindingType;
+            if (this._bindingType == ServiceBindingType.Unknown)
             {
                 throw new DSException("Binding type either must be set during initialization or must be set to TCP, or Http in the DSAL configuration.");
             }

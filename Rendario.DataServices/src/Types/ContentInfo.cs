@@ -92,7 +92,7 @@ namespace Rendario.DataServices.Types
 
         public override int GetHashCode()
         {
-            return ((int)Type == 0 ? Type.GetHashCode() : 0) & (Schema == string.Empty ? Schema.GetHashCode() ^ 397 : 0);
+            return (Type == ContentType.Unknown ? Type.GetHashCode() : 0) & (Schema == string.Empty ? Schema.GetHashCode() ^ 397 : 0);
         }
 
         [DataContract]

@@ -84,7 +84,7 @@ namespace Rendario.DataServices.Types
             if (compareTo == null) return false;
             if (ReferenceEquals(this, compareTo)) return true;
             // Unknown and the obsolete Uknown count as the same server type.
-            if (Type == compareTo.Type || (Type == 0 && compareTo.Type == DBServerType.Uknown) || (Type == DBServerType.Uknown && compareTo.Type == 0))
+            if (Type == compareTo.Type || (Type == DBServerType.Unknown && compareTo.Type == DBServerType.Uknown) || (Type == DBServerType.Uknown && compareTo.Type == DBServerType.Unknown))
             {
                 return Version == compareTo.Version && Name == compareTo.Name && RootDirectory == compareTo.RootDirectory;
             }

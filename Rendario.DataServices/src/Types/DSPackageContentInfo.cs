@@ -109,7 +109,7 @@ namespace Rendario.DataServices.Types
             if (compareTo == null) return false;
             if (ReferenceEquals(this, compareTo)) return true;
             // Unknown and the obsolete Uknown count as the same content type.
-            if (Type == compareTo.Type || (Type == 0 && compareTo.Type == DSPackageContentType.Uknown) || (Type == DSPackageContentType.Uknown && compareTo.Type == 0))
+            if (Type == compareTo.Type || (Type == DSPackageContentType.Unknown && compareTo.Type == DSPackageContentType.Uknown) || (Type == DSPackageContentType.Uknown && compareTo.Type == DSPackageContentType.Unknown))
             {
                 return TypeUtils.ListEquals(ContentList, compareTo.ContentList) && TypeUtils.ListEquals(ParameterList, compareTo.ParameterList);
             }

@@ -229,7 +229,7 @@ namespace Rendario.DataServices.Types
         /// <summary>
         /// Defaults to 128 when the caller sets nothing. No range check is made on assigned values.
         /// </summary>
-        private int _thumbnailSize = 128;
+        private int _thumbnailSize = DsFile.DefaultThumbnailSize;
 
         [DataMember]
         public int ThumbnailSize

@@ -196,7 +196,7 @@ namespace Rendario.DataServices.Types
         public string GetValueOrDefault(IdentifierType identifierType)
         {
             // Type code 0 always gives null, even if a label with that code is present.
-            if ((int)identifierType == 0)
+            if (identifierType == IdentifierType.Unknown)
                 return null;
             foreach (var label in this)
             {

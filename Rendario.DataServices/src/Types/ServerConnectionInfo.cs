@@ -90,8 +90,8 @@ namespace Rendario.DataServices.Types
             // AvailableProtocols compares as one whole string, so "http,tcp" and "tcp,http" are
             // unequal.
             return (UsedProtocolServerConnectionType == compareTo.UsedProtocolServerConnectionType
-                    || (UsedProtocolServerConnectionType == 0 && compareTo.UsedProtocolServerConnectionType == ServerConnectionType.Uknown)
-                    || (UsedProtocolServerConnectionType == ServerConnectionType.Uknown && compareTo.UsedProtocolServerConnectionType == 0))
+                    || (UsedProtocolServerConnectionType == ServerConnectionType.Unknown && compareTo.UsedProtocolServerConnectionType == ServerConnectionType.Uknown)
+                    || (UsedProtocolServerConnectionType == ServerConnectionType.Uknown && compareTo.UsedProtocolServerConnectionType == ServerConnectionType.Unknown))
                 && AvailableProtocols == compareTo.AvailableProtocols;
         }
 
