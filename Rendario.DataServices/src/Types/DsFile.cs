@@ -405,19 +405,10 @@ namespace Rendario.DataServices.Types
 
         private static byte[] readAllBytes(Stream stream)
         {
-            var data = new byte[stream.Length];
+            var data = new MemoryStream();
             stream.Position = 0;
-            int offset = 0;
-            while (offset < data.Length)
-            {
-                int read = stream.Read(data, offset, data.Length - offset);
-                if (read <= 0)
-                {
-                    break;
-                }
-                offset += read;
-            }
-            return data;
+            stream.CopyTo(data);
+            return data.ToArray();
         }
 
         public FileProtocolType GetFileProtocolType()
