@@ -145,6 +145,8 @@ public class SystemTests(StandInFixture standIn)
         Assert.Equal(Dns.GetHostName().ToLower(), info.Client.Computer.NetworkName);
         Assert.Equal(typeof(Service).Assembly.GetName().Version, info.Client.DSALVersion);
         Assert.Equal(ServerConnectionInfo.ServerConnectionType.http, info.Client.ServerConnection.UsedProtocolServerConnectionType);
+        var tcp = new ServerConnectionInfo { UsedProtocolServerConnectionType = ServerConnectionInfo.ParseConnectionType("Tcp") };
+        Assert.Equal("tcp", tcp.UsedProtocolSerializable);
         Assert.Equal(contentType, info.DSPackageContent.Type);
         Assert.Equal(Dns.GetHostName(), info.Server.Computer.NetworkName);
     }

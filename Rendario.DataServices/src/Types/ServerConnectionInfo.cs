@@ -26,7 +26,7 @@ namespace Rendario.DataServices.Types
             [EnumMember]
             namedpipes = 2,
             [EnumMember]
-            tcp = 2,
+            tcp = 3,
 
             [Obsolete]
             [EditorBrowsable(EditorBrowsableState.Never)]
@@ -63,7 +63,7 @@ namespace Rendario.DataServices.Types
         public static ServerConnectionType ParseConnectionType(string connection)
         {
             if (connection.ToLower() == "http") { return ServerConnectionType.http; }
-            if (connection.ToLower() == "tcp") { return ServerConnectionType.namedpipes; }
+            if (connection.ToLower() == "tcp") { return ServerConnectionType.tcp; }
             if (connection.ToLower() == "namedpipes") { return ServerConnectionType.namedpipes; }
             return ServerConnectionType.Unknown;
         }
